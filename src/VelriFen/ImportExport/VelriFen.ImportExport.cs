@@ -293,10 +293,7 @@ namespace VelriFen.ImportExport
                     {
                       if (formatSubTreeReader != null && !formatSubTreeReader.IsEmptyElement)
                       {
-                        // This searches for lowercase "format" while the outer element is
-                        // "Format"; the loop below still finds fields, Mappings and Options as it
-                        // walks the subtree.
-                        formatSubTreeReader.ReadToFollowing("format");
+                        formatSubTreeReader.ReadToFollowing("Format");
                         while (!formatSubTreeReader.EOF)
                         {
                           if (formatSubTreeReader.IsStartElement() && formatSubTreeReader.Name == "field")
