@@ -138,5 +138,50 @@ namespace StandardisiertLic
         /// </summary>
         public static string BuildLicenseText(bool option1, bool option2, bool option3, bool option4)
         { return eK.Pp.lcS(option2, option4, option1, option3); }
+
+        /// <summary>
+        /// The core edition is any licence in force: registered, or an evaluation that has neither
+        /// expired nor run out of time, and not blocked. The further editions are bits of
+        /// License_Edition on top of it: 1 UI, 2 PRO, 4 DTKT15, 8 BL75.
+        /// </summary>
+        public static bool Activate_CORE_Edition()
+        { return !License_IsBlocked && (License_IsRegistered || (License_IsEvaluation && !License_IsExpired && TrialTimeLeft() > TimeSpan.Zero)); }
+
+        public static bool Activate_UI_Edition() { return Activate_CORE_Edition() && (License_Edition & 1) != 0; }
+
+        public static bool Activate_PRO_Edition() { return Activate_CORE_Edition() && (License_Edition & 2) != 0; }
+
+        public static bool ActivateDTKT15_Edition() { return Activate_CORE_Edition() && (License_Edition & 4) != 0; }
+
+        public static bool ActivateBl75_Edition() { return Activate_CORE_Edition() && (License_Edition & 8) != 0; }
+
+        public static bool BUILD_TRIALMODE() { return License_IsEvaluation; }
+
+        /// <summary>
+        /// The evaluation ends License_EvaluationDays days or License_EvaluationMinutes minutes after
+        /// License_Date, as License_EvaluationType says.
+        /// </summary>
+        public static DateTime License_Expiry_DTKT15()
+        {
+            if (License_EvaluationType == License.EvaluationType.Runtime_Minutes) { return License_Date.AddMinutes(License_EvaluationMinutes); }
+            return License_Date.AddDays(License_EvaluationDays);
+        }
+
+        /// <summary>
+        /// Negative once the evaluation is over.
+        /// </summary>
+        public static TimeSpan TrialTimeLeft() { return License_Expiry_DTKT15() - DateTime.Now; }
+
+        public static int Tage_bl75() { return (int)TrialTimeLeft().TotalDays; }
+
+        public static string License_SerialNr_CORE() { return License_UserName; }
+
+        public static string License_SerialNr_PRO() { return License_UserName; }
+
+        public static int License_Version_CORE() { return License_Version; }
+
+        public static DateTime License_Date_CORE() { return License_Date; }
+
+        public static DateTime License_Date_DTKT15() { return License_Date; }
 	}
 }

@@ -214,7 +214,7 @@ namespace VelriFen
 			{
 				// The same check also decides which licence text is shown; any failure in the
 				// licence calls leaves the designer defaults unchanged.
-				if (globalClass.LicenseActivation.Activate_UI_Edition())
+				if (StandardisiertLic.LIC.Activate_UI_Edition())
 				{
 					btnFreeVersionInfo.Visible = false;
 					labelControlDtktVer.Text = "Dtkt Version: PRO";
@@ -225,7 +225,7 @@ namespace VelriFen
 					labelControlDtktVer.Text = "Dtkt Version: Free";
 				}
 
-				edtFreeVersionInfo.Text = globalClass.LicenseActivation.GetLicenseContent_PRO(true, true, false, false);
+				edtFreeVersionInfo.Text = StandardisiertLic.LIC.BuildLicenseText(true, true, false, false);
 			}
 			catch
 			{
@@ -728,48 +728,48 @@ namespace VelriFen
 			{
 				// This line prints the UI edition flag under the "Trial" label; the
 				// BUILD_TRIALMODE block below reports the trial licence separately.
-				stringBuilder.AppendLine("Trial: " + globalClass.LicenseActivation.Activate_UI_Edition().ToString());
-				if (globalClass.LicenseActivation.BUILD_TRIALMODE())
+				stringBuilder.AppendLine("Trial: " + StandardisiertLic.LIC.Activate_UI_Edition().ToString());
+				if (StandardisiertLic.LIC.BUILD_TRIALMODE())
 				{
-					stringBuilder.AppendLine("Trial lic.: " + globalClass.LicenseActivation.BUILD_TRIALMODE().ToString());
-					stringBuilder.AppendLine("Hardware-ID: " + globalClass.LicenseActivation.License_HardwareID);
-					stringBuilder.AppendLine("Expired: " + globalClass.LicenseActivation.TrialTimeLeft());
+					stringBuilder.AppendLine("Trial lic.: " + StandardisiertLic.LIC.BUILD_TRIALMODE().ToString());
+					stringBuilder.AppendLine("Hardware-ID: " + StandardisiertLic.LIC.License_HardwareID);
+					stringBuilder.AppendLine("Expired: " + StandardisiertLic.LIC.TrialTimeLeft());
 					stringBuilder.AppendLine();
 				}
-				if (globalClass.LicenseActivation.Activate_CORE_Edition())
+				if (StandardisiertLic.LIC.Activate_CORE_Edition())
 				{
-					stringBuilder.AppendLine("Core Components: " + globalClass.LicenseActivation.Activate_CORE_Edition().ToString());
-					stringBuilder.AppendLine("SN.: " + globalClass.LicenseActivation.License_SerialNr_CORE().ToString());
-					stringBuilder.AppendLine("Vers.: " + globalClass.LicenseActivation.License_Version_CORE().ToString());
-					stringBuilder.AppendLine("Lic. Zeit: " + globalClass.LicenseActivation.License_Date_CORE().ToString());
+					stringBuilder.AppendLine("Core Components: " + StandardisiertLic.LIC.Activate_CORE_Edition().ToString());
+					stringBuilder.AppendLine("SN.: " + StandardisiertLic.LIC.License_SerialNr_CORE().ToString());
+					stringBuilder.AppendLine("Vers.: " + StandardisiertLic.LIC.License_Version_CORE().ToString());
+					stringBuilder.AppendLine("Lic. Zeit: " + StandardisiertLic.LIC.License_Date_CORE().ToString());
 					stringBuilder.AppendLine();
 				}
-				if (globalClass.LicenseActivation.Activate_PRO_Edition())
+				if (StandardisiertLic.LIC.Activate_PRO_Edition())
 				{
-					stringBuilder.AppendLine("Addon PRO Edition: " + globalClass.LicenseActivation.Activate_PRO_Edition().ToString());
-					stringBuilder.AppendLine("SN.: " + globalClass.LicenseActivation.License_SerialNr_PRO().ToString());
+					stringBuilder.AppendLine("Addon PRO Edition: " + StandardisiertLic.LIC.Activate_PRO_Edition().ToString());
+					stringBuilder.AppendLine("SN.: " + StandardisiertLic.LIC.License_SerialNr_PRO().ToString());
 					stringBuilder.AppendLine();
 				}
-				if (globalClass.LicenseActivation.ActivateDTKT15_Edition())
+				if (StandardisiertLic.LIC.ActivateDTKT15_Edition())
 				{
-					stringBuilder.AppendLine("Addon Dtkt 15: " + globalClass.LicenseActivation.ActivateDTKT15_Edition().ToString());
-					stringBuilder.AppendLine("Berechtigt ab: " + globalClass.LicenseActivation.License_Date_DTKT15().ToString());
-					stringBuilder.AppendLine("Berechtigt bis: " + globalClass.LicenseActivation.License_Expiry_DTKT15().ToString());
+					stringBuilder.AppendLine("Addon Dtkt 15: " + StandardisiertLic.LIC.ActivateDTKT15_Edition().ToString());
+					stringBuilder.AppendLine("Berechtigt ab: " + StandardisiertLic.LIC.License_Date_DTKT15().ToString());
+					stringBuilder.AppendLine("Berechtigt bis: " + StandardisiertLic.LIC.License_Expiry_DTKT15().ToString());
 					stringBuilder.AppendLine();
 				}
-				if (globalClass.LicenseActivation.ActivateBl75_Edition())
+				if (StandardisiertLic.LIC.ActivateBl75_Edition())
 				{
-					stringBuilder.AppendLine("Addon BL75: " + globalClass.LicenseActivation.ActivateBl75_Edition().ToString());
-					stringBuilder.AppendLine("Berechtigt bis: " + globalClass.LicenseActivation.Tage_bl75().ToString());
+					stringBuilder.AppendLine("Addon BL75: " + StandardisiertLic.LIC.ActivateBl75_Edition().ToString());
+					stringBuilder.AppendLine("Berechtigt bis: " + StandardisiertLic.LIC.Tage_bl75().ToString());
 					stringBuilder.AppendLine();
 				}
-				if (globalClass.LicenseActivation.Activate_UI_Edition())
+				if (StandardisiertLic.LIC.Activate_UI_Edition())
 				{
 					// LicenseKeyValue() is called again for every count, key and value, so each
 					// pair is read from a fresh call.
-					for (int i = 0; i < globalClass.LicenseActivation.LicenseKeyValue().Count; i++)
+					for (int i = 0; i < StandardisiertLic.LIC.License_Features.Count; i++)
 					{
-						stringBuilder.AppendLine(globalClass.LicenseActivation.LicenseKeyValue().GetKey(i).ToString() + "=" + globalClass.LicenseActivation.LicenseKeyValue().GetByIndex(i).ToString());
+						stringBuilder.AppendLine(StandardisiertLic.LIC.License_Features.GetKey(i).ToString() + "=" + StandardisiertLic.LIC.License_Features.GetByIndex(i).ToString());
 					}
 				}
 
