@@ -8,8 +8,6 @@ using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Tags;
 using Un4seen.Bass.Misc;
 using VelriFen;
-using VelriFen.Contracts;
-using VelriFen.MainForms;
 namespace SM
 {
     internal class FlowChartConnectHelper
