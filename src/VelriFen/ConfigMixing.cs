@@ -144,7 +144,7 @@ namespace VelriFen
             // The combo item values are cast straight to MediaEntryType, so they must match that
             // enum's values.
             MediaEntryType mediaEntryType = (MediaEntryType)cb_EntryType.EditValue;
-            _Config = MainForm._Instance.MixingConfigs[mediaEntryType];
+            _Config = ld.AppCore.MixingConfig.MixingConfigs[mediaEntryType];
             LoadConfig(_Config);
         }
 
@@ -198,7 +198,7 @@ namespace VelriFen
             {
                 // EndSave still runs if an assignment throws, because the exception is caught
                 // before it.
-                config.Settings.BeginSave();
+                config.profile.BeginSave();
                 try
                 {
                     config.MIXING_AutoFadeOutLengthMin = (int)tx_AutoFadeOutLengthMin.Value;
@@ -222,7 +222,7 @@ namespace VelriFen
                     config.MIXING_HookMixTime = _mixing_HookMixTime;
                 }
                 catch { }
-                config.Settings.EndSave();
+                config.profile.EndSave();
             }
 
             _Modified = false;
@@ -253,7 +253,7 @@ namespace VelriFen
             {
                 ofd.Title = Lanuage.取LNG(43902);
                 ofd.DefaultExt = Lanuage.取LNG(27604);
-                ofd.Filter = MainForm._MultimediaFileFilter;
+                ofd.Filter = ld.AppCore.AudioFileFilter;
                 ofd.Multiselect = false;
                 ofd.FileName = _AudioFileName;
                 ofd.AddExtension = false;
@@ -322,7 +322,7 @@ namespace VelriFen
 
             _Waveform = new WaveForm(_AudioFileName,
                 new WAVEFORMPROC(OnWaveformAvailable), this);
-            _Waveform.PreScan = !MainForm._AudioSettings.NoPrescan;
+            _Waveform.PreScan = !ld.AppCore.Config.NoPrescan;
             // Each frame covers 0.003 s, so 250 frames are about 0.75 s of audio.
             _Waveform.FrameResolution = 0.003f;
             _Waveform.UseSimpleScan = false;

@@ -86,6 +86,7 @@ namespace VelriFen
     /// </summary>
     public enum MediaEntryType
     {
+        MET_UNDEFINED = -1,
         Music = 0,
         Music2 = 1,
         NewMusic = 2,

@@ -126,7 +126,7 @@ namespace VelriFen
             else
                 _configDirectory = Path.Combine(Application.StartupPath, "config.xml");
 
-            ld.L1.V0L = this;
+            ld.AppCore.MainWindow = this;
             InitializeComponent();
             if (CommandLine["displayindex"] != null)
             {
@@ -147,7 +147,7 @@ namespace VelriFen
 
             Thread.CurrentThread.Name = "VelriFen Playout";
 
-            if (ld.L1.c4g())
+            if (ld.AppCore.InitAudio())
             {
                 ReadMixerSettings();
                 AddMixers();
@@ -175,7 +175,7 @@ namespace VelriFen
                     if (!_REMOTE_TCPDisplayPassword.EndsWith("/"))
                         _REMOTE_TCPDisplayPassword = _REMOTE_TCPDisplayPassword + "/";
 
-                    TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.L1.q4u.REMOTE_TCPServerPassword);
+                    TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.AppCore.Config.REMOTE_TCPServerPassword);
                 }
             }
 
@@ -239,12 +239,12 @@ namespace VelriFen
 
         private void ReadConfigSettings()
         {
-            BassNet.UseBrokenLatin1Behavior = ld.L1.q4u.UseBrokenLatin1;
-            BassNet.UseRiffInfoUTF8 = ld.L1.q4u.UseRiffInfoUTF8;
-            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_UPDATEPERIOD, ld.L1.q4u.AUDIO_UpdatePeriod);
-            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_BUFFER, ld.L1.q4u.AUDIO_NetworkBufferLength);
-            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PREBUF, ld.L1.q4u.AUDIO_NetworkPreBuffer);
-            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_VERIFY, ld.L1.q4u.AUDIO_ConfigFormatVerify);
+            BassNet.UseBrokenLatin1Behavior = ld.AppCore.Config.UseBrokenLatin1;
+            BassNet.UseRiffInfoUTF8 = ld.AppCore.Config.UseRiffInfoUTF8;
+            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_UPDATEPERIOD, ld.AppCore.Config.AUDIO_UpdatePeriod);
+            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_BUFFER, ld.AppCore.Config.AUDIO_NetworkBufferLength);
+            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PREBUF, ld.AppCore.Config.AUDIO_NetworkPreBuffer);
+            Un4seen.Bass.Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_VERIFY, ld.AppCore.Config.AUDIO_ConfigFormatVerify);
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -290,7 +290,7 @@ namespace VelriFen
 
                 try
                 {
-                    containerControl1.SaveLayoutToXml(ld.L1.q4u.LayoutFile);
+                    containerControl1.SaveLayoutToXml(ld.AppCore.Config.LayoutFile);
                 }
                 catch { }
 
@@ -308,7 +308,7 @@ namespace VelriFen
 
                         try
                         {
-                            ld.L1.q4u.SetOutputConfigString(mixer.Value._StreamOutput);
+                            ld.AppCore.Config.SetOutputConfigString(mixer.Value._StreamOutput);
                         }
                         catch { }
 
@@ -325,13 +325,13 @@ namespace VelriFen
 
                 try
                 {
-                    ld.L1.c4F();
+                    ld.AppCore.FreeAudio();
                 }
                 catch { }
 
                 try
                 {
-                    ld.L1.P4l();
+                    ld.AppCore.ClearVstInfoCache();
                 }
                 catch { }
             }
@@ -407,7 +407,7 @@ namespace VelriFen
 
         private void AddMixers()
         {
-            foreach (KeyValuePair<string, string> outputConfig in ld.L1.q4u.OutputConfigs)
+            foreach (KeyValuePair<string, string> outputConfig in ld.AppCore.Config.OutputConfigs)
             {
                 try
                 {
@@ -428,7 +428,7 @@ namespace VelriFen
             int defaultDevice = 0;
             int index = 0;
             bool deviceInUse;
-            foreach (WASAPI_DEVICE device in ld.L1.W04)
+            foreach (WASAPI_DEVICE device in ld.AppCore.WasapiOutputDevices)
             {
                 if ((device.WasapiDeviceInfo != null) && device.WasapiDeviceInfo.IsEnabled && device.WasapiDeviceInfo.IsDefault)
                 {
@@ -490,7 +490,7 @@ namespace VelriFen
             OutputMixer mixer = new OutputMixer();
             bool deviceAvailable = false;
             int index = 0;
-            foreach (WASAPI_DEVICE device in ld.L1.W04)
+            foreach (WASAPI_DEVICE device in ld.AppCore.WasapiOutputDevices)
             {
                 if ((index == config.Device) && (device.WasapiDeviceInfo != null) && device.WasapiDeviceInfo.IsEnabled && !device.WasapiDeviceInfo.IsUnplugged)
                 {
@@ -694,7 +694,7 @@ namespace VelriFen
                 System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction1, flyoutProperty);
                 if (str == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (pText.Text == ld.L1.q4u.MasterPassword)
+                    if (pText.Text == ld.AppCore.Config.MasterPassword)
                     {
                         using (OptionDialog optionsDialog = new OptionDialog())
                         {
@@ -815,7 +815,7 @@ namespace VelriFen
         {
             if ((Connection == null) && !string.IsNullOrEmpty(_REMOTE_TCPDisplayPassword))
             {
-                TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.L1.q4u.REMOTE_TCPServerPassword);
+                TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.AppCore.Config.REMOTE_TCPServerPassword);
             }
         }
 
@@ -894,7 +894,7 @@ namespace VelriFen
             containerControl1.BeginUpdate();
             try
             {
-                SetMixInStop(ld.L1.q4u.MIXING_ManualFadeOutLength / 2, null);
+                SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength / 2, null);
 
                 foreach (TileGroup tileGroup in containerControl1.Groups)
                 {
@@ -995,7 +995,7 @@ namespace VelriFen
 
         internal void SetMixInIntro(TileItemConfig itemConfig)
         {
-            SetMixInStop(ld.L1.q4u.MIXING_ManualFadeOutLength, itemConfig);
+            SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength, itemConfig);
             foreach (TileGroup tileGroup in containerControl1.Groups)
             {
                 uncheckAllTilesInGroup(tileGroup, itemConfig);
@@ -1068,7 +1068,7 @@ namespace VelriFen
                 {
                     try
                     {
-                        SetMixInStop(ld.L1.q4u.MIXING_ManualFadeOutLength, itemConfig);
+                        SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength, itemConfig);
                     }
                     catch { }
 
@@ -1101,18 +1101,18 @@ namespace VelriFen
                     else if (Directory.Exists(itemConfig.AudioContent))
                     {
                         // scan the path
-                        List<FileInfo> filesList = ld.L1.j4N(itemConfig.AudioContent, "*.*", true, ld.L1.q4u.ExcludeHiddenFiles, MediaEntry._audioExts.Keys);
+                        List<FileInfo> filesList = ld.AppCore.GetFileInfos(itemConfig.AudioContent, "*.*", true, ld.AppCore.Config.ExcludeHiddenFiles, MediaEntry._audioExts.Keys);
                         int count = filesList.Count;
-                        int filesCount = Math.Min(ld.L1.q4u.MaxFolderFiles, count);
+                        int filesCount = Math.Min(ld.AppCore.Config.MaxFolderFiles, count);
 
-                        List<MediaEntry> entries = new List<MediaEntry>(ld.L1.q4u.MaxFolderFiles);
+                        List<MediaEntry> entries = new List<MediaEntry>(ld.AppCore.Config.MaxFolderFiles);
 
                         int m = 0;
                         while (m < filesCount)
                         {
                             try
                             {
-                                int index = ld.L1.o4Z(count);
+                                int index = ld.AppCore.NextRandom(count);
                                 FileInfo f = filesList[index];
                                 MediaEntry e = new MediaEntry(f.FullName, PlayerHelper.GetFileNameWithoutExtension(f.Name), TimeSpan.FromSeconds(-1));
                                 if (e.IsAudioFile)
@@ -1121,7 +1121,7 @@ namespace VelriFen
                                     m++;
                                 }
                                 count--;
-                                filesCount = Math.Min(ld.L1.q4u.MaxFolderFiles, count);
+                                filesCount = Math.Min(ld.AppCore.Config.MaxFolderFiles, count);
                                 filesList.RemoveAt(index);
                             }
                             catch { m++; }
@@ -1140,7 +1140,7 @@ namespace VelriFen
                 bool fadeOut = false;
                 try
                 {
-                    fadeOut = SetMixInStop(ld.L1.q4u.MIXING_ManualFadeOutLength, itemConfig);
+                    fadeOut = SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength, itemConfig);
                 }
                 catch { }
 
@@ -1150,7 +1150,7 @@ namespace VelriFen
                     {
                         _mixerCurrentPlay[itemConfig.OutputTo] = itemConfig;
                         Bass.BASS_ChannelSetSync(playStream, BASSSync.BASS_SYNC_END, 0, _soundEndSyncProcedure, new IntPtr(2));
-                        mixer.AddMixerSource(playStream, false, BASSFlag.BASS_STREAM_AUTOFREE, fadeOut ? ld.L1.q4u.MIXING_ManualMixDelayTime : 0);
+                        mixer.AddMixerSource(playStream, false, BASSFlag.BASS_STREAM_AUTOFREE, fadeOut ? ld.AppCore.Config.MIXING_ManualMixDelayTime : 0);
                         return true;
                     }
                 }
@@ -1287,7 +1287,7 @@ namespace VelriFen
                 }
                 else
                 {
-                    SetMixInStop(ld.L1.q4u.MIXING_ManualFadeOutLength, config);
+                    SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength, config);
                     foreach (TileGroup tileGroup in containerControl1.Groups)
                     {
                         uncheckAllTilesInGroup(tileGroup, config);
@@ -1364,7 +1364,7 @@ namespace VelriFen
                 // extract Zip File, setup all attached media items etc...
                 done = await Task.Run(() =>
                 {
-                    Thread.Sleep(ld.L1.q4u.MIXING_ManualFadeOutLength);
+                    Thread.Sleep(ld.AppCore.Config.MIXING_ManualFadeOutLength);
                     try
                     {
                         using (ZipArchive zip = ZipFile.OpenRead(filename))
@@ -1674,7 +1674,7 @@ namespace VelriFen
                 _probeTimer.Enabled = false;
                 if (!string.IsNullOrEmpty(_REMOTE_TCPDisplayPassword))
                 {
-                    TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.L1.q4u.REMOTE_TCPServerPassword);
+                    TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.AppCore.Config.REMOTE_TCPServerPassword);
                 }
             }
         }
@@ -1926,7 +1926,7 @@ namespace VelriFen
                     System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction1, flyoutProperty);
                     if (str == System.Windows.Forms.DialogResult.OK)
                     {
-                        if (pText.Text == ld.L1.q4u.MasterPassword)
+                        if (pText.Text == ld.AppCore.Config.MasterPassword)
                         {
                             _allowDrag = true;
                         }
@@ -2207,7 +2207,7 @@ namespace VelriFen
                 string targetpath = CopyFileInto(configXML.BackgroundImage, targetFolder);
                 if (!string.IsNullOrEmpty(targetpath))
                 {
-                    configXML.BackgroundImage = ld.L1.E4o(targetFolder, targetpath, true, 99);
+                    configXML.BackgroundImage = ld.AppCore.GetRelativePath(targetFolder, targetpath, true, 99);
                 }
                 else
                 {
@@ -2224,7 +2224,7 @@ namespace VelriFen
                         string targetpath = CopyFileInto(item.BackgroundImage, targetFolder);
                         if (!string.IsNullOrEmpty(targetpath))
                         {
-                            item.BackgroundImage = ld.L1.E4o(targetFolder, targetpath, true, 99);
+                            item.BackgroundImage = ld.AppCore.GetRelativePath(targetFolder, targetpath, true, 99);
                         }
                         else
                         {
@@ -2236,7 +2236,7 @@ namespace VelriFen
                         string targetpath = CopyFileInto(item.IconImage, targetFolder);
                         if (!string.IsNullOrEmpty(targetpath))
                         {
-                            item.IconImage = ld.L1.E4o(targetFolder, targetpath, true, 99);
+                            item.IconImage = ld.AppCore.GetRelativePath(targetFolder, targetpath, true, 99);
                         }
                         else
                         {
@@ -2248,7 +2248,7 @@ namespace VelriFen
                         string targetpath = CopyFileInto(item.SecondPageBackgroundImage, targetFolder);
                         if (!string.IsNullOrEmpty(targetpath))
                         {
-                            item.SecondPageBackgroundImage = ld.L1.E4o(targetFolder, targetpath, true, 99);
+                            item.SecondPageBackgroundImage = ld.AppCore.GetRelativePath(targetFolder, targetpath, true, 99);
                         }
                         else
                         {
@@ -2260,7 +2260,7 @@ namespace VelriFen
                         string targetpath = CopyFileInto(item.SecondPageImage, targetFolder);
                         if (!string.IsNullOrEmpty(targetpath))
                         {
-                            item.SecondPageImage = ld.L1.E4o(targetFolder, targetpath, true, 99);
+                            item.SecondPageImage = ld.AppCore.GetRelativePath(targetFolder, targetpath, true, 99);
                         }
                         else
                         {
@@ -2297,7 +2297,7 @@ namespace VelriFen
                         // file copy
                         filenameAndPath = CopyMediaFile(targetFolder, filenameAndPath);
                         // relative path
-                        filenameAndPath = ld.L1.E4o(targetFolder, filenameAndPath, true, 99);
+                        filenameAndPath = ld.AppCore.GetRelativePath(targetFolder, filenameAndPath, true, 99);
                     }
                     else if (Directory.Exists(filenameAndPath))
                     {
@@ -2305,10 +2305,10 @@ namespace VelriFen
                         string folderNameOnly = new DirectoryInfo(filenameAndPath).Name;
                         string targetPath = Path.Combine(targetFolder, folderNameOnly);
                         Directory.CreateDirectory(targetPath);
-                        ld.L1.E4e(filenameAndPath, targetPath, true, true, null, null);
+                        ld.AppCore.CopyDirectory(filenameAndPath, targetPath, true, true, null, null);
                         filenameAndPath = targetPath;
                         // relative path
-                        filenameAndPath = ld.L1.E4o(targetFolder, filenameAndPath, true, 99);
+                        filenameAndPath = ld.AppCore.GetRelativePath(targetFolder, filenameAndPath, true, 99);
 
                     }
                 }

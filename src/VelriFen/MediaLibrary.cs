@@ -58,7 +58,7 @@ namespace VelriFen
             // empty one, gives a file-based library.
             if (filename.StartsWith("MSSQL:"))
             {
-                if (ld.L1.h0b)
+                if (ld.AppCore.OptionA)
                 {
                     return new MediaLibraryDB(filename, maxhistory, isAdditionalLibrary, dontReload, autoWatch, clearSongHistoryAtReload);
                 }
@@ -293,12 +293,12 @@ namespace VelriFen
         /// </summary>
         public void SaveSongHistory()
         {
-            if ((string.IsNullOrEmpty(ld.L1.q4u.ConfigFileSongHistory)) || (this._songHistory == null)) return;
+            if ((string.IsNullOrEmpty(ld.AppCore.Config.ConfigFileSongHistory)) || (this._songHistory == null)) return;
             try
             {
-                ProfileConfig pConfig = new ProfileConfig(ld.L1.q4u.ConfigFileSongHistory);
-                string dirPath = ld.L1.q4u.GLOBAL_SongHistoryFilePath;
-                string fileName = ld.L1.X47(this.Name, true, ".WAX");
+                ProfileConfig pConfig = new ProfileConfig(ld.AppCore.Config.ConfigFileSongHistory);
+                string dirPath = ld.AppCore.Config.GLOBAL_SongHistoryFilePath;
+                string fileName = ld.AppCore.GetValidFilename(this.Name, true, ".WAX");
                 string fullPath = Path.Combine(dirPath, fileName);
                 pConfig.SetValue("SongHistories", this.Name, fullPath);
                 // Created with a history limit of 0, so this temporary library keeps no history of
@@ -328,10 +328,10 @@ namespace VelriFen
         /// </summary>
         public void LoadSongHistory()
         {
-            if ((string.IsNullOrEmpty(ld.L1.q4u.ConfigFileSongHistory)) || (this._songHistory == null)) return;
+            if ((string.IsNullOrEmpty(ld.AppCore.Config.ConfigFileSongHistory)) || (this._songHistory == null)) return;
             try
             {
-                ProfileConfig pConfig = new ProfileConfig(ld.L1.q4u.ConfigFileSongHistory);
+                ProfileConfig pConfig = new ProfileConfig(ld.AppCore.Config.ConfigFileSongHistory);
                 string fullPath = pConfig.GetValue("SongHistories", this.Name, string.Empty);
                 if (!string.IsNullOrEmpty(fullPath))
                 {
@@ -515,7 +515,7 @@ namespace VelriFen
             if (lib.IsFolderLib)
                 this.RemoveTAGDataOnly = false;
             else
-                this.RemoveTAGDataOnly = ((!(ld.L1.q4u.ForceMetaDataReading)) || ((string.IsNullOrEmpty(ld.L1.q4u.UseMetaDataDatabase)) && (!(ld.L1.q4u.UseMetaDataFile))));
+                this.RemoveTAGDataOnly = ((!(ld.AppCore.Config.ForceMetaDataReading)) || ((string.IsNullOrEmpty(ld.AppCore.Config.UseMetaDataDatabase)) && (!(ld.AppCore.Config.UseMetaDataFile))));
             this.ResultCaption = string.Format("{0} Rescan", ((isCartwall) ? ("Cartwall") : ("Music")));
             this.LibName = lib.Name;
             if (isCartwall) this.ResultIconIdx = 27;

@@ -112,7 +112,7 @@ namespace VelriFen
 								// A nested playlist is loaded on its own and its tracks are copied
 								// in, replacing the single entry. The nested library is disposed
 								// after the copy.
-								if (med.IsEmbeddedPlaylist == true && ld.L1.q4u.PLS_M3ULoadRecursive == true)
+								if (med.IsEmbeddedPlaylist == true && ld.AppCore.Config.PLS_M3ULoadRecursive == true)
 								{
 									using (MediaLibrary libembedded = MediaLibrary.Create(med.Filename))
 									{
@@ -145,7 +145,7 @@ namespace VelriFen
 										// The path is retried in Unicode normalization form C only
 										// when the path as written does not exist. The original
 										// entry is kept when neither path exists.
-										if ((med.IsAudioFile == true) && (med.IsURL == false) && (ld.L1.q4u.PLS_M3UUseMacStyle == true))
+										if ((med.IsAudioFile == true) && (med.IsURL == false) && (ld.AppCore.Config.PLS_M3UUseMacStyle == true))
 										{
 											if (File.Exists(row) == false)
 											{
@@ -284,7 +284,7 @@ namespace VelriFen
 											}
 											med = PlayerHelper.LocationToFilePath(rootdrive, rootdirectory, med);
 											MediaEntry entry = new MediaEntry(med, medname, PlayerHelper.Duration2TimeSpan(intmedseconds));
-											if (entry.IsEmbeddedPlaylist == true && ld.L1.q4u.PLS_PLSLoadRecursive == true)
+											if (entry.IsEmbeddedPlaylist == true && ld.AppCore.Config.PLS_PLSLoadRecursive == true)
 											{
 												using (MediaLibrary libembedded = MediaLibrary.Create(entry.Filename))
 												{
@@ -463,7 +463,7 @@ namespace VelriFen
 													}
 
 													MediaEntry med = new MediaEntry(currname, currtitle, currseconds);
-													if (med.IsEmbeddedPlaylist == true && ld.L1.q4u.PLS_SMILLoadRecursive == true)
+													if (med.IsEmbeddedPlaylist == true && ld.AppCore.Config.PLS_SMILLoadRecursive == true)
 													{
 														using (MediaLibrary libembedded = MediaLibrary.Create(med.Filename))
 														{
@@ -661,7 +661,7 @@ namespace VelriFen
 										currtitle = PlayerHelper.GetFileNameWithoutExtension(currname);
 									}
 									MediaEntry med = new MediaEntry(currname, currtitle, currmaxTimeSpan);
-									if (med.IsEmbeddedPlaylist == true && ld.L1.q4u.PLS_ASXLoadRecursive == true)
+									if (med.IsEmbeddedPlaylist == true && ld.AppCore.Config.PLS_ASXLoadRecursive == true)
 									{
 										using (MediaLibrary libembedded = MediaLibrary.Create(med.Filename))
 										{

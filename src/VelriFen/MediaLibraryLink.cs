@@ -44,7 +44,7 @@ namespace VelriFen
             get
             {
                 int num = -1;
-                MediaLibrary mediaLibRef = ld.L1.S4P(this._filename);
+                MediaLibrary mediaLibRef = ld.AppCore.LoadMediaLibrary(this._filename);
                 if (mediaLibRef != null) num = mediaLibRef.TrackCount;
                 return num;
             }
@@ -57,7 +57,7 @@ namespace VelriFen
             MediaLibrary nullLib = null;
             if (!isCartwall)
             {
-                nullLib = ld.L1.C4I(this);
+                nullLib = ld.AppCore.GetMediaLibrary(this);
             }
             return nullLib;
         }

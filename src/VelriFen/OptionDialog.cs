@@ -234,38 +234,38 @@ namespace VelriFen
 
 		private void OptionDialog_Load(object sender, EventArgs e)
 		{
-			cbDownmix.Checked = Globals.Config.AUDIO_Downmix;
+			cbDownmix.Checked = ld.AppCore.Config.AUDIO_Downmix;
 			// The config stores this value in units 1024 times the spin edit's value; dividing
 			// here and multiplying by 1024 on OK must stay symmetric. A stored value of 65536
 			// shows as 64, and integer division drops any remainder below 1024.
-			edtDecoderFileVerLenMB.Value = Globals.Config.AUDIO_ConfigFormatVerify / 1024;
+			edtDecoderFileVerLenMB.Value = ld.AppCore.Config.AUDIO_ConfigFormatVerify / 1024;
 			// The combo item order must match the ReplayGainMode enum values, because the index
 			// and the enum are converted directly in both directions.
-			cbReplayGain.SelectedIndex = (int)Globals.Config.ReplayGainMode;
-			cbNoPrescan.Checked = Globals.Config.NoPrescan;
-			cb32Bit.Checked = Globals.Config.DecodeUse32Bit;
-			cbLatin1.Checked = Globals.Config.UseBrokenLatin1;
-			cbUTF8.Checked = Globals.Config.UseRiffInfoUTF8;
-			OutputNetwBuffLenMS.Value = Globals.Config.AUDIO_NetworkBufferLength;
-			OutputNetwPreBuffPercentage.Value = Globals.Config.AUDIO_NetworkPreBuffer;
-			edtMasterPassword.Text = Globals.Config.MasterPassword;
-			edtRemotePassword.Text = Globals.Config.REMOTE_TCPServerPassword;
-			edtAutoFadeOutMin.Value = Globals.Config.MIXING_AutoFadeOutLengthMin;
-			edtAutoFadeOutMax.Value = Globals.Config.MIXING_AutoFadeOutLengthMax;
-			edtAutoCueFadeOut.Value = (decimal)Globals.Config.MIXING_AutoCueOutDB;
-			edtAutoMixNoChange.Value = Globals.Config.MIXING_AutoMixDelayTime;
-			edtAutoNextVolDelta.Value = (decimal)Globals.Config.MIXING_AutoNextDB;
-			cbLoadNextHigherPriority.Checked = Globals.Config.MIXING_AutoNextPriority;
-			edtAutoFadeInMin.Value = Globals.Config.MIXING_AutoFadeInLengthMin;
-			edtAutoFadeInMax.Value = Globals.Config.MIXING_AutoFadeInLengthMax;
-			edtAutoCueFadeIn.Value = (decimal)Globals.Config.MIXING_AutoCueInDB;
-			edtManualFadeInLen.Value = Globals.Config.MIXING_ManualFadeInLength;
-			edtManualFadeOutLen.Value = Globals.Config.MIXING_ManualFadeOutLength;
-			edtManualMixTime.Value = Globals.Config.MIXING_ManualMixDelayTime;
-			edtLengthOfNoFadingTrack.Value = Globals.Config.MIXING_NoFadingTrackLength;
+			cbReplayGain.SelectedIndex = (int)ld.AppCore.Config.ReplayGainMode;
+			cbNoPrescan.Checked = ld.AppCore.Config.NoPrescan;
+			cb32Bit.Checked = ld.AppCore.Config.DecodeUse32Bit;
+			cbLatin1.Checked = ld.AppCore.Config.UseBrokenLatin1;
+			cbUTF8.Checked = ld.AppCore.Config.UseRiffInfoUTF8;
+			OutputNetwBuffLenMS.Value = ld.AppCore.Config.AUDIO_NetworkBufferLength;
+			OutputNetwPreBuffPercentage.Value = ld.AppCore.Config.AUDIO_NetworkPreBuffer;
+			edtMasterPassword.Text = ld.AppCore.Config.MasterPassword;
+			edtRemotePassword.Text = ld.AppCore.Config.REMOTE_TCPServerPassword;
+			edtAutoFadeOutMin.Value = ld.AppCore.Config.MIXING_AutoFadeOutLengthMin;
+			edtAutoFadeOutMax.Value = ld.AppCore.Config.MIXING_AutoFadeOutLengthMax;
+			edtAutoCueFadeOut.Value = (decimal)ld.AppCore.Config.MIXING_AutoCueOutDB;
+			edtAutoMixNoChange.Value = ld.AppCore.Config.MIXING_AutoMixDelayTime;
+			edtAutoNextVolDelta.Value = (decimal)ld.AppCore.Config.MIXING_AutoNextDB;
+			cbLoadNextHigherPriority.Checked = ld.AppCore.Config.MIXING_AutoNextPriority;
+			edtAutoFadeInMin.Value = ld.AppCore.Config.MIXING_AutoFadeInLengthMin;
+			edtAutoFadeInMax.Value = ld.AppCore.Config.MIXING_AutoFadeInLengthMax;
+			edtAutoCueFadeIn.Value = (decimal)ld.AppCore.Config.MIXING_AutoCueInDB;
+			edtManualFadeInLen.Value = ld.AppCore.Config.MIXING_ManualFadeInLength;
+			edtManualFadeOutLen.Value = ld.AppCore.Config.MIXING_ManualFadeOutLength;
+			edtManualMixTime.Value = ld.AppCore.Config.MIXING_ManualMixDelayTime;
+			edtLengthOfNoFadingTrack.Value = ld.AppCore.Config.MIXING_NoFadingTrackLength;
 			OutputOverview();
-			Globals.PlayerConfig.Refresh();
-			TileItemConfig config = Globals.PlayerConfig.GetPreviewTileItem();
+			ld.AppCore.MainWindow.Refresh();
+			TileItemConfig config = ld.AppCore.MainWindow.GetCurrentTileItemConfig();
 
 			if (config != null)
 			{
@@ -288,41 +288,41 @@ namespace VelriFen
 
 			propertyGridControl.SelectedObject = TileItemConfig_;
 			AddTileItem();
-			PlayerTilesConfigOverview(Globals.PlayerConfig.GetTileConfig());
+			PlayerTilesConfigOverview(ld.AppCore.MainWindow.GetCurrentConfig());
 		}
 
 		private void OkButtonClicked(object sender, EventArgs e)
 		{
 			Cursor = Cursors.WaitCursor;
-			Globals.Config.AUDIO_Downmix = cbDownmix.Checked;
+			ld.AppCore.Config.AUDIO_Downmix = cbDownmix.Checked;
 			// The cast to int happens before multiplying; the editor is limited to 1 to 100, so
 			// the result stays between 1024 and 102400.
-			Globals.Config.AUDIO_ConfigFormatVerify = (int)edtDecoderFileVerLenMB.Value * 1024;
+			ld.AppCore.Config.AUDIO_ConfigFormatVerify = (int)edtDecoderFileVerLenMB.Value * 1024;
 			// Casting SelectedIndex assumes an item is selected; an index of -1 would become an
 			// enum value with no matching item.
-			Globals.Config.ReplayGainMode = (ReplayGainMode)cbReplayGain.SelectedIndex;
-			Globals.Config.NoPrescan = cbNoPrescan.Checked;
-			Globals.Config.DecodeUse32Bit = cb32Bit.Checked;
-			Globals.Config.UseBrokenLatin1 = cbLatin1.Checked;
-			Globals.Config.UseRiffInfoUTF8 = cbUTF8.Checked;
-			Globals.Config.AUDIO_NetworkBufferLength = (int)OutputNetwBuffLenMS.Value;
-			Globals.Config.AUDIO_NetworkPreBuffer = (int)OutputNetwPreBuffPercentage.Value;
-			Globals.Config.MasterPassword = edtMasterPassword.Text;
-			Globals.Config.REMOTE_TCPServerPassword = edtRemotePassword.Text;
-			Globals.Config.MIXING_AutoFadeOutLengthMin = (int)edtAutoFadeOutMin.Value;
-			Globals.Config.MIXING_AutoFadeOutLengthMax = (int)edtAutoFadeOutMax.Value;
-			Globals.Config.MIXING_AutoCueOutDB = (double)edtAutoCueFadeOut.Value;
-			Globals.Config.MIXING_AutoMixDelayTime = (int)edtAutoMixNoChange.Value;
-			Globals.Config.MIXING_AutoFadeInLengthMin = (int)edtAutoFadeInMin.Value;
-			Globals.Config.MIXING_AutoFadeInLengthMax = (int)edtAutoFadeInMax.Value;
-			Globals.Config.MIXING_AutoCueInDB = (double)edtAutoCueFadeIn.Value;
-			Globals.Config.MIXING_AutoNextPriority = cbLoadNextHigherPriority.Checked;
-			Globals.Config.MIXING_AutoNextDB = (double)edtAutoNextVolDelta.Value;
-			Globals.Config.MIXING_ManualFadeInLength = (int)edtManualFadeInLen.Value;
-			Globals.Config.MIXING_ManualFadeOutLength = (int)edtManualFadeOutLen.Value;
-			Globals.Config.MIXING_ManualMixDelayTime = (int)edtManualMixTime.Value;
-			Globals.Config.MIXING_NoFadingTrackLength = (int)edtLengthOfNoFadingTrack.Value;
-			Globals.Settings.Reload();
+			ld.AppCore.Config.ReplayGainMode = (ReplayGainMode)cbReplayGain.SelectedIndex;
+			ld.AppCore.Config.NoPrescan = cbNoPrescan.Checked;
+			ld.AppCore.Config.DecodeUse32Bit = cb32Bit.Checked;
+			ld.AppCore.Config.UseBrokenLatin1 = cbLatin1.Checked;
+			ld.AppCore.Config.UseRiffInfoUTF8 = cbUTF8.Checked;
+			ld.AppCore.Config.AUDIO_NetworkBufferLength = (int)OutputNetwBuffLenMS.Value;
+			ld.AppCore.Config.AUDIO_NetworkPreBuffer = (int)OutputNetwPreBuffPercentage.Value;
+			ld.AppCore.Config.MasterPassword = edtMasterPassword.Text;
+			ld.AppCore.Config.REMOTE_TCPServerPassword = edtRemotePassword.Text;
+			ld.AppCore.Config.MIXING_AutoFadeOutLengthMin = (int)edtAutoFadeOutMin.Value;
+			ld.AppCore.Config.MIXING_AutoFadeOutLengthMax = (int)edtAutoFadeOutMax.Value;
+			ld.AppCore.Config.MIXING_AutoCueOutDB = (double)edtAutoCueFadeOut.Value;
+			ld.AppCore.Config.MIXING_AutoMixDelayTime = (int)edtAutoMixNoChange.Value;
+			ld.AppCore.Config.MIXING_AutoFadeInLengthMin = (int)edtAutoFadeInMin.Value;
+			ld.AppCore.Config.MIXING_AutoFadeInLengthMax = (int)edtAutoFadeInMax.Value;
+			ld.AppCore.Config.MIXING_AutoCueInDB = (double)edtAutoCueFadeIn.Value;
+			ld.AppCore.Config.MIXING_AutoNextPriority = cbLoadNextHigherPriority.Checked;
+			ld.AppCore.Config.MIXING_AutoNextDB = (double)edtAutoNextVolDelta.Value;
+			ld.AppCore.Config.MIXING_ManualFadeInLength = (int)edtManualFadeInLen.Value;
+			ld.AppCore.Config.MIXING_ManualFadeOutLength = (int)edtManualFadeOutLen.Value;
+			ld.AppCore.Config.MIXING_ManualMixDelayTime = (int)edtManualMixTime.Value;
+			ld.AppCore.Config.MIXING_NoFadingTrackLength = (int)edtLengthOfNoFadingTrack.Value;
+			Properties.Settings.Default.Reload();
 			Cursor = Cursors.Default;
 		}
 
@@ -369,9 +369,9 @@ namespace VelriFen
 		private void OutputOverview()
 		{
 			cbDevicesList.Items.Clear();
-			foreach (OutputMixer value in Globals.PlayerConfig.OutputMixers.Values)
+			foreach (OutputMixer value in ld.AppCore.MainWindow._MixerList.Values)
 			{
-				cbDevicesList.Items.Add(value.DeviceConfig);
+				cbDevicesList.Items.Add(value._StreamOutput);
 			}
 		}
 
@@ -383,7 +383,7 @@ namespace VelriFen
 			int num = cbDevicesList.Items.Count + 1;
 			OutputDeviceConfig item = new OutputDeviceConfig("Ausgang " + num.ToString(), DriverModelType.WASAPI, 44100, true, false, true, false, false, 1, 0, string.Empty, false);
 
-			if (Globals.PlayerConfig.AddOutputDevice(item))
+			if (ld.AppCore.MainWindow.AddMixer(item))
 			{
 				int index = cbDevicesList.Items.Add(item);
 				cbDevicesList.SelectedIndex = index;
@@ -405,12 +405,12 @@ namespace VelriFen
 
 				if (outputDeviceConfig != null)
 				{
-					OutputMixer outputMixer2 = Globals.PlayerConfig.GetOutputMixer(outputDeviceConfig.Name);
+					OutputMixer outputMixer2 = ld.AppCore.MainWindow.GetMixerByName(outputDeviceConfig.Name);
 
 					// An output mixer that still has sources mixed into it is not removed.
 					if (outputMixer2 != null && outputMixer2.MixerSources.Count > 0)
 					{
-						XtraMessageBox.Show(this, string.Format("Nicht möglich.{0}Auf diesem Zielausagnsmischer sind derzeit {1} Spuren gemixt.", outputMixer2.DeviceConfig.Name, outputMixer2.MixerSources.Count), "Warnung „" + outputMixer2.DeviceConfig.Name + "“", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						XtraMessageBox.Show(this, string.Format("Nicht möglich.{0}Auf diesem Zielausagnsmischer sind derzeit {1} Spuren gemixt.", outputMixer2._StreamOutput.Name, outputMixer2.MixerSources.Count), "Warnung „" + outputMixer2._StreamOutput.Name + "“", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
 						return;
 					}
@@ -420,7 +420,7 @@ namespace VelriFen
 				// here and reading its Name throws.
 				if (DialogResult.Yes == XtraMessageBox.Show(this, "Ausgabe wirklich löschen?", "Warnung „" + outputDeviceConfig.Name + "“", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 				{
-					Globals.PlayerConfig.RemoveOutputDevice(outputDeviceConfig.Name);
+					ld.AppCore.MainWindow.RemoveMixer(outputDeviceConfig.Name);
 					// The list entry is removed by its saved index after the config removal,
 					// keeping list and PlayerConfig in step.
 					cbDevicesList.Items.RemoveAt(selectedIndex);
@@ -460,7 +460,7 @@ namespace VelriFen
 						// The device index indexes WasapiDeviceInfos directly; an index out of
 						// range throws and the catch below prints the stored config fields
 						// instead.
-						BASS_WASAPI_DEVICEINFO bASS_WASAPI_DEVICEINFO = Globals.WasapiDeviceInfos[outputDeviceConfig.Device];
+						BASS_WASAPI_DEVICEINFO bASS_WASAPI_DEVICEINFO = ld.AppCore.WasapiDeviceInfos[outputDeviceConfig.Device];
 						stringBuilder.Append($"Context information for {bASS_WASAPI_DEVICEINFO}");
 						stringBuilder.Append($"Context information for {bASS_WASAPI_DEVICEINFO.id}");
 						stringBuilder.Append(Environment.NewLine);
@@ -499,7 +499,7 @@ namespace VelriFen
 			if (cbDevicesList.SelectedItem != null && cbDevicesList.SelectedItem is OutputDeviceConfig)
 			{
 				OutputDeviceConfig outputDeviceConfig = (OutputDeviceConfig)cbDevicesList.SelectedItem;
-				OutputMixer outputMixer = Globals.PlayerConfig.GetOutputMixer(outputDeviceConfig.Name);
+				OutputMixer outputMixer = ld.AppCore.MainWindow.GetMixerByName(outputDeviceConfig.Name);
 
 				if (outputMixer != null)
 				{
@@ -625,7 +625,7 @@ namespace VelriFen
 						repositoryItemComboBox.Items.Clear();
 						// The OutputTo choices are rebuilt on each edit from the current mixer
 						// names plus the remote player entry, so newly added outputs appear.
-						repositoryItemComboBox.Items.AddRange(Globals.PlayerConfig.OutputMixers.Keys);
+						repositoryItemComboBox.Items.AddRange(ld.AppCore.MainWindow._MixerList.Keys);
 						repositoryItemComboBox.Items.Add("Remote-RX-Player");
 					}
 					catch

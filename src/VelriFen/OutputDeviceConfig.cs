@@ -203,9 +203,9 @@ namespace VelriFen
                     // An index past the end of the WASAPI device list falls back to the first
                     // entry's device number. Any exception while reading the list, such as an
                     // empty list, leaves Device at 0.
-                    if (device >= DevicesAudio.Input.Wasapi.Length)
+                    if (device >= ld.AppCore.WasapiDeviceInfos.Length)
                     {
-                        this.Device = DevicesAudio.Input.wDevices[0].Device;
+                        this.Device = ld.AppCore.WasapiOutputDevices[0].Device;
                     }
                     else
                     {
@@ -240,7 +240,7 @@ namespace VelriFen
                     {
                         // An exception here, such as an index outside the device list, is
                         // swallowed and the text from before stays as the description.
-                        o = DevicesAudio.Input.Wasapi[this.Device].name;
+                        o = ld.AppCore.WasapiDeviceInfos[this.Device].name;
                         // Channel 0 adds nothing, 1 and 2 mark left and right, and 3 and 4 show as
                         // mono chan 2 and 3; other values add nothing.
                         switch (this.Channel)
@@ -286,13 +286,13 @@ namespace VelriFen
                     {
                         // The id and name are joined with no separator, e.g. id "X" and name "Y"
                         // give "XY"; either part is left out when null or empty.
-                        if (!string.IsNullOrEmpty(DevicesAudio.Input.Wasapi[this.Device].id))
+                        if (!string.IsNullOrEmpty(ld.AppCore.WasapiDeviceInfos[this.Device].id))
                         {
-                            o = o + DevicesAudio.Input.Wasapi[this.Device].id;
+                            o = o + ld.AppCore.WasapiDeviceInfos[this.Device].id;
                         }
-                        if (!string.IsNullOrEmpty(DevicesAudio.Input.Wasapi[this.Device].name))
+                        if (!string.IsNullOrEmpty(ld.AppCore.WasapiDeviceInfos[this.Device].name))
                         {
-                            o = o + DevicesAudio.Input.Wasapi[this.Device].name;
+                            o = o + ld.AppCore.WasapiDeviceInfos[this.Device].name;
                         }
                     }
                     else if (this.DriverModel == DriverModelType.NONE)
@@ -574,7 +574,7 @@ namespace VelriFen
                 // other stored values.
                 if (input2.DriverModel != DriverModelType.NONE)
                 {
-                    DevicesAudio.Input.GetOutputDevice(input2);
+                    ld.AppCore.UpdateDeviceFromDriverHint(input2);
                 }
             }
             return input2;

@@ -160,36 +160,36 @@ namespace VelriFen
 
             // Cue, fade, mix and hook values fall back to the shared Defaults, not to the field
             // initializers.
-            _MIXING_AutoCueInDB = profile.GetValue(_entryType.ToString(), "AutoCueInDB", Defaults.PathCodec.FileConfig.MIXING_AutoCueInDB);
-            _MIXING_AutoNextDB = profile.GetValue(_entryType.ToString(), "AutoNextDB", Defaults.PathCodec.FileConfig.MIXING_AutoNextDB);
-            _MIXING_AutoNextPriority = profile.GetValue(_entryType.ToString(), "AutoNextPriority", Defaults.PathCodec.FileConfig.MIXING_AutoNextPriority);
-            _MIXING_AutoCueOutDB = profile.GetValue(_entryType.ToString(), "AutoCueOutDB", Defaults.PathCodec.FileConfig.MIXING_AutoCueOutDB);
+            _MIXING_AutoCueInDB = profile.GetValue(_entryType.ToString(), "AutoCueInDB", ld.AppCore.Config.MIXING_AutoCueInDB);
+            _MIXING_AutoNextDB = profile.GetValue(_entryType.ToString(), "AutoNextDB", ld.AppCore.Config.MIXING_AutoNextDB);
+            _MIXING_AutoNextPriority = profile.GetValue(_entryType.ToString(), "AutoNextPriority", ld.AppCore.Config.MIXING_AutoNextPriority);
+            _MIXING_AutoCueOutDB = profile.GetValue(_entryType.ToString(), "AutoCueOutDB", ld.AppCore.Config.MIXING_AutoCueOutDB);
 
-            _MIXING_AutoFadeInLengthMin = profile.GetValue(_entryType.ToString(), "AutoFadeInLengthMin", Defaults.PathCodec.FileConfig.MIXING_AutoFadeInLengthMin);
-            _MIXING_AutoFadeInLengthMax = profile.GetValue(_entryType.ToString(), "AutoFadeInLengthMax", Defaults.PathCodec.FileConfig.MIXING_AutoFadeInLengthMax);
-            _MIXING_AutoFadeOutLengthMin = profile.GetValue(_entryType.ToString(), "AutoFadeOutLengthMin", Defaults.PathCodec.FileConfig.MIXING_AutoFadeOutLengthMin);
-            _MIXING_AutoFadeOutLengthMax = profile.GetValue(_entryType.ToString(), "AutoFadeOutLengthMax", Defaults.PathCodec.FileConfig.MIXING_AutoFadeOutLengthMax);
-            _MIXING_AutoMixDelayTime = profile.GetValue(_entryType.ToString(), "AutoMixDelayTime", Defaults.PathCodec.FileConfig.MIXING_AutoMixDelayTime);
+            _MIXING_AutoFadeInLengthMin = profile.GetValue(_entryType.ToString(), "AutoFadeInLengthMin", ld.AppCore.Config.MIXING_AutoFadeInLengthMin);
+            _MIXING_AutoFadeInLengthMax = profile.GetValue(_entryType.ToString(), "AutoFadeInLengthMax", ld.AppCore.Config.MIXING_AutoFadeInLengthMax);
+            _MIXING_AutoFadeOutLengthMin = profile.GetValue(_entryType.ToString(), "AutoFadeOutLengthMin", ld.AppCore.Config.MIXING_AutoFadeOutLengthMin);
+            _MIXING_AutoFadeOutLengthMax = profile.GetValue(_entryType.ToString(), "AutoFadeOutLengthMax", ld.AppCore.Config.MIXING_AutoFadeOutLengthMax);
+            _MIXING_AutoMixDelayTime = profile.GetValue(_entryType.ToString(), "AutoMixDelayTime", ld.AppCore.Config.MIXING_AutoMixDelayTime);
 
-            _MIXING_ManualFadeInLength = profile.GetValue(_entryType.ToString(), "ManualFadeInLength", Defaults.PathCodec.FileConfig.MIXING_ManualFadeInLength);
-            _MIXING_ManualFadeOutLength = profile.GetValue(_entryType.ToString(), "ManualFadeOutLength", Defaults.PathCodec.FileConfig.MIXING_ManualFadeOutLength);
-            _MIXING_ManualMixDelayTime = profile.GetValue(_entryType.ToString(), "ManualMixDelayTime", Defaults.PathCodec.FileConfig.MIXING_ManualMixDelayTime);
+            _MIXING_ManualFadeInLength = profile.GetValue(_entryType.ToString(), "ManualFadeInLength", ld.AppCore.Config.MIXING_ManualFadeInLength);
+            _MIXING_ManualFadeOutLength = profile.GetValue(_entryType.ToString(), "ManualFadeOutLength", ld.AppCore.Config.MIXING_ManualFadeOutLength);
+            _MIXING_ManualMixDelayTime = profile.GetValue(_entryType.ToString(), "ManualMixDelayTime", ld.AppCore.Config.MIXING_ManualMixDelayTime);
 
-            _MIXING_HookFadeInLength = profile.GetValue(_entryType.ToString(), "HookFadeInLength", Defaults.PathCodec.FileConfig.MIXING_HookFadeInLength);
-            _MIXING_HookFadeOutLength = profile.GetValue(_entryType.ToString(), "HookFadeOutLength", Defaults.PathCodec.FileConfig.MIXING_HookFadeOutLength);
-            _MIXING_HookMixTime = profile.GetValue(_entryType.ToString(), "HookMixTime", Defaults.PathCodec.FileConfig.MIXING_HookMixTime);
+            _MIXING_HookFadeInLength = profile.GetValue(_entryType.ToString(), "HookFadeInLength", ld.AppCore.Config.MIXING_HookFadeInLength);
+            _MIXING_HookFadeOutLength = profile.GetValue(_entryType.ToString(), "HookFadeOutLength", ld.AppCore.Config.MIXING_HookFadeOutLength);
+            _MIXING_HookMixTime = profile.GetValue(_entryType.ToString(), "HookMixTime", ld.AppCore.Config.MIXING_HookMixTime);
 
-            _MIXING_HookOpener = profile.GetValue(_entryType.ToString(), "HookOpener", Defaults.PathCodec.FileConfig.MIXING_HookOpener);
+            _MIXING_HookOpener = profile.GetValue(_entryType.ToString(), "HookOpener", ld.AppCore.Config.MIXING_HookOpener);
             // The key keeps the spelling "HookSeperator"; changing it would ignore values already
             // saved in profiles.
-            _MIXING_HookSeperator = profile.GetValue(_entryType.ToString(), "HookSeperator", Defaults.PathCodec.FileConfig.MIXING_HookSeperator);
-            _MIXING_HookCloser = profile.GetValue(_entryType.ToString(), "HookCloser", Defaults.PathCodec.FileConfig.MIXING_HookCloser);
+            _MIXING_HookSeperator = profile.GetValue(_entryType.ToString(), "HookSeperator", ld.AppCore.Config.MIXING_HookSeperator);
+            _MIXING_HookCloser = profile.GetValue(_entryType.ToString(), "HookCloser", ld.AppCore.Config.MIXING_HookCloser);
 
             // Only the music types take the shared default for NoFadingTrackLength. Every other
             // type falls back to the initializer value of 2.
             if (entryType == MediaEntryType.Music || entryType == MediaEntryType.Music2 || entryType == MediaEntryType.NewMusic)
             {
-                _MIXING_NoFadingTrackLength = profile.GetValue(_entryType.ToString(), "NoFadingTrackLength", Defaults.PathCodec.FileConfig.MIXING_NoFadingTrackLength);
+                _MIXING_NoFadingTrackLength = profile.GetValue(_entryType.ToString(), "NoFadingTrackLength", ld.AppCore.Config.MIXING_NoFadingTrackLength);
             }
             else
             {

@@ -74,8 +74,8 @@ namespace VelriFen
             Bass.BASS_SetDevice(0);
 
             BASSFlag flag = BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_ASYNCFILE;
-            if (prescan && !Program.GlobalConfig.Player.NoPrescan) flag |= BASSFlag.BASS_STREAM_PRESCAN;
-            if (Program.GlobalConfig.Player.DecodeUse32Bit) flag |= BASSFlag.BASS_SAMPLE_FLOAT;
+            if (prescan && !ld.AppCore.Config.NoPrescan) flag |= BASSFlag.BASS_STREAM_PRESCAN;
+            if (ld.AppCore.Config.DecodeUse32Bit) flag |= BASSFlag.BASS_SAMPLE_FLOAT;
             else flag &= ~BASSFlag.BASS_SAMPLE_FLOAT;
 
             stream = Bass.BASS_StreamCreateFile(filename, 0, 0, flag);
@@ -94,7 +94,7 @@ namespace VelriFen
                 // Music modules are decoded at a fixed 44100 Hz, whatever sampleRate was passed
                 // in.
                 BASSFlag flagsMOD = BASSFlag.BASS_MUSIC_RAMPS | BASSFlag.BASS_MUSIC_PRESCAN | BASSFlag.BASS_STREAM_DECODE;
-                if (Program.GlobalConfig.Player.DecodeUse32Bit) flagsMOD |= BASSFlag.BASS_SAMPLE_FLOAT;
+                if (ld.AppCore.Config.DecodeUse32Bit) flagsMOD |= BASSFlag.BASS_SAMPLE_FLOAT;
                 else flagsMOD &= ~BASSFlag.BASS_SAMPLE_FLOAT;
                 stream = Bass.BASS_MusicLoad(filename, 0, 0, flagsMOD, 44100);
             }
@@ -157,8 +157,8 @@ namespace VelriFen
                         bufferHandle = GCHandle.Alloc(data, GCHandleType.Pinned);
 
                         BASSFlag flag = BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_ASYNCFILE;
-                        if (!Program.GlobalConfig.Player.NoPrescan) flag |= BASSFlag.BASS_STREAM_PRESCAN;
-                        if (Program.GlobalConfig.Player.DecodeUse32Bit) flag |= BASSFlag.BASS_SAMPLE_FLOAT;
+                        if (!ld.AppCore.Config.NoPrescan) flag |= BASSFlag.BASS_STREAM_PRESCAN;
+                        if (ld.AppCore.Config.DecodeUse32Bit) flag |= BASSFlag.BASS_SAMPLE_FLOAT;
                         else flag &= ~BASSFlag.BASS_SAMPLE_FLOAT;
                         stream = Bass.BASS_StreamCreateFile(bufferHandle.AddrOfPinnedObject(), 0, data.Length, flag);
 
@@ -166,7 +166,7 @@ namespace VelriFen
                         if (stream == 0)
                         {
                             BASSFlag flagsMOD = BASSFlag.BASS_MUSIC_RAMPS | BASSFlag.BASS_MUSIC_PRESCAN | BASSFlag.BASS_STREAM_DECODE;
-                            if (Program.GlobalConfig.Player.DecodeUse32Bit) flagsMOD |= BASSFlag.BASS_SAMPLE_FLOAT;
+                            if (ld.AppCore.Config.DecodeUse32Bit) flagsMOD |= BASSFlag.BASS_SAMPLE_FLOAT;
                             else flagsMOD &= ~BASSFlag.BASS_SAMPLE_FLOAT;
                             stream = Bass.BASS_MusicLoad(bufferHandle.AddrOfPinnedObject(), 0, data.Length, flagsMOD, 44100);
                         }
@@ -276,7 +276,7 @@ namespace VelriFen
             // decoding mixer would produce silence forever and the embedded playlist would never
             // finish.
             stream = BassMix.BASS_Mixer_StreamCreate(outputFrequency, 2, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_MIXER_END |
-                (Program.GlobalConfig.Player.DecodeUse32Bit ? BASSFlag.BASS_SAMPLE_FLOAT : BASSFlag.BASS_DEFAULT));
+                (ld.AppCore.Config.DecodeUse32Bit ? BASSFlag.BASS_SAMPLE_FLOAT : BASSFlag.BASS_DEFAULT));
 
             if (stream != 0)
             {
@@ -295,17 +295,17 @@ namespace VelriFen
 
                     try
                     {
-                        MixingConfig mixing = Program.GlobalConfig.Mixing.MixingConfigs[element.EntryType];
+                        MixingConfig mixing = ld.AppCore.MixingConfig.MixingConfigs[element.EntryType];
                         // This only applies when the previous element had a usable Next point
                         // (nextOnMix). The current element's start is then pulled back so that its
                         // fade-in overlaps the previous element's tail.
-                        if ((mixing.MIXING_MixIn != MixInOption.Default || element.CueInOffset < 0 || element.MixIn != MixInOption.Default) && nextOnMix)
+                        if ((mixing.MIXING_MixIn != MixInOption.CueIn || element.CueInOffset < 0 || element.MixIn != MixInOption.CueIn) && nextOnMix)
                         {
                             // A negative CueInOffset is an explicit overlap in seconds. For
                             // example, -1.5 pulls this element 1.5 s earlier when no mix-in option
                             // overrides it.
                             double cueIn = element.CueInOffset < 0 ? -element.CueInOffset : 0;
-                            MixInOption option = element.MixIn != MixInOption.Default ? element.MixIn : mixing.MIXING_MixIn;
+                            MixInOption option = element.MixIn != MixInOption.CueIn ? element.MixIn : mixing.MIXING_MixIn;
                             switch (option)
                             {
                                 case MixInOption.CueInStartAtZero:
@@ -550,7 +550,7 @@ namespace VelriFen
                             /////////////////// MIX STREAM ///////////////////
 
                             BASSFlag flags = BASSFlag.BASS_STREAM_AUTOFREE;
-                            if (Program.GlobalConfig.Player.AUDIO_Downmix)
+                            if (ld.AppCore.Config.AUDIO_Downmix)
                                 flags |= BASSFlag.BASS_MIXER_DOWNMIX;
 
                             // calculate start position in source
@@ -851,14 +851,14 @@ namespace VelriFen
             if (memory != IntPtr.Zero)
             {
                 BASSFlag flags = BASSFlag.BASS_STREAM_DECODE;
-                if (!Program.GlobalConfig.Player.NoPrescan) flags |= BASSFlag.BASS_STREAM_PRESCAN;
-                if (Program.GlobalConfig.Player.DecodeUse32Bit) flags |= BASSFlag.BASS_SAMPLE_FLOAT;
+                if (!ld.AppCore.Config.NoPrescan) flags |= BASSFlag.BASS_STREAM_PRESCAN;
+                if (ld.AppCore.Config.DecodeUse32Bit) flags |= BASSFlag.BASS_SAMPLE_FLOAT;
                 else flags &= ~BASSFlag.BASS_SAMPLE_FLOAT;
                 int channel = Bass.BASS_StreamCreateFile(memory, 0, length, flags);
                 if (channel == 0)
                 {
                     BASSFlag flagsMOD = BASSFlag.BASS_MUSIC_RAMPS | BASSFlag.BASS_MUSIC_PRESCAN | BASSFlag.BASS_STREAM_DECODE;
-                    if (Program.GlobalConfig.Player.DecodeUse32Bit) flagsMOD |= BASSFlag.BASS_SAMPLE_FLOAT;
+                    if (ld.AppCore.Config.DecodeUse32Bit) flagsMOD |= BASSFlag.BASS_SAMPLE_FLOAT;
                     else flagsMOD &= ~BASSFlag.BASS_SAMPLE_FLOAT;
                     // Here length is cast to int. Music modules of 2 GB or more cannot be loaded
                     // this way.
@@ -885,7 +885,7 @@ namespace VelriFen
 
             float replayGain = 1.0f;
 
-            switch (Program.GlobalConfig.Player.ReplayGainMode)
+            switch (ld.AppCore.Config.ReplayGainMode)
             {
                 case ReplayGainMode.Off:
                     replayGain = 1.0f;
@@ -932,7 +932,7 @@ namespace VelriFen
                     {
                         // Tracks without a usable gain tag fall back to the configured default in
                         // dB.
-                        replayGain = (float)Utils.DBToLevel(Program.GlobalConfig.Player.ReplayGainDefault, 1.0);
+                        replayGain = (float)Utils.DBToLevel(ld.AppCore.Config.ReplayGainDefault, 1.0);
                     }
                     break;
 
@@ -963,7 +963,7 @@ namespace VelriFen
                     }
                     else
                     {
-                        replaygain = (float)Utils.DBToLevel(Program.GlobalConfig.Player.ReplayGainDefault, 1.0);
+                        replaygain = (float)Utils.DBToLevel(ld.AppCore.Config.ReplayGainDefault, 1.0);
                     }
                     // Example: a peak of 0.8 (normalization 1.25) with a gain of 0.5 gives 0.625.
                     replayGain = normalization * replaygain;
@@ -989,12 +989,12 @@ namespace VelriFen
                             // This shifts the attenuating gain up by the headroom between 1 and
                             // ReplayGainMaximum. For example, a gain of 0.5 with a maximum of 0.8
                             // gives 0.7.
-                            replayGain = track.ReplayGain + (1.0f - Program.GlobalConfig.Player.ReplayGainMaximum); // R128
+                            replayGain = track.ReplayGain + (1.0f - ld.AppCore.Config.ReplayGainMaximum); // R128
                         }
                     }
                     else
                     {
-                        replayGain = (float)Utils.DBToLevel(Program.GlobalConfig.Player.ReplayGainDefault, 1.0) + (1.0f - Program.GlobalConfig.Player.ReplayGainMaximum);
+                        replayGain = (float)Utils.DBToLevel(ld.AppCore.Config.ReplayGainDefault, 1.0) + (1.0f - ld.AppCore.Config.ReplayGainMaximum);
                     }
                     break;
             }
@@ -1403,7 +1403,7 @@ namespace VelriFen
             // convert local path to UNC //
             if (location.IndexOf(Path.VolumeSeparatorChar) <= 1 && !location.StartsWith(Path.DirectorySeparatorChar.ToString() + Path.DirectorySeparatorChar.ToString()))
             {
-                if (Program.GlobalConfig.Player.PLS_SaveUNCPaths || useUNC)
+                if (ld.AppCore.Config.PLS_SaveUNCPaths || useUNC)
                 {
                     Share share = ShareCollection.PathToShare(location);
                     // Paths that have no share, or that sit on a global file system, become UNC.
@@ -1412,7 +1412,7 @@ namespace VelriFen
                     {
                         location = ShareCollection.PathToUnc(location);
                     }
-                    else if (!Program.GlobalConfig.Player.PLS_SaveAbsolutePaths && !useAbsolute && !string.IsNullOrEmpty(baseDir))
+                    else if (!ld.AppCore.Config.PLS_SaveAbsolutePaths && !useAbsolute && !string.IsNullOrEmpty(baseDir))
                     { // reduce to a relative location if it is below the base directory, else remove the drive
                         // A path below baseDir is made relative. A path on the same drive as
                         // baseDir keeps only its drive-relative part, so baseDir must be at least
@@ -1429,7 +1429,7 @@ namespace VelriFen
                 }
                 else
                 { 
-                    if (!Program.GlobalConfig.Player.PLS_SaveAbsolutePaths && !useAbsolute && !string.IsNullOrEmpty(baseDir))
+                    if (!ld.AppCore.Config.PLS_SaveAbsolutePaths && !useAbsolute && !string.IsNullOrEmpty(baseDir))
                     {
                         if (location.StartsWith(baseDir))
                         {
@@ -1469,7 +1469,7 @@ namespace VelriFen
                         if (calcReplayGain)
                         {
                             wf = new WaveForm();
-                            wf.PreScan = !Program.GlobalConfig.Player.NoPrescan;
+                            wf.PreScan = !ld.AppCore.Config.NoPrescan;
                             // With CalcReplayGain on, the waveform render decodes the whole track
                             // once. The cue points are then taken from the waveform, so source 0
                             // is passed to select that branch.
@@ -1505,7 +1505,7 @@ namespace VelriFen
 
             if (mixing == null)
             {
-                mixing = Program.GlobalConfig.Mixing.MixingConfigs[entry.EntryType];
+                mixing = ld.AppCore.MixingConfig.MixingConfigs[entry.EntryType];
             }
 
             if (mixing == null)
@@ -1535,7 +1535,7 @@ namespace VelriFen
             // The dB thresholds are shifted by the replay gain and track gain. This makes
             // detection find the same perceived level that will be heard. For example, a -30 dB
             // cue-in threshold with a +3 dB gain becomes -33 dB.
-            if (Program.GlobalConfig.Player.ReplayGainWithACPD)
+            if (ld.AppCore.Config.ReplayGainWithACPD)
             {
                 // adjust for replay gain value, e.g. R128 calculated...
                 double replaygain = Utils.LevelToDB(GetReplayGainFactor(entry), 1.0);

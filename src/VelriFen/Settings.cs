@@ -128,7 +128,7 @@ namespace VelriFen;
 					try
 					{
 						mixerConfig.SetValue(sectionName, "MixerName", mixerName);
-						mixerConfig.SetValue(sectionName, "Dsp1File", PathCodec.RelativePath(setting._dsp1File));
+						mixerConfig.SetValue(sectionName, "Dsp1File", ld.AppCore.GetStartupRelativePath(setting._dsp1File));
 						mixerConfig.SetValue(sectionName, "Dsp1ProgramNr", setting._dsp1Program);
 						mixerConfig.SetValue(sectionName, "Dsp1ParamsCount", setting._dsp1Params.Count);
 						mixerConfig.SetValue(sectionName, "Dsp1ParamString", BassVst.ParamsToString(setting._dsp1Params?.ToArray()));
@@ -160,7 +160,7 @@ namespace VelriFen;
                         }
 							
 						
-						mixerConfig.SetValue(sectionName, "Dsp2File", PathCodec.RelativePath(setting._dsp2File));
+						mixerConfig.SetValue(sectionName, "Dsp2File", ld.AppCore.GetStartupRelativePath(setting._dsp2File));
 						mixerConfig.SetValue(sectionName, "Dsp2ProgramNr", setting._dsp2Program);
 						mixerConfig.SetValue(sectionName, "Dsp2ParamsCount", setting._dsp2Params.Count);
 						mixerConfig.SetValue(sectionName, "Dsp2ParamString", BassVst.ParamsToString(setting._dsp2Params?.ToArray()));
@@ -208,7 +208,7 @@ namespace VelriFen;
 					MixerSetting setting=new MixerSetting();
 					// A missing MixerName yields an empty-string key.
 					string mixerName=mixerConfig.GetValue(sectionName, "MixerName", string.Empty);
-                    setting._dsp1File = PathCodec.AbsolutePath(mixerConfig.GetValue(sectionName, "Dsp1File", string.Empty));
+                    setting._dsp1File = ld.AppCore.GetFullPath(mixerConfig.GetValue(sectionName, "Dsp1File", string.Empty));
 					setting._dsp1Program=mixerConfig.GetValue(sectionName, "Dsp1ProgramNr", -1);
 					setting._dsp1Params.Clear();
 					int dsp1ParamsCount=mixerConfig.GetValue(sectionName, "Dsp1ParamsCount", 0);
@@ -254,7 +254,7 @@ namespace VelriFen;
                         setting._dsp1ParamChunk = null;
 					}
 					
-					setting._dsp2File = PathCodec.AbsolutePath(mixerConfig.GetValue(sectionName, "Dsp2File", string.Empty));
+					setting._dsp2File = ld.AppCore.GetFullPath(mixerConfig.GetValue(sectionName, "Dsp2File", string.Empty));
 					setting._dsp2Program=mixerConfig.GetValue(sectionName, "Dsp2ProgramNr", -1);
 					setting._dsp2Params.Clear();
 					int dsp2ParamsCount=mixerConfig.GetValue(sectionName, "Dsp2ParamsCount", 0);
@@ -319,7 +319,7 @@ namespace VelriFen;
 			}
 			else
 			{
-				if (proxySetting.Equals(PlayoutEngine.Properties.Resources.NoProxy))
+				if (proxySetting.Equals(VelriFen.Properties.Resources.NoProxy))
 				{
 					_proxy= new WebProxy();
 				}

@@ -18,7 +18,7 @@ namespace VelriFen
         /// </summary>
         public static bool SaveTagInfo(TAG_INFO tagInfo, string fileName, SaveMetaDataType what)
         {
-            if (tagInfo == null || what == SaveMetaDataType.NONE) return true;
+            if (tagInfo == null || what == SaveMetaDataType.SAVE_NONE) return true;
 
             bool success = false;
             try

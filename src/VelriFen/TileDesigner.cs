@@ -186,10 +186,10 @@ namespace VelriFen
                     try
                     {
                         // The list is rebuilt every time the row's editor opens, so it reflects
-                        // the current keys of Program.Rds.callables. The remote entry is always
+                        // the current keys of the main window's _MixerList. The remote entry is always
                         // added last.
                         this.repositoryItemComboBox1.Items.Clear();
-                        this.repositoryItemComboBox1.Items.AddRange((ICollection)Program.Rds.callables.Keys);
+                        this.repositoryItemComboBox1.Items.AddRange((ICollection)ld.AppCore.MainWindow._MixerList.Keys);
                         this.repositoryItemComboBox1.Items.Add(StringTable.Get(56066));
                     }
                     catch

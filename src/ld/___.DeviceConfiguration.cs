@@ -193,7 +193,7 @@ namespace ld {
             // saved hint is prefix-matched against each present device to find the same hardware
             // under a new index. It returns true only if config.Device was changed.
             if (config.DriverHintConfig != config.DriverHint && !string.IsNullOrEmpty(config.DriverHintConfig)) {
-                if (config.DriverModel == VelriFen.DriverModelType.DIRECTSOUND && config.Device > 0) {
+                if (config.DriverModel == VelriFen.DriverModelType.WDM && config.Device > 0) {
                     // Index 0 is skipped, and the search runs only when a real device (Device > 0)
                     // was configured. That keeps the no-sound device from being remapped.
                     for (int i = 1; i < AppCore.DeviceInfos.Length; i++) {
@@ -226,7 +226,7 @@ namespace ld {
         internal static string GetDriverHint(VelriFen.DriverModelType driverModel, int device) {
             string hint = string.Empty;
             try {
-                if (driverModel == VelriFen.DriverModelType.DIRECTSOUND) {
+                if (driverModel == VelriFen.DriverModelType.WDM) {
                     // A hint is driver plus name for DirectSound, or id plus name for WASAPI. An
                     // invalid index is caught and yields an empty hint, which callers treat as no
                     // match.
