@@ -69,7 +69,7 @@ namespace VelriFen.RemoteControl
       catch { }
 
       // Runs even when startup failed, so the form shows the real state via IsStarted.
-      PlayoutForm.Current.UpdateRemotePlayoutServerStatus();
+      ld.AppCore.MainWindow.UpdateRemotePlayoutServerStatus();
 
     }
 
@@ -138,7 +138,7 @@ namespace VelriFen.RemoteControl
         }
       }
       catch { }
-      PlayoutForm.Current.UpdateRemotePlayoutServerStatus();
+      ld.AppCore.MainWindow.UpdateRemotePlayoutServerStatus();
     }
 
     // Methode, um Befehle an den Service zu übergeben (vom Hauptprogramm aufzurufen)

@@ -67,7 +67,7 @@ namespace VelriFen.RemoteControl
               // A non-numeric argument gets the same reply as an unknown index.
               if (int.TryParse(commandArgs, out index))
               {
-                TileItem item = PlayoutForm.Current.GetTileItem(index);
+                TileItem item = ld.AppCore.MainWindow.GetTileItemByID(index);
                 if (item != null)
                 {
                   // Blocks this remote call until the playout send completes.
@@ -97,7 +97,7 @@ namespace VelriFen.RemoteControl
               int index = -1;
               if (int.TryParse(commandArgs, out index))
               {
-                TileItem item = PlayoutForm.Current.GetTileItem(index);
+                TileItem item = ld.AppCore.MainWindow.GetTileItemByID(index);
                 if (item != null)
                 {
                   // Only tiles whose Tag holds a TileItemConfig can be sent; others report
@@ -105,7 +105,7 @@ namespace VelriFen.RemoteControl
                   TileItemConfig tileConfig = item.Tag as TileItemConfig;
                   if (tileConfig != null)
                   {
-                    PlayoutForm.Current.ApplyTileConfig(tileConfig);
+                    ld.AppCore.MainWindow.SetMixInIntro(tileConfig);
                     ret = "Ok";
                   }
                   else
@@ -142,7 +142,7 @@ namespace VelriFen.RemoteControl
 
     private async Task<bool> Play(TileItem item)
     {
-      bool ret = await PlayoutForm.Current.SendEntryToPlayout(item);
+      bool ret = await ld.AppCore.MainWindow.ManagedTileItemPlay(item);
       return ret;
     }
 
