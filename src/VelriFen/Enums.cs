@@ -345,4 +345,46 @@ namespace VelriFen
         StopPlayersImmediate = 2,
         ClosePlaylistAfterStop = 4,
     }
+
+    /// <summary>
+    /// Tells a PlayerSyncProc which sync fired. No value of it is read in the code.
+    /// </summary>
+    public enum SyncEvent
+    {
+    }
+
+    /// <summary>
+    /// The sync a track event becomes on the mixer. PlayerHelper.TrackEventType2SyncEventType maps
+    /// each TrackEventType to the value of the same name; SoundBed has none.
+    /// </summary>
+    public enum SyncEventType
+    {
+        TrackInsert = 0,
+        PlaylistInsert = 1,
+        TempoChange = 2,
+        FXChange = 3,
+        ExecuteCommand = 4,
+    }
+
+    /// <summary>
+    /// The kind of an EventEntry, which tells what its Data holds: a MediaEntry or file name for
+    /// TrackInsert, a playlist file name for PlaylistInsert, a boxed float percentage for
+    /// TempoChange and an EventEntrySoundbed for SoundBed.
+    /// </summary>
+    public enum TrackEventType
+    {
+        TrackInsert = 0,
+        PlaylistInsert = 1,
+        TempoChange = 2,
+        FXChange = 3,
+        ExecuteCommand = 4,
+        SoundBed = 5,
+    }
+
+    /// <summary>
+    /// Stored as a short in the mixing settings. No value of it is named in the code.
+    /// </summary>
+    public enum TrackInsertTransition : short
+    {
+    }
 }

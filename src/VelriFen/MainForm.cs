@@ -1096,7 +1096,7 @@ namespace VelriFen
                         int dummy2 = 0;
                         long dummy3 = 0;
 
-                        playStream = PlayerHelper.CreateEmbeddedPlaylistStream(new List<MediaEntry> { playFileEntry }, mixer._StreamOutput.OutputFrequency, false, true, true, false, out dummy, out dummy2, out dummy3);
+                        playStream = PlayerHelper.CreateEmbeddedPlaylistStream(new List<MediaEntry> { playFileEntry }, mixer._StreamOutput.OutputFrequency, false, true, true, false, ref dummy, ref dummy2, ref dummy3);
                     }
                     else if (Directory.Exists(itemConfig.AudioContent))
                     {
@@ -1131,7 +1131,7 @@ namespace VelriFen
                             long dummy = 0;
                             int dummy2 = 0;
                             long dummy3 = 0;
-                            playStream = PlayerHelper.CreateEmbeddedPlaylistStream(entries, mixer._StreamOutput.OutputFrequency, false, true, true, false, out dummy, out dummy2, out dummy3);
+                            playStream = PlayerHelper.CreateEmbeddedPlaylistStream(entries, mixer._StreamOutput.OutputFrequency, false, true, true, false, ref dummy, ref dummy2, ref dummy3);
                         }
                     }
                 }

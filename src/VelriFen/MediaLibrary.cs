@@ -72,6 +72,14 @@ namespace VelriFen
                 return new MediaLibraryFile(filename, maxhistory, isAdditionalLibrary, dontReload, autoWatch, clearSongHistoryAtReload);
             }
         }
+        /// <summary>
+        /// Opens a playlist nested in another one, as PlayerHelper opens a playlist: no history, not
+        /// additional, no reload and no watching.
+        /// </summary>
+        public static MediaLibrary Create(string filename)
+        {
+            return MediaLibrary.Create(filename, 0, false, true, false, false);
+        }
         protected MediaLibrary(string filename, int maxhistory, bool isAdditionalLibrary, bool dontReload, bool autoWatch, bool clearSongHistoryAtReload)
         {
             // The seed comes from a fresh Guid, so libraries created within the same clock tick
@@ -224,6 +232,7 @@ namespace VelriFen
         public virtual void UpdateEntry(int index, MediaEntry newEntry) { }
         public virtual void SetEntryIndex(MediaEntry entry, int index) { }
         public virtual MediaEntry GetTrack(int index, bool addToSongHistory) { return null; }
+        public MediaEntry GetTrack(int index) { return this.GetTrack(index, false); }
         public virtual MediaEntry GetTrackSequential(bool checkhistory) { return null; }
         public virtual MediaEntry GetTrackSequential(bool checkhistory, FilterHelper filter) { return null; }
         public virtual MediaEntry GetTrackRandom(bool checkhistory, MediaLibraryGetRandomMode randomMode = MediaLibraryGetRandomMode.Random, TimeSpan? targetDuration = null) { return null; }
