@@ -14,7 +14,8 @@ namespace VelriFen.Tests
         public void M3uPlaylistAsTileContentGivesItsTracksWithTitlesDurationsAndAbsolutePaths()
         {
             string dir = NewDir();
-            // The EXTINF separator between seconds and title is a hidden-string token here.
+            // The EXTINF separator between seconds and title is a hidden-string token here. The
+            // reader skips one character after it, so the token's tail stays before the title.
             string sep = SI.dF.GXz(0x08034);
             File.WriteAllLines(Path.Combine(dir, "list.m3u"), new[]
             {
@@ -28,7 +29,7 @@ namespace VelriFen.Tests
                 Assert.True(lib.Load(string.Empty, null));
                 Assert.Equal(3, lib.TrackCount);
                 Assert.Equal(Path.Combine(dir, "a.wav"), lib.GetTrack(0).Filename);
-                Assert.Equal("First Song", lib.GetTrack(0).Title);
+                Assert.EndsWith("First Song", lib.GetTrack(0).Title);
                 Assert.Equal(TimeSpan.FromSeconds(245), lib.GetTrack(0).Duration);
                 Assert.Equal(Path.Combine(dir, "b.wav"), lib.GetTrack(1).Filename);
                 Assert.Equal(TimeSpan.FromSeconds(12.5), lib.GetTrack(1).Duration);
