@@ -58,7 +58,7 @@ namespace VelriFen
             // empty one, gives a file-based library.
             if (filename.StartsWith("MSSQL:"))
             {
-                if (ld.L1.h0b)
+                if (ld.AppCore.OptionA)
                 {
                     return new MediaLibraryDB(filename, maxhistory, isAdditionalLibrary, dontReload, autoWatch, clearSongHistoryAtReload);
                 }
@@ -71,6 +71,14 @@ namespace VelriFen
             {
                 return new MediaLibraryFile(filename, maxhistory, isAdditionalLibrary, dontReload, autoWatch, clearSongHistoryAtReload);
             }
+        }
+        /// <summary>
+        /// Opens a playlist nested in another one, as PlayerHelper opens a playlist: no history, not
+        /// additional, no reload and no watching.
+        /// </summary>
+        public static MediaLibrary Create(string filename)
+        {
+            return MediaLibrary.Create(filename, 0, false, true, false, false);
         }
         protected MediaLibrary(string filename, int maxhistory, bool isAdditionalLibrary, bool dontReload, bool autoWatch, bool clearSongHistoryAtReload)
         {
@@ -224,6 +232,7 @@ namespace VelriFen
         public virtual void UpdateEntry(int index, MediaEntry newEntry) { }
         public virtual void SetEntryIndex(MediaEntry entry, int index) { }
         public virtual MediaEntry GetTrack(int index, bool addToSongHistory) { return null; }
+        public MediaEntry GetTrack(int index) { return this.GetTrack(index, false); }
         public virtual MediaEntry GetTrackSequential(bool checkhistory) { return null; }
         public virtual MediaEntry GetTrackSequential(bool checkhistory, FilterHelper filter) { return null; }
         public virtual MediaEntry GetTrackRandom(bool checkhistory, MediaLibraryGetRandomMode randomMode = MediaLibraryGetRandomMode.Random, TimeSpan? targetDuration = null) { return null; }
@@ -293,12 +302,12 @@ namespace VelriFen
         /// </summary>
         public void SaveSongHistory()
         {
-            if ((string.IsNullOrEmpty(ld.L1.q4u.ConfigFileSongHistory)) || (this._songHistory == null)) return;
+            if ((string.IsNullOrEmpty(ld.AppCore.Config.ConfigFileSongHistory)) || (this._songHistory == null)) return;
             try
             {
-                ProfileConfig pConfig = new ProfileConfig(ld.L1.q4u.ConfigFileSongHistory);
-                string dirPath = ld.L1.q4u.GLOBAL_SongHistoryFilePath;
-                string fileName = ld.L1.X47(this.Name, true, ".WAX");
+                ProfileConfig pConfig = new ProfileConfig(ld.AppCore.Config.ConfigFileSongHistory);
+                string dirPath = ld.AppCore.Config.GLOBAL_SongHistoryFilePath;
+                string fileName = ld.AppCore.GetValidFilename(this.Name, true, ".WAX");
                 string fullPath = Path.Combine(dirPath, fileName);
                 pConfig.SetValue("SongHistories", this.Name, fullPath);
                 // Created with a history limit of 0, so this temporary library keeps no history of
@@ -328,10 +337,10 @@ namespace VelriFen
         /// </summary>
         public void LoadSongHistory()
         {
-            if ((string.IsNullOrEmpty(ld.L1.q4u.ConfigFileSongHistory)) || (this._songHistory == null)) return;
+            if ((string.IsNullOrEmpty(ld.AppCore.Config.ConfigFileSongHistory)) || (this._songHistory == null)) return;
             try
             {
-                ProfileConfig pConfig = new ProfileConfig(ld.L1.q4u.ConfigFileSongHistory);
+                ProfileConfig pConfig = new ProfileConfig(ld.AppCore.Config.ConfigFileSongHistory);
                 string fullPath = pConfig.GetValue("SongHistories", this.Name, string.Empty);
                 if (!string.IsNullOrEmpty(fullPath))
                 {
@@ -515,7 +524,7 @@ namespace VelriFen
             if (lib.IsFolderLib)
                 this.RemoveTAGDataOnly = false;
             else
-                this.RemoveTAGDataOnly = ((!(ld.L1.q4u.ForceMetaDataReading)) || ((string.IsNullOrEmpty(ld.L1.q4u.UseMetaDataDatabase)) && (!(ld.L1.q4u.UseMetaDataFile))));
+                this.RemoveTAGDataOnly = ((!(ld.AppCore.Config.ForceMetaDataReading)) || ((string.IsNullOrEmpty(ld.AppCore.Config.UseMetaDataDatabase)) && (!(ld.AppCore.Config.UseMetaDataFile))));
             this.ResultCaption = string.Format("{0} Rescan", ((isCartwall) ? ("Cartwall") : ("Music")));
             this.LibName = lib.Name;
             if (isCartwall) this.ResultIconIdx = 27;
