@@ -258,7 +258,7 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonClick;
 
         /// <summary>Raises ButtonClick for a press of the given button.</summary>
-        public void RaiseButtonClick(object sender, EditorButton button)
+        internal void RaiseButtonClick(object sender, EditorButton button)
         {
             ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
         }

@@ -139,8 +139,7 @@ namespace DevExpress.XtraNavBar
         }
 
         public NavBarItem Item { get; }
-        public NavBarGroup Group { get; internal set; }
-        public string Caption => Item.Caption;
+        internal NavBarGroup Group { get; set; }
     }
 
     public class NavBarItemLinkCollection : List<NavBarItemLink>
@@ -179,7 +178,7 @@ namespace DevExpress.XtraNavBar
         public int SmallImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
         public NavBarItemLinkCollection ItemLinks { get; }
-        public NavBarControl NavBar { get; internal set; }
+        internal NavBarControl NavBar { get; set; }
     }
 
     public class NavBarGroupEventArgs : EventArgs

@@ -84,7 +84,7 @@ namespace DevExpress.XtraEditors
             set { _checked = value; Control?.Invalidate(); }
         }
 
-        public TileGroup Group { get; internal set; }
+        internal TileGroup Group { get; set; }
 
         /// <summary>The control that shows this tile, while it is laid out.</summary>
         public Control Control { get; internal set; }
@@ -161,7 +161,7 @@ namespace DevExpress.XtraEditors
 
         public TileItemCollection Items { get; }
 
-        public TileControl Control { get; internal set; }
+        internal TileControl Control { get; set; }
     }
 
     public class TileGroupCollection : IEnumerable
@@ -465,7 +465,6 @@ namespace DevExpress.XtraEditors
                     Button button = new Button { Size = new Size(28, 28), Image = glyph, Text = glyph == null ? "..." : string.Empty, FlatStyle = FlatStyle.Flat, Name = contextItem.Name };
                     button.FlatAppearance.BorderSize = 0;
                     button.Location = CornerOf(contextItem.Alignment, button.Size);
-                    button.Anchor = AnchorStyles.None;
                     button.Click += (s, e) => _owner.OnContextButtonClick(pressed, Item);
                     ToolTipHelper.SetToolTip(button, contextItem.ToolTip);
                     Controls.Add(button);

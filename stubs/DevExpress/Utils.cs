@@ -50,7 +50,7 @@ namespace DevExpress.Utils
         public Trimming Trimming { get => _trimming; set { _trimming = value; _owner?.OnChanged(); } }
 
         /// <summary>The content alignment that WinForms controls understand.</summary>
-        public ContentAlignment ToContentAlignment(ContentAlignment fallback)
+        internal ContentAlignment ToContentAlignment(ContentAlignment fallback)
         {
             int col = _hAlignment == HorzAlignment.Center ? 1 : _hAlignment == HorzAlignment.Far ? 2 : _hAlignment == HorzAlignment.Near ? 0 : -1;
             int row = _vAlignment == VertAlignment.Center ? 1 : _vAlignment == VertAlignment.Bottom ? 2 : _vAlignment == VertAlignment.Top ? 0 : -1;
@@ -94,7 +94,7 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; }
 
         /// <summary>True when a font was set on this appearance.</summary>
-        public bool HasFont => _font != null;
+        internal bool HasFont => _font != null;
 
         protected internal void OnChanged()
         {
@@ -102,7 +102,7 @@ namespace DevExpress.Utils
         }
 
         /// <summary>Puts the set font and colours on a control.</summary>
-        public void ApplyTo(Control control)
+        internal void ApplyTo(Control control)
         {
             if (control == null)
                 return;
@@ -168,7 +168,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>The one WinForms ToolTip that shows the stand-in controls' tips.</summary>
-    public static class ToolTipHelper
+    internal static class ToolTipHelper
     {
         private static ToolTip _toolTip;
 
@@ -179,10 +179,6 @@ namespace DevExpress.Utils
             _toolTip.SetToolTip(control, text ?? string.Empty);
         }
 
-        public static string GetToolTip(Control control)
-        {
-            return _toolTip == null ? string.Empty : _toolTip.GetToolTip(control);
-        }
     }
 
     public class KeyShortcut
@@ -210,15 +206,10 @@ namespace DevExpress.Utils
             }
         }
 
-        public ImageCollectionStreamer(Image strip)
-        {
-            Strip = strip;
-        }
-
-        public Image Strip { get; }
+        internal Image Strip { get; }
 
         /// <summary>Cuts the strip, left to right and top to bottom, into pieces of the given size.</summary>
-        public List<Image> Cut(Size size)
+        internal List<Image> Cut(Size size)
         {
             List<Image> images = new List<Image>();
             if (Strip == null || size.Width <= 0 || size.Height <= 0)
@@ -256,16 +247,6 @@ namespace DevExpress.Utils
                 int index = _keys.IndexOf(key);
                 return index >= 0 && index < _images.Count ? _images[index] : null;
             }
-        }
-
-        public void Add(Image image)
-        {
-            _images.Add(image);
-        }
-
-        public void Clear()
-        {
-            _images.Clear();
         }
 
         public void SetKeyName(int index, string name)
@@ -325,7 +306,7 @@ namespace DevExpress.Utils
         }
 
         /// <summary>The image at index, or null when there is none.</summary>
-        public Image GetImage(int index)
+        internal Image GetImage(int index)
         {
             return index >= 0 && index < Images.Count ? Images[index] : null;
         }
@@ -365,7 +346,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>Looks an image up in whatever image list a stand-in control was given.</summary>
-    public static class ImageListHelper
+    internal static class ImageListHelper
     {
         public static Image GetImage(object imageList, int index)
         {
