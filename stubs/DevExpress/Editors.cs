@@ -808,7 +808,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A ListBox with an appearance and MakeItemVisible.</summary>
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         private SuperToolTip _superTip;
 
@@ -825,6 +825,14 @@ namespace DevExpress.XtraEditors
         {
             get => _superTip;
             set { _superTip = value; ToolTipHelper.SetToolTip(this, value?.ToString()); }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public void MakeItemVisible(int index)

@@ -24,7 +24,7 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>A TabControl of XtraTabPages; ShowTabHeader False hides the headers.</summary>
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
         private DefaultBoolean _showTabHeader = DefaultBoolean.Default;
 
@@ -64,6 +64,14 @@ namespace DevExpress.XtraTab
         {
             get => SelectedTab as XtraTabPage;
             set => SelectedTab = value;
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 
@@ -198,7 +206,7 @@ namespace DevExpress.XtraNavBar
     /// its group the ActiveGroup (ActiveGroupChanged); choosing a link makes it the SelectedLink
     /// (SelectedLinkChanged).
     /// </summary>
-    public class NavBarControl : Panel
+    public class NavBarControl : Panel, ISupportInitialize
     {
         private NavBarGroup _activeGroup;
         private NavBarItemLink _selectedLink;
@@ -253,6 +261,14 @@ namespace DevExpress.XtraNavBar
                 LayoutBar();
                 SelectedLinkChanged?.Invoke(this, new NavBarSelectedLinkChangedEventArgs(value?.Group, value));
             }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         protected override void OnCreateControl()
