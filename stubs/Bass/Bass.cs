@@ -343,8 +343,6 @@ namespace Un4seen.Bass
 
         public static bool BASS_ChannelSetPosition(int handle, long pos) => Engine.SetPosition(handle, pos);
 
-        public static bool BASS_ChannelSetPosition(int handle, double seconds) => BASS_ChannelSetPosition(handle, BASS_ChannelSeconds2Bytes(handle, seconds));
-
         public static double BASS_ChannelBytes2Seconds(int handle, long pos)
         {
             lock (Engine.Lock)
