@@ -84,9 +84,9 @@ public class VistaFolderBrowserDialog : IDisposable
 			// Cleared so a previous selection does not prefill the dialog.
 			_fileDialog.FileName = string.Empty;
 			// On Windows Vista and later the modern dialog is built by reflection from non-public
-			// members of the WinForms OpenFileDialog; earlier systems fall back to the classic
+			// members of the WinForms OpenFileDialog; earlier systems and Mono fall back to the classic
 			// FolderBrowserDialog.
-			if (Environment.OSVersion.Version.Major >= 6)
+			if (Environment.OSVersion.Version.Major >= 6 && new ComInvoker("System.Windows.Forms").ResolveType("FileDialogNative") != null)
 			{
 				var r = new ComInvoker("System.Windows.Forms");
 
