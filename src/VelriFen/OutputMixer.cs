@@ -41,7 +41,7 @@ namespace VelriFen
         public void MixerInit(OutputDeviceConfig config)
         {
             _StreamOutput = config;
-            MixerStream = BassMix.BASS_Mixer_StreamCreate(config.OutputFrequency, 2, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_SAMPLE_FLOAT | BASSFlag.BASS_MIXER_NONSTOP);
+            MixerStream = BassMix.BASS_Mixer_StreamCreate(config.OutputFrequency, 2, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_SAMPLE_FLOAT);
             _wasapiProc = new WASAPIPROC(WasapiOutput);
             _sourceEndSync = new SYNCPROC(SourceEnded);
             BassWasapi.BASS_WASAPI_Init(config.Device, config.OutputFrequency, 2, (config.Exclusive ? BASSWASAPIInit.BASS_WASAPI_EXCLUSIVE : BASSWASAPIInit.BASS_WASAPI_SHARED) | BASSWASAPIInit.BASS_WASAPI_AUTOFORMAT, 0.1f, 0f, _wasapiProc, IntPtr.Zero);

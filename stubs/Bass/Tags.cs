@@ -17,6 +17,17 @@ namespace Un4seen.Bass.AddOn.Tags
 
         public static TAG_INFO BASS_TAG_GetFromFile(string file) => BASS_TAG_GetFromFile(file, true, true);
 
+        /// <summary>Fills the given tags from the file of a stream; false when it cannot be read.</summary>
+        public static bool BASS_TAG_GetFromFile(int handle, TAG_INFO tags)
+        {
+            string file = Engine.Get(handle)?.FileName;
+            TAG_INFO read = file == null ? null : BASS_TAG_GetFromFile(file, false, true);
+            if (read == null) return false;
+            foreach (System.Reflection.FieldInfo field in typeof(TAG_INFO).GetFields())
+                if (!field.IsInitOnly && !field.IsLiteral) field.SetValue(tags, field.GetValue(read));
+            return true;
+        }
+
         /// <summary>The tags of a file, or null when it cannot be read.</summary>
         public static TAG_INFO BASS_TAG_GetFromFile(string file, bool setDefaultTitle, bool prescan)
         {

@@ -32,6 +32,11 @@ namespace DevExpress.XtraEditors.Controls
             Width = -1;
         }
 
+        public EditorButton(ButtonPredefines kind) : this()
+        {
+            Kind = kind;
+        }
+
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation,
             Image image, KeyShortcut shortcut, AppearanceObject appearance, AppearanceObject appearanceHovered, AppearanceObject appearancePressed,
             AppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
