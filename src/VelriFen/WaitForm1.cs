@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors;
-using DevExpress.XtraWaitForm;
+using DevExpress.XtraSplashScreen;
 using System.Drawing;
 using System.Windows.Forms;
 
