@@ -1,0 +1,186 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking2010.Customization;
+using Xunit;
+
+namespace VelriFen.Tests
+{
+    /// <summary>
+    /// Tests that open the main window share one UI thread and run one after another:
+    /// AppCore.MainWindow and the audio engine are static.
+    /// </summary>
+    [CollectionDefinition("MainWindow", DisableParallelization = true)]
+    public class MainWindowCollection
+    {
+    }
+
+    /// <summary>
+    /// Opens MainForm as the program builds it (behind the licence check) on one long-lived STA
+    /// thread with a message loop, and answers its flyouts.
+    /// </summary>
+    public static class MainWindowHarness
+    {
+        private static Control _invoker;
+        private static readonly object _lock = new object();
+
+        // One UI thread for all windows: Mono's WindowsFormsSynchronizationContext posts every
+        // continuation to the thread that first used it. Started on first use, not in a static
+        // constructor, which the UI thread would wait for.
+        private static Control Invoker()
+        {
+            lock (_lock)
+            {
+                if (_invoker != null)
+                    return _invoker;
+                var ready = new ManualResetEventSlim();
+                var thread = new Thread(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    _invoker = new Control();
+                    _invoker.CreateControl();
+                    ready.Set();
+                    Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.Wait();
+                return _invoker;
+            }
+        }
+
+        /// <summary>
+        /// Runs body on the UI thread and waits for it.
+        /// </summary>
+        public static void Run(Func<Task> body, int timeoutMs = 60000)
+        {
+            Task task = null;
+            Invoker().Invoke(new Action(() => task = body()));
+            try
+            {
+                if (!task.Wait(timeoutMs))
+                    throw new TimeoutException("UI work did not finish in time");
+            }
+            catch (AggregateException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+            }
+        }
+
+        // MainForm names the thread it is created on, as the program does once; Mono refuses a
+        // second name unless its "name set" flag is cleared.
+        private static void AllowThreadName()
+        {
+            object internalThread = typeof(Thread).GetField("internal_thread", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(Thread.CurrentThread);
+            FieldInfo flags = internalThread?.GetType().GetField("flags", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (flags != null)
+                flags.SetValue(internalThread, new IntPtr(((IntPtr)flags.GetValue(internalThread)).ToInt64() & ~2L));
+        }
+
+        /// <summary>
+        /// Runs body with a new main window started with these switches, then closes it with Yes.
+        /// </summary>
+        public static void WithMainWindow(string[] args, Func<MainForm, Task> body, int timeoutMs = 60000)
+        {
+            Run(async () =>
+            {
+                AllowThreadName();
+                MainForm form = new MainForm(new Arguments(args));
+                try
+                {
+                    form.Show();
+                    await Task.Delay(200);
+                    await body(form);
+                }
+                finally
+                {
+                    if (!form.IsDisposed)
+                    {
+                        AnswerFlyout(DialogResult.Yes);
+                        form.Close();
+                    }
+                }
+            }, timeoutMs);
+        }
+
+        /// <summary>
+        /// Answers the next flyout that opens with the given result.
+        /// </summary>
+        public static void AnswerFlyout(DialogResult result, Action<FlyoutDialogForm> before = null)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                FlyoutDialogForm flyout = Application.OpenForms.OfType<FlyoutDialogForm>().FirstOrDefault();
+                if (flyout == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                before?.Invoke(flyout);
+                flyout.Answer(result);
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Waits on the UI thread until the condition holds or the time is up.
+        /// </summary>
+        public static async Task<bool> WaitFor(Func<bool> condition, int timeoutMs = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                await Task.Delay(20);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A private field of the window, as InitializeComponent names it.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            FieldInfo field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)field.GetValue(owner);
+        }
+
+        /// <summary>
+        /// A new empty folder for a configuration.
+        /// </summary>
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "velrifen-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// A 16-bit stereo PCM WAV file of the given length with a sine of the given amplitude.
+        /// </summary>
+        public static string WriteWav(string path, double seconds, double amplitude = 0.5, int rate = 44100)
+        {
+            int frames = (int)(seconds * rate);
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + frames * 4); w.Write("WAVE".ToCharArray());
+                w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)2);
+                w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(frames * 4);
+                for (int i = 0; i < frames; i++)
+                {
+                    short v = (short)(amplitude * 32767 * Math.Sin(2 * Math.PI * 440 * i / rate));
+                    w.Write(v); w.Write(v);
+                }
+            }
+            return path;
+        }
+    }
+}
