@@ -55,10 +55,9 @@ namespace VelriFen.Tests
             string dir = NewDir();
             // AppCore.RegisterAudioExtensions registers what BASS reads when the audio starts.
             MediaEntry._audioExts[".wav"] = "*.wav";
-            Bass.BASS_Init(0, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
-            MediaEntry first = new MediaEntry(WriteWav(Path.Combine(dir, "a.wav"), 1), "a", TimeSpan.FromSeconds(1));
+            MediaEntry first = new MediaEntry(MainWindowHarness.WriteWav(Path.Combine(dir, "a.wav"), 1), "a", TimeSpan.FromSeconds(1));
             first.Next = 0.5;
-            MediaEntry second = new MediaEntry(WriteWav(Path.Combine(dir, "b.wav"), 2), "b", TimeSpan.FromSeconds(2));
+            MediaEntry second = new MediaEntry(MainWindowHarness.WriteWav(Path.Combine(dir, "b.wav"), 2), "b", TimeSpan.FromSeconds(2));
             long totalLength = 0, nextTrackPos = 0;
             int trackCount = 0;
 
@@ -94,19 +93,6 @@ namespace VelriFen.Tests
             string dir = Path.Combine(Path.GetTempPath(), "velrifen-media-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
-        }
-
-        // 16-bit stereo PCM at 44100 Hz, silent.
-        private static string WriteWav(string path, int seconds)
-        {
-            int dataLength = 44100 * 4 * seconds;
-            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + dataLength); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-                w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(44100); w.Write(44100 * 4); w.Write((short)4); w.Write((short)16);
-                w.Write(Encoding.ASCII.GetBytes("data")); w.Write(dataLength); w.Write(new byte[dataLength]);
-            }
-            return path;
         }
     }
 }
