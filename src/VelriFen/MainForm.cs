@@ -1425,7 +1425,7 @@ namespace VelriFen
             }
             catch { }
 
-            if (newVersion <= currentVersion)
+            if ((newVersion > 0) && (newVersion <= currentVersion))
             {
                 return 2;
             }
