@@ -1165,7 +1165,7 @@ namespace VelriFen
             if (itemConfig == null)
                 return false;
 
-            return (RemoteProxy != null) && (RemoteProxy.ExecuteCommand(string.Format("PLAY {0}", itemConfig.AudioContent)) == "OK");
+            return (RemoteProxy != null) && (RemoteProxy.ExecuteCommand(string.Format("PLAY:{0}", itemConfig.AudioContent)) == "Ok");
         }
 
         private bool ChangeStateOfRemoteByName(TileItemConfig itemConfig)
@@ -1173,7 +1173,7 @@ namespace VelriFen
             if (itemConfig == null)
                 return false;
 
-            return (RemoteProxy != null) && (RemoteProxy.ExecuteCommand(string.Format("STOP {0}", itemConfig.AudioContent)) == "OK");
+            return (RemoteProxy != null) && (RemoteProxy.ExecuteCommand(string.Format("SEND:{0}", itemConfig.AudioContent)) == "Ok");
         }
 
         private bool SetMixInStop(int duration, TileItemConfig item)
