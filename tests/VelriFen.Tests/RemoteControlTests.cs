@@ -38,7 +38,7 @@ namespace VelriFen.Tests
             return "tcpex://127.0.0.1:" + port + "/VelriFenRemoteControlPlayoutServer";
         }
 
-        // A layout with tile 1 playing a WAV on "Main" and tile 2 sending tile 1 to the remote
+        // A layout with tile 1 playing a WAV on a local output and tile 2 sending tile 1 to the remote
         // station. No UpdateCheckURL: the client's HandleRemoteCommand then has nothing to
         // check and does not dispatch the update on to itself again.
         private static string Layout()
@@ -109,6 +109,8 @@ namespace VelriFen.Tests
         {
             WithSelfControlledWindow(async (form, port) =>
             {
+                // Both ends share one AppCore.Config here, so the client's own connect routine is
+                // handed the other password it would read on another station.
                 SimpleButton connect = MainWindowHarness.Field<SimpleButton>(form, "buttonConnectRemoteHost");
                 typeof(MainForm).GetMethod("TryConnectRemoteHost", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Url(port) + "/", "wrong" });
 
