@@ -279,8 +279,6 @@ namespace VelriFen
 
             if (!e.Cancel)
             {
-                ClearRootGroup();
-
                 try
                 {
                     TagReader2.Clear();
@@ -293,6 +291,8 @@ namespace VelriFen
                     containerControl1.SaveLayoutToXml(ld.AppCore.Config.LayoutFile);
                 }
                 catch { }
+
+                ClearRootGroup();
 
                 try
                 {
@@ -1090,7 +1090,7 @@ namespace VelriFen
                     {
                         playStream = PlayerHelper.CreateSourceStream(playFileEntry.Filename, false, 44100);
                     }
-                    else if ((playFileEntry.IsAudioFile) || (playFileEntry.IsEmbeddedType))
+                    else if (File.Exists(playFileEntry.Filename) && ((playFileEntry.IsAudioFile) || (playFileEntry.IsEmbeddedType)))
                     {
                         long dummy = 0;
                         int dummy2 = 0;

@@ -10,8 +10,9 @@ namespace VelriFen
 {
     /// <summary>
     /// An output mixer: a decoding BassMix mixer stream that the WASAPI device of one
-    /// OutputDeviceConfig pulls its data from. Sources stay in MixerSources until they end or are
-    /// removed.
+    /// OutputDeviceConfig pulls its data from. Sources stay in MixerSources until they are removed
+    /// (the window fades them out), so the window's END sync still finds the mixer of a source
+    /// that ended.
     /// </summary>
     public class OutputMixer
     {
@@ -20,7 +21,6 @@ namespace VelriFen
         public List<int> MixerSources = new List<int>();
 
         private WASAPIPROC _wasapiProc;
-        private SYNCPROC _sourceEndSync;
         private readonly int[] _dspHandles = new int[2];
         private MixerSetting _setting = new MixerSetting();
 
@@ -43,7 +43,6 @@ namespace VelriFen
             _StreamOutput = config;
             MixerStream = BassMix.BASS_Mixer_StreamCreate(config.OutputFrequency, 2, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_SAMPLE_FLOAT);
             _wasapiProc = new WASAPIPROC(WasapiOutput);
-            _sourceEndSync = new SYNCPROC(SourceEnded);
             BassWasapi.BASS_WASAPI_Init(config.Device, config.OutputFrequency, 2, (config.Exclusive ? BASSWASAPIInit.BASS_WASAPI_EXCLUSIVE : BASSWASAPIInit.BASS_WASAPI_SHARED) | BASSWASAPIInit.BASS_WASAPI_AUTOFORMAT, 0.1f, 0f, _wasapiProc, IntPtr.Zero);
         }
 
@@ -76,16 +75,9 @@ namespace VelriFen
             long start = delayMs > 0 ? Bass.BASS_ChannelSeconds2Bytes(MixerStream, delayMs / 1000.0) : 0;
             if (!BassMix.BASS_Mixer_StreamAddChannelEx(MixerStream, stream, flags, start, 0))
                 return false;
-            BassMix.BASS_Mixer_ChannelSetSync(stream, BASSSync.BASS_SYNC_END, 0, _sourceEndSync, IntPtr.Zero);
             lock (MixerSources)
                 MixerSources.Add(stream);
             return true;
-        }
-
-        private void SourceEnded(int syncHandle, int channel, int data, IntPtr user)
-        {
-            lock (MixerSources)
-                MixerSources.Remove(channel);
         }
 
         public bool RemoveMixerSource(int stream)

@@ -153,6 +153,14 @@ namespace VelriFen.Tests
         }
 
         /// <summary>
+        /// The program's settings (ld.AppCore.Config), which the window reads and writes.
+        /// </summary>
+        public static PFConfig AppConfig()
+        {
+            return (PFConfig)typeof(MainForm).Assembly.GetType("ld.AppCore").GetField("Config").GetValue(null);
+        }
+
+        /// <summary>
         /// A new empty folder for a configuration.
         /// </summary>
         public static string NewFolder()
