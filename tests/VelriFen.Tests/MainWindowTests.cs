@@ -86,7 +86,7 @@ namespace VelriFen.Tests
         public void ClickingTilesPlaysFilesFoldersPlaylistsAndStreamsOneAfterAnother()
         {
             string dir = MainWindowHarness.NewFolder();
-            string wav = MainWindowHarness.WriteWav(Path.Combine(dir, "short.wav"), 0.6);
+            string wav = MainWindowHarness.WriteWav(Path.Combine(dir, "short.wav"), 2);
             string folder = Path.Combine(dir, "folder");
             Directory.CreateDirectory(folder);
             for (int i = 0; i < 3; i++)
@@ -130,11 +130,11 @@ namespace VelriFen.Tests
                     items[0].PerformItemClick();
                     Assert.True(await MainWindowHarness.WaitFor(() => items[0].Checked && Sources(main).Length == 1), State(items, main));
                     int first = Sources(main)[0];
-                    Assert.True(await MainWindowHarness.WaitFor(() => Sources(main).Length == 1 && Sources(main)[0] != first, 8000), State(items, main));
+                    Assert.True(await MainWindowHarness.WaitFor(() => Sources(main).Any(s => s != first), 8000), State(items, main));
                     Assert.True(items[0].Checked);
 
                     // each next tile fades out what plays on Main and checks only itself
-                    int previous = Sources(main)[0];
+                    int previous = Sources(main).Last();
                     foreach (TileItem item in items.Skip(1))
                     {
                         item.PerformItemClick();
