@@ -1259,7 +1259,8 @@ namespace VelriFen
                 return;
 
             TileItemConfig config;
-            if (!_mixerCurrentPlay.TryGetValue(mixerChannel, out config) || (config == null))
+            // A tile with an empty OutputTo plays on the current mixer and is kept under "".
+            if ((!_mixerCurrentPlay.TryGetValue(mixerChannel, out config) || (config == null)) && ((GetMixerByName(mixerChannel) != _currentMixer) || !_mixerCurrentPlay.TryGetValue(string.Empty, out config) || (config == null)))
                 return;
 
             Invoke(new MethodInvoker(() =>

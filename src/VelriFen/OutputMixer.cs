@@ -10,15 +10,32 @@ namespace VelriFen
 {
     /// <summary>
     /// An output mixer: a decoding BassMix mixer stream that the WASAPI device of one
-    /// OutputDeviceConfig pulls its data from. Sources stay in MixerSources until they are removed
-    /// (the window fades them out), so the window's END sync still finds the mixer of a source
-    /// that ended.
+    /// OutputDeviceConfig pulls its data from. Sources stay in MixerSources until they end or are
+    /// removed; IsMixerSource still knows a source that ended until the next one is added, so the
+    /// window's END sync finds its mixer.
     /// </summary>
     public class OutputMixer
     {
         public OutputDeviceConfig _StreamOutput;
         public int MixerStream;
-        public List<int> MixerSources = new List<int>();
+        private readonly List<int> _sources = new List<int>();
+        private readonly List<int> _endedSources = new List<int>();
+
+        /// <summary>
+        /// The sources that still play.
+        /// </summary>
+        public List<int> MixerSources
+        {
+            get
+            {
+                lock (_sources)
+                {
+                    _endedSources.AddRange(_sources.FindAll(source => Bass.BASS_ChannelIsActive(source) == BASSActive.BASS_ACTIVE_STOPPED));
+                    _sources.RemoveAll(_endedSources.Contains);
+                }
+                return _sources;
+            }
+        }
 
         private WASAPIPROC _wasapiProc;
         private readonly int[] _dspHandles = new int[2];
@@ -57,8 +74,8 @@ namespace VelriFen
             BassWasapi.BASS_WASAPI_SetDevice(_StreamOutput.Device);
             BassWasapi.BASS_WASAPI_Stop(true);
             BassWasapi.BASS_WASAPI_Free();
-            lock (MixerSources)
-                MixerSources.Clear();
+            lock (_sources)
+                _sources.Clear();
             Bass.BASS_StreamFree(MixerStream);
         }
 
@@ -75,22 +92,25 @@ namespace VelriFen
             long start = delayMs > 0 ? Bass.BASS_ChannelSeconds2Bytes(MixerStream, delayMs / 1000.0) : 0;
             if (!BassMix.BASS_Mixer_StreamAddChannelEx(MixerStream, stream, flags, start, 0))
                 return false;
-            lock (MixerSources)
-                MixerSources.Add(stream);
+            lock (_sources)
+            {
+                _endedSources.Clear();
+                _sources.Add(stream);
+            }
             return true;
         }
 
         public bool RemoveMixerSource(int stream)
         {
-            lock (MixerSources)
-                MixerSources.Remove(stream);
+            lock (_sources)
+                _sources.Remove(stream);
             return BassMix.BASS_Mixer_ChannelRemove(stream);
         }
 
         public bool IsMixerSource(int stream)
         {
-            lock (MixerSources)
-                return MixerSources.Contains(stream);
+            lock (_sources)
+                return _sources.Contains(stream) || _endedSources.Contains(stream);
         }
 
         /// <summary>

@@ -115,11 +115,14 @@ namespace VelriFen.Tests
                     }
                 });
 
-                WriteLayout(dir, Layout(Group("Play",
+                TileConfig layout = Layout(Group("Play",
                     Tile(1, "File", wav, TileItemType.Wide),
                     Tile(2, "Folder", folder, TileItemType.Medium),
                     Tile(3, "Playlist", playlist, TileItemType.Medium),
-                    Tile(4, "Stream", "http://127.0.0.1:" + port + "/live", TileItemType.Medium))));
+                    Tile(4, "Stream", "http://127.0.0.1:" + port + "/live", TileItemType.Medium)));
+                // an empty OutputTo plays on the current mixer, Main
+                layout.Groups[0].Items.ForEach(tile => tile.OutputTo = string.Empty);
+                WriteLayout(dir, layout);
 
                 MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, async form =>
                 {
