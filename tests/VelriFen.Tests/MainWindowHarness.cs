@@ -129,6 +129,69 @@ namespace VelriFen.Tests
         }
 
         /// <summary>
+        /// Runs act on the next open form of type T that matches (a modal dialog the code under
+        /// test opens); act may open further dialogs.
+        /// </summary>
+        public static void OnForm<T>(Action<T> act, Func<T, bool> match = null) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next MessageBox (XtraMessageBox.Show) with the given result and hands on its text.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult result, Action<string> text = null)
+        {
+            OnForm<Form>(box =>
+            {
+                text?.Invoke(box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string);
+                box.DialogResult = result;
+            }, f => f.GetType().Name == "MessageBoxForm");
+        }
+
+        /// <summary>
+        /// The first control of type T inside parent.
+        /// </summary>
+        public static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T found)
+                    return found;
+                T inner = Find<T>(child);
+                if (inner != null)
+                    return inner;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A static field of the program's ld.AppCore (Config, MainWindow, ...).
+        /// </summary>
+        public static T AppCore<T>(string name)
+        {
+            return (T)typeof(MainForm).Assembly.GetType("ld.AppCore").GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+        }
+
+        /// <summary>
+        /// Raises a control's protected event method, e.g. OnDoubleClick.
+        /// </summary>
+        public static void Raise(Control control, string onMethod)
+        {
+            control.GetType().GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
         /// Waits on the UI thread until the condition holds or the time is up.
         /// </summary>
         public static async Task<bool> WaitFor(Func<bool> condition, int timeoutMs = 5000)
