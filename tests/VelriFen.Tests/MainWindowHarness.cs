@@ -88,9 +88,18 @@ namespace VelriFen.Tests
         /// </summary>
         public static void WithMainWindow(string[] args, Func<MainForm, Task> body, int timeoutMs = 60000)
         {
+            WithMainWindow(args, null, body, timeoutMs);
+        }
+
+        /// <summary>
+        /// As above; beforeShow runs on the UI thread before the window loads (to answer what Load asks).
+        /// </summary>
+        public static void WithMainWindow(string[] args, Action beforeShow, Func<MainForm, Task> body, int timeoutMs = 60000)
+        {
             Run(async () =>
             {
                 AllowThreadName();
+                beforeShow?.Invoke();
                 MainForm form = new MainForm(new Arguments(args));
                 try
                 {
@@ -160,15 +169,83 @@ namespace VelriFen.Tests
         }
 
         /// <summary>
+        /// Answers the next file or folder dialog (Mono's common dialogs): a file name, if given, is
+        /// typed into it, then it is accepted; a folder dialog accepts the folder it was opened on.
+        /// </summary>
+        public static void AcceptCommonDialog(string fileName = null)
+        {
+            OnForm<Form>(form =>
+            {
+                object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Func<string, object> field = name => dialog.GetType().BaseType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog)
+                    ?? dialog.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
+                if (dialog is FileDialog)
+                {
+                    ((ComboBox)field("fileNameComboBox")).Text = fileName;
+                    ((Button)field("openSaveButton")).PerformClick();
+                }
+                else
+                {
+                    ((Button)field("okButton")).PerformClick();
+                }
+            }, f => f.GetType().DeclaringType == typeof(CommonDialog));
+        }
+
+        /// <summary>
+        /// The property grid's row with this label.
+        /// </summary>
+        public static GridItem GridRow(PropertyGrid grid, string label)
+        {
+            GridItem item = grid.SelectedGridItem ?? (GridItem)typeof(PropertyGrid).GetField("root_grid_item", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(grid);
+            while (item.Parent != null)
+                item = item.Parent;
+            return FindRow(item, label);
+        }
+
+        private static GridItem FindRow(GridItem item, string label)
+        {
+            if (item.Label == label && item.GridItemType == GridItemType.Property)
+                return item;
+            foreach (GridItem child in item.GridItems)
+            {
+                GridItem found = FindRow(child, label);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Types a value into a property grid row, as the user does.
+        /// </summary>
+        public static void TypeIntoRow(PropertyGrid grid, string label, object value)
+        {
+            GridItem row = GridRow(grid, label);
+            object[] args = { value, null };
+            if (!(bool)row.GetType().GetMethod("SetValue", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(string).MakeByRefType() }, null).Invoke(row, args))
+                throw new InvalidOperationException((string)args[1]);
+        }
+
+        /// <summary>
+        /// Presses a property grid row's "..." button: its UITypeEditor edits the value.
+        /// </summary>
+        public static void EditRow(PropertyGrid grid, string label)
+        {
+            GridItem row = GridRow(grid, label);
+            object service = Find<Control>(grid, c => c is System.Windows.Forms.Design.IWindowsFormsEditorService);
+            row.GetType().GetMethod("EditValue", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(row, new[] { service });
+        }
+
+        /// <summary>
         /// The first control of type T inside parent.
         /// </summary>
-        public static T Find<T>(Control parent) where T : Control
+        public static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
         {
             foreach (Control child in parent.Controls)
             {
-                if (child is T found)
+                if (child is T found && (match == null || match(found)))
                     return found;
-                T inner = Find<T>(child);
+                T inner = Find<T>(child, match);
                 if (inner != null)
                     return inner;
             }
