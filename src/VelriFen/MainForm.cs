@@ -2340,6 +2340,7 @@ namespace VelriFen
             // it is a media file
             string filename = Path.GetFileNameWithoutExtension(filenameAndPath);
             string targetpath = Path.Combine(targetFolder, Path.GetFileName(filenameAndPath));
+            File.Copy(filenameAndPath, targetpath, true);
             // it is actually also a playlist
             using (MediaLibrary library = MediaLibrary.Create(filenameAndPath, 0, false, true, false, false))
             {

@@ -82,5 +82,33 @@ namespace VelriFen
 			_loadingTime = DateTime.Now - started;
 			return retval;
 		}
+
+		/// <summary>
+		/// Writes an M3U list (SaveAs, when a configuration is packaged): one row a track, each path
+		/// relative to the playlist's folder. The other formats have no writer and stay as they are.
+		/// </summary>
+		public override bool Save()
+		{
+			switch (MediaEntry.GetExtension(Filename))
+			{
+				case ".m3u":
+				case ".m3u8":
+					try
+					{
+						string folder = Path.GetDirectoryName(Path.GetFullPath(Filename));
+						List<string> rows = new List<string>();
+						foreach (MediaEntry entry in _tracks)
+							rows.Add(entry.IsURL ? entry.Filename : ld.AppCore.GetRelativePath(folder, entry.Filename, true, 99));
+						File.WriteAllLines(Filename, rows);
+						return true;
+					}
+					catch (Exception ex)
+					{
+						_lastSaveException = ex.Message;
+						return false;
+					}
+				default: return true;
+			}
+		}
 	}
 }

@@ -1311,7 +1311,7 @@ namespace VelriFen
             {
                 // A volume separator after index 1 points to a scheme such as file: or http:, not
                 // to a drive letter.
-                if (local.IndexOf(Path.VolumeSeparatorChar) > 1)
+                if (local.IndexOf(':') > 1)
                 { // handle Uris
                     if (Uri.IsWellFormedUriString(local, UriKind.RelativeOrAbsolute))
                     {
@@ -1351,7 +1351,7 @@ namespace VelriFen
                             {
                                 local = Path.GetFullPath(baseDrive + local);
                             }
-                            else if (local.IndexOf(Path.VolumeSeparatorChar) < 0)
+                            else if (local.IndexOf(':') < 0)
                             {
                                 local = Path.GetFullPath(Path.Combine(baseDir, local));
                             }

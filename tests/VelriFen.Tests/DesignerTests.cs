@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
@@ -112,6 +113,70 @@ namespace VelriFen.Tests
             {
                 Field<SimpleButton>(designer, "btnCancel").PerformClick();
             }
+        }
+
+        [Fact]
+        public void PackageCopiesTheLayoutWithItsMediaIntoAFolderThatOpensAsAConfiguration()
+        {
+            string media = NewFolder();
+            string dir = NewFolder();
+            string target = NewFolder();
+            string image = Path.Combine(media, "back.png");
+            using (var bitmap = new System.Drawing.Bitmap(8, 8))
+                bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            string jingle = WriteWav(Path.Combine(media, "jingle.wav"), 0.2);
+            Directory.CreateDirectory(Path.Combine(media, "tracks"));
+            WriteWav(Path.Combine(media, "tracks", "a.wav"), 0.2);
+            WriteWav(Path.Combine(media, "tracks", "b.wav"), 0.2);
+            string playlist = Path.Combine(media, "list.m3u");
+            File.WriteAllLines(playlist, new[] { Path.Combine(media, "tracks", "a.wav"), Path.Combine(media, "tracks", "b.wav") });
+            Directory.CreateDirectory(Path.Combine(media, "folder"));
+            WriteWav(Path.Combine(media, "folder", "c.wav"), 0.2);
+
+            TileConfig layout = new TileConfig { TopText = "Paket", BackgroundImage = image };
+            TileGroupConfig group = new TileGroupConfig { GroupText = "Gruppe" };
+            group.Items.Add(new TileItemConfig { ID = 1, MainTitle = "Jingle", AudioContent = jingle, IconImage = image });
+            group.Items.Add(new TileItemConfig { ID = 2, MainTitle = "Liste", AudioContent = playlist });
+            group.Items.Add(new TileItemConfig { ID = 3, MainTitle = "Ordner", AudioContent = Path.Combine(media, "folder") });
+            layout.Groups.Add(group);
+            using (FileStream stream = File.Create(Path.Combine(dir, "layout.xml")))
+                new XmlSerializer(typeof(TileConfig), new[] { typeof(TileGroupConfig), typeof(TileItemConfig) }).Serialize(stream, layout);
+
+            WithMainWindow(new[] { "-c=" + dir, "-extra" }, AnswerPassword, form =>
+            {
+                // The folder dialog opens on the current directory: the chosen package folder.
+                Directory.SetCurrentDirectory(target);
+                AcceptCommonDialog();
+                AnswerFlyout(DialogResult.OK);
+                Field<SimpleButton>(form, "simpleButtonPackage").PerformClick();
+                return Task.CompletedTask;
+            });
+
+            TileConfig packaged;
+            using (FileStream stream = File.OpenRead(Path.Combine(target, "layout.xml")))
+                packaged = (TileConfig)new XmlSerializer(typeof(TileConfig), new[] { typeof(TileGroupConfig), typeof(TileItemConfig) }).Deserialize(stream);
+            TileItemConfig[] items = packaged.Groups[0].Items.ToArray();
+            Assert.Equal("back.png", packaged.BackgroundImage);
+            Assert.Equal("1back.png", items[0].IconImage);
+            Assert.Equal("jingle.wav", items[0].AudioContent);
+            Assert.Equal("list.m3u", items[1].AudioContent);
+            Assert.Equal("folder", items[2].AudioContent);
+            Assert.True(File.Exists(Path.Combine(target, "jingle.wav")));
+            Assert.True(File.Exists(Path.Combine(target, "folder", "c.wav")));
+            Assert.True(File.Exists(Path.Combine(target, "list", "a.wav")));
+            Assert.True(File.Exists(Path.Combine(target, "list", "b.wav")));
+
+            WithMainWindow(new[] { "-c=" + target }, form =>
+            {
+                Assert.Equal(new[] { "Gruppe:Jingle,Liste,Ordner" }, Tiles(form));
+                // The packaged playlist names the copied tracks.
+                using (MediaLibrary library = MediaLibrary.Create(Path.Combine(target, "list.m3u")))
+                {
+                    Assert.True(library.Load(string.Empty, null));
+                    Assert.Equal(new[] { Path.Combine(target, "list", "a.wav"), Path.Combine(target, "list", "b.wav") }, library.Tracks.Select(t => Path.GetFullPath(t.EffectiveFilename)));
+                }
+                return Task.CompletedTask;
+            });
         }
     }
 }
