@@ -522,6 +522,7 @@ namespace VelriFen
             }
             catch { }
             _MixerList.Remove(name);
+            ld.AppCore.Config.RemoveOutputConfigString(name);
             return true;
         }
 

@@ -174,8 +174,23 @@ namespace VelriFen.Tests
         /// </summary>
         public static void AcceptCommonDialog(string fileName = null)
         {
-            OnForm<Form>(form =>
+            // Mono fills the dialog while it opens and may drop an early click, so it is pressed
+            // again on every tick until the dialog has gone.
+            bool seen = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
             {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
+                if (form == null)
+                {
+                    if (seen)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                    }
+                    return;
+                }
+                seen = true;
                 object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Func<string, object> field = name => dialog.GetType().BaseType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog)
                     ?? dialog.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
@@ -188,7 +203,8 @@ namespace VelriFen.Tests
                 {
                     ((Button)field("okButton")).PerformClick();
                 }
-            }, f => f.GetType().DeclaringType == typeof(CommonDialog));
+            };
+            timer.Start();
         }
 
         /// <summary>

@@ -35,6 +35,8 @@ namespace VelriFen.Tests
         [Fact]
         public void TheMasterPasswordOpensTheSettingsWhichWriteValuesAndManageOutputs()
         {
+            // An output stored by an earlier start: the window opens it, Delete removes it for good.
+            AppCore<PFConfig>("Config").SetOutputConfigString(new OutputDeviceConfig("Alt", DriverModelType.WASAPI, 44100, true, false, true, false, false, 1, 0, string.Empty, false));
             WithMainWindow(new[] { "-c=" + NewFolder() }, async form =>
             {
                 PFConfig config = AppCore<PFConfig>("Config");
@@ -52,6 +54,8 @@ namespace VelriFen.Tests
                     PFConfig reread = new PFConfig(MainForm.AppConfigFileNameAndPath);
                     reread.LoadConfig();
                     Assert.Equal(oldMixTime + 10, reread.MIXING_ManualMixDelayTime);
+                    // A deleted output is gone from the settings, so it does not come back at the next start.
+                    Assert.DoesNotContain("Alt", reread.OutputConfigs.Keys);
                 }
                 finally
                 {
@@ -115,6 +119,14 @@ namespace VelriFen.Tests
                 Field<SimpleButton>(dialog, "btnOutputDelete").PerformClick();
                 Assert.Null(Mixer(window, name));
                 Assert.Equal(before, outputs.Items.Count);
+                // The stored output goes too (with any left by earlier runs), down to the last one.
+                Assert.Contains(outputs.Items.Cast<OutputDeviceConfig>(), o => o.Name == "Alt");
+                while (outputs.Items.Count > 1)
+                {
+                    outputs.SelectedIndex = outputs.Items.Count - 1;
+                    AnswerMessageBox(DialogResult.Yes);
+                    Field<SimpleButton>(dialog, "btnOutputDelete").PerformClick();
+                }
                 outputs.SelectedIndex = 0;
                 string last = null;
                 AnswerMessageBox(DialogResult.OK, text => last = text);
