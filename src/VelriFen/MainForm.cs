@@ -522,6 +522,7 @@ namespace VelriFen
             }
             catch { }
             _MixerList.Remove(name);
+            ld.AppCore.Config.RemoveOutputConfigString(name);
             return true;
         }
 
@@ -2341,6 +2342,7 @@ namespace VelriFen
             // it is a media file
             string filename = Path.GetFileNameWithoutExtension(filenameAndPath);
             string targetpath = Path.Combine(targetFolder, Path.GetFileName(filenameAndPath));
+            File.Copy(filenameAndPath, targetpath, true);
             // it is actually also a playlist
             using (MediaLibrary library = MediaLibrary.Create(filenameAndPath, 0, false, true, false, false))
             {
