@@ -611,7 +611,7 @@ namespace VelriFen
 			{
 				// Rows are matched by caption, so renaming these properties on TileItemConfig
 				// stops the custom editors from being attached.
-				if (e.Row.Properties.Caption == "AudioContentUri")
+				if (e.Row.Properties.Caption == "AudioContent")
 				{
 					e.RepositoryItem = repositoryItemButtonEdit;
 				}
@@ -626,7 +626,7 @@ namespace VelriFen
 						// The OutputTo choices are rebuilt on each edit from the current mixer
 						// names plus the remote player entry, so newly added outputs appear.
 						repositoryItemComboBox.Items.AddRange(ld.AppCore.MainWindow._MixerList.Keys);
-						repositoryItemComboBox.Items.Add("Remote-RX-Player");
+						repositoryItemComboBox.Items.Add("Remote");
 					}
 					catch
 					{
@@ -642,7 +642,7 @@ namespace VelriFen
 			if (propertyGridControl.SelectedObject is TileItemConfig tileItemConfig)
 			{
 				// flag records whether the tile pointed at the remote player before editing.
-				bool flag = tileItemConfig.OutputTo == "Remote-RX-Player";
+				bool flag = tileItemConfig.OutputTo == "Remote";
 
 				using AudioContentEditor audioContentEditor = new AudioContentEditor(tileItemConfig.AudioContent, flag);
 
@@ -655,7 +655,7 @@ namespace VelriFen
 					// remote target. Otherwise OutputTo is kept.
 					if (audioContentEditor.AudioContentIsRemote)
 					{
-						tileItemConfig.OutputTo = "Remote-RX-Player";
+						tileItemConfig.OutputTo = "Remote";
 					}
 					else if (flag)
 					{

@@ -71,8 +71,6 @@ namespace VelriFen.Tests
             Assert.Equal(Bass.BASS_ChannelSeconds2Bytes(stream, 2.5), totalLength);
             Assert.Equal(long.MaxValue, nextTrackPos);
             Bass.BASS_StreamFree(stream);
-            // A main window opened later initialises the engine itself.
-            Bass.BASS_Free();
         }
 
         [Fact]
