@@ -29,6 +29,14 @@ namespace VelriFen.Tests
         private static Control _invoker;
         private static readonly object _lock = new object();
 
+        // The Run under way: an exception thrown on the UI thread outside its task (a timer that
+        // answers a dialog) fails it instead of opening Mono's error dialog, which nobody answers.
+        private static TaskCompletionSource<bool> _running;
+
+        // Timers the helpers below start; those still waiting when a window closes are dropped,
+        // so none answers a dialog of the next test.
+        private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> _timers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
+
         // One UI thread for all windows: Mono's WindowsFormsSynchronizationContext posts every
         // continuation to the thread that first used it. Started on first use, not in a static
         // constructor, which the UI thread would wait for.
@@ -42,6 +50,8 @@ namespace VelriFen.Tests
                 var thread = new Thread(() =>
                 {
                     SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                    Application.ThreadException += (s, e) => _running?.TrySetException(e.Exception);
                     _invoker = new Control();
                     _invoker.CreateControl();
                     ready.Set();
@@ -60,17 +70,66 @@ namespace VelriFen.Tests
         /// </summary>
         public static void Run(Func<Task> body, int timeoutMs = 60000)
         {
-            Task task = null;
-            Invoker().Invoke(new Action(() => task = body()));
+            // Posted, not invoked: body may open a modal dialog before it returns its task, and the
+            // time limit must still hold then.
+            var done = new TaskCompletionSource<bool>();
+            _running = done;
+            Invoker().BeginInvoke(new Action(async () =>
+            {
+                try
+                {
+                    await body();
+                    done.TrySetResult(true);
+                }
+                catch (Exception e)
+                {
+                    done.TrySetException(e);
+                }
+            }));
             try
             {
-                if (!task.Wait(timeoutMs))
-                    throw new TimeoutException("UI work did not finish in time");
+                if (!done.Task.Wait(timeoutMs))
+                {
+                    string open = string.Join(", ", (string[])Invoker().Invoke(new Func<string[]>(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)")).ToArray())));
+                    CloseDialogs();
+                    throw new TimeoutException("UI work did not finish in time; open: " + open);
+                }
             }
             catch (AggregateException e)
             {
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
+        }
+
+        // After a timeout: ends the modal dialogs still open, so that the next test gets the UI thread.
+        private static void CloseDialogs()
+        {
+            Invoker().BeginInvoke(new Action(() =>
+            {
+                DropTimers();
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToArray())
+                    form.DialogResult = DialogResult.Cancel;
+            }));
+        }
+
+        private static System.Windows.Forms.Timer NewTimer(int interval)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = interval };
+            _timers.Add(timer);
+            return timer;
+        }
+
+        private static void EndTimer(System.Windows.Forms.Timer timer)
+        {
+            timer.Stop();
+            timer.Dispose();
+            _timers.Remove(timer);
+        }
+
+        private static void DropTimers()
+        {
+            foreach (System.Windows.Forms.Timer timer in _timers.ToArray())
+                EndTimer(timer);
         }
 
         // MainForm names the thread it is created on, as the program does once; Mono refuses a
@@ -111,9 +170,11 @@ namespace VelriFen.Tests
                 {
                     if (!form.IsDisposed)
                     {
+                        DropTimers();
                         AnswerFlyout(DialogResult.Yes);
                         form.Close();
                     }
+                    DropTimers();
                 }
             }, timeoutMs);
         }
@@ -123,14 +184,13 @@ namespace VelriFen.Tests
         /// </summary>
         public static void AnswerFlyout(DialogResult result, Action<FlyoutDialogForm> before = null)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            var timer = NewTimer(50);
             timer.Tick += (s, e) =>
             {
-                FlyoutDialogForm flyout = Application.OpenForms.OfType<FlyoutDialogForm>().FirstOrDefault();
+                FlyoutDialogForm flyout = Application.OpenForms.OfType<FlyoutDialogForm>().FirstOrDefault(f => f.Visible);
                 if (flyout == null)
                     return;
-                timer.Stop();
-                timer.Dispose();
+                EndTimer(timer);
                 before?.Invoke(flyout);
                 flyout.Answer(result);
             };
@@ -143,14 +203,13 @@ namespace VelriFen.Tests
         /// </summary>
         public static void OnForm<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            var timer = NewTimer(50);
             timer.Tick += (s, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form == null)
                     return;
-                timer.Stop();
-                timer.Dispose();
+                EndTimer(timer);
                 act(form);
             };
             timer.Start();
@@ -175,33 +234,45 @@ namespace VelriFen.Tests
         public static void AcceptCommonDialog(string fileName = null)
         {
             // Mono fills the dialog while it opens and may drop an early click, so it is pressed
-            // again on every tick until the dialog has gone.
-            bool seen = false;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            // again on every tick until the dialog it found has closed (under load a tick may come
+            // before the dialog is shown, or while it is still being filled).
+            Form seen = null;
+            var timer = NewTimer(100);
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
-                if (form == null)
+                if (seen != null && (seen.IsDisposed || !seen.Visible))
                 {
-                    if (seen)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                    }
+                    EndTimer(timer);
                     return;
                 }
-                seen = true;
+                Form form = seen ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
+                if (form == null)
+                    return;
+                seen = form;
                 object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Func<string, object> field = name => dialog.GetType().BaseType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog)
                     ?? dialog.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
-                if (dialog is FileDialog)
+                Button button = (Button)field(dialog is FileDialog ? "openSaveButton" : "okButton");
+                if (button == null || !button.Visible || !button.Enabled)
+                    return;
+                // Mono's file view loads thumbnails of the images it lists on a thread that calls into
+                // the UI thread while it holds a lock, and closing the dialog waits for that lock: a
+                // close at that moment never returns. So it is only pressed while this thread holds it.
+                object view = field("mwfFileView");
+                object thumbnails = view?.GetType().GetField("thumbCreator", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(view);
+                object gate = thumbnails?.GetType().GetField("lockobject", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(thumbnails);
+                if (gate != null && !Monitor.TryEnter(gate))
+                    return;
+                try
                 {
-                    ((ComboBox)field("fileNameComboBox")).Text = fileName;
-                    ((Button)field("openSaveButton")).PerformClick();
+                    if (dialog is FileDialog)
+                        ((ComboBox)field("fileNameComboBox")).Text = fileName;
+                    button.PerformClick();
                 }
-                else
+                finally
                 {
-                    ((Button)field("okButton")).PerformClick();
+                    if (gate != null)
+                        Monitor.Exit(gate);
                 }
             };
             timer.Start();

@@ -68,14 +68,15 @@ namespace VelriFen.Tests
                 {
                     window = form;
                     SimpleButton connect = MainWindowHarness.Field<SimpleButton>(form, "buttonConnectRemoteHost");
-                    Assert.True(await MainWindowHarness.WaitFor(() => connect.ImageIndex == 14 && MainForm.RemoteProxy != null && !MainWindowHarness.Field<bool>(form, "_isTryingToConnect")), "the client did not log on");
+                    Assert.True(await MainWindowHarness.WaitFor(() => connect.ImageIndex == 14 && MainForm.RemoteProxy != null && !MainWindowHarness.Field<bool>(form, "_isTryingToConnect"), 15000), "the client did not log on");
                     await body(form, port);
                 });
             }
             finally
             {
                 // The server outlives the closed window otherwise, as it does until the program ends.
-                MainWindowHarness.Field<RemoteControlPlayoutServer>(window, "RemoteControlServer")?.Dispose();
+                if (window != null)
+                    MainWindowHarness.Field<RemoteControlPlayoutServer>(window, "RemoteControlServer")?.Dispose();
                 Config.REMOTE_TCPServerPassword = previous;
             }
         }
@@ -94,10 +95,10 @@ namespace VelriFen.Tests
                 OutputMixer main = output.Value;
 
                 remote.PerformItemClick();
-                Assert.True(await MainWindowHarness.WaitFor(() => remote.Checked && local.Checked && main.MixerSources.Count == 1), "the server's tile 1 did not play");
+                Assert.True(await MainWindowHarness.WaitFor(() => remote.Checked && local.Checked && main.MixerSources.Count == 1, 15000), "the server's tile 1 did not play");
 
                 remote.PerformItemClick();
-                Assert.True(await MainWindowHarness.WaitFor(() => !remote.Checked && !local.Checked && main.MixerSources.Count == 0), "the server's tile 1 did not stop");
+                Assert.True(await MainWindowHarness.WaitFor(() => !remote.Checked && !local.Checked && main.MixerSources.Count == 0, 15000), "the server's tile 1 did not stop");
 
                 RemoteControlPlayoutServer server = MainWindowHarness.Field<RemoteControlPlayoutServer>(form, "RemoteControlServer");
                 Assert.Equal("OK", await Task.Run(() => server.DispatchCommand("UPDT:")));
@@ -114,7 +115,7 @@ namespace VelriFen.Tests
                 SimpleButton connect = MainWindowHarness.Field<SimpleButton>(form, "buttonConnectRemoteHost");
                 typeof(MainForm).GetMethod("TryConnectRemoteHost", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Url(port) + "/", "wrong" });
 
-                Assert.True(await MainWindowHarness.WaitFor(() => connect.ImageIndex == 13), "the refused logon did not show");
+                Assert.True(await MainWindowHarness.WaitFor(() => connect.ImageIndex == 13, 15000), "the refused logon did not show");
                 Assert.Equal("Invalid password", connect.ToolTip);
                 Assert.Null(MainForm.Connection);
                 Assert.Null(MainForm.RemoteProxy);
