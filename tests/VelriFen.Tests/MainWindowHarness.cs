@@ -73,6 +73,7 @@ namespace VelriFen.Tests
             // Posted, not invoked: body may open a modal dialog before it returns its task, and the
             // time limit must still hold then.
             var done = new TaskCompletionSource<bool>();
+            var finished = new ManualResetEventSlim();
             _running = done;
             Invoker().BeginInvoke(new Action(async () =>
             {
@@ -85,12 +86,23 @@ namespace VelriFen.Tests
                 {
                     done.TrySetException(e);
                 }
+                finished.Set();
             }));
             try
             {
-                if (!done.Task.Wait(timeoutMs))
+                bool inTime = done.Task.Wait(timeoutMs);
+                if (inTime && !finished.IsSet)
                 {
-                    string open = string.Join(", ", (string[])Invoker().Invoke(new Func<string[]>(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)")).ToArray())));
+                    // A helper's timer failed while body waits in a dialog: end the dialogs so that
+                    // body closes its window before the next test opens one.
+                    CloseDialogs();
+                    finished.Wait(10000);
+                }
+                if (!inTime)
+                {
+                    // Asked with a time limit too: the UI thread may be stuck for good.
+                    IAsyncResult forms = Invoker().BeginInvoke(new Func<string>(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)")))));
+                    string open = forms.AsyncWaitHandle.WaitOne(5000) ? (string)Invoker().EndInvoke(forms) : "(UI thread does not answer)";
                     CloseDialogs();
                     throw new TimeoutException("UI work did not finish in time; open: " + open);
                 }
@@ -112,9 +124,22 @@ namespace VelriFen.Tests
             }));
         }
 
-        private static System.Windows.Forms.Timer NewTimer(int interval)
+        // Mono lets an exception from a timer's Tick end the process, so it fails the Run instead.
+        private static System.Windows.Forms.Timer NewTimer(int interval, EventHandler tick)
         {
             var timer = new System.Windows.Forms.Timer { Interval = interval };
+            timer.Tick += (s, e) =>
+            {
+                try
+                {
+                    tick(s, e);
+                }
+                catch (Exception ex)
+                {
+                    EndTimer(timer);
+                    _running?.TrySetException(ex);
+                }
+            };
             _timers.Add(timer);
             return timer;
         }
@@ -184,8 +209,8 @@ namespace VelriFen.Tests
         /// </summary>
         public static void AnswerFlyout(DialogResult result, Action<FlyoutDialogForm> before = null)
         {
-            var timer = NewTimer(50);
-            timer.Tick += (s, e) =>
+            System.Windows.Forms.Timer timer = null;
+            timer = NewTimer(50, (s, e) =>
             {
                 FlyoutDialogForm flyout = Application.OpenForms.OfType<FlyoutDialogForm>().FirstOrDefault(f => f.Visible);
                 if (flyout == null)
@@ -193,7 +218,7 @@ namespace VelriFen.Tests
                 EndTimer(timer);
                 before?.Invoke(flyout);
                 flyout.Answer(result);
-            };
+            });
             timer.Start();
         }
 
@@ -203,15 +228,15 @@ namespace VelriFen.Tests
         /// </summary>
         public static void OnForm<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
-            var timer = NewTimer(50);
-            timer.Tick += (s, e) =>
+            System.Windows.Forms.Timer timer = null;
+            timer = NewTimer(50, (s, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form == null)
                     return;
                 EndTimer(timer);
                 act(form);
-            };
+            });
             timer.Start();
         }
 
@@ -237,8 +262,8 @@ namespace VelriFen.Tests
             // again on every tick until the dialog it found has closed (under load a tick may come
             // before the dialog is shown, or while it is still being filled).
             Form seen = null;
-            var timer = NewTimer(100);
-            timer.Tick += (s, e) =>
+            System.Windows.Forms.Timer timer = null;
+            timer = NewTimer(100, (s, e) =>
             {
                 if (seen != null && (seen.IsDisposed || !seen.Visible))
                 {
@@ -274,7 +299,7 @@ namespace VelriFen.Tests
                     if (gate != null)
                         Monitor.Exit(gate);
                 }
-            };
+            });
             timer.Start();
         }
 
