@@ -200,6 +200,10 @@ namespace VelriFen.Tests
                         form.Close();
                     }
                     DropTimers();
+                    // The closed window's fonts are freed now, while this thread waits: libgdiplus
+                    // may crash when the finalizer frees fonts while this thread draws text.
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
                 }
             }, timeoutMs);
         }
