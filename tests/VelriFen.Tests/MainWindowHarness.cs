@@ -409,14 +409,6 @@ namespace VelriFen.Tests
         }
 
         /// <summary>
-        /// The program's settings (ld.AppCore.Config), which the window reads and writes.
-        /// </summary>
-        public static PFConfig AppConfig()
-        {
-            return (PFConfig)typeof(MainForm).Assembly.GetType("ld.AppCore").GetField("Config").GetValue(null);
-        }
-
-        /// <summary>
         /// A new empty folder for a configuration.
         /// </summary>
         public static string NewFolder()
@@ -427,24 +419,45 @@ namespace VelriFen.Tests
         }
 
         /// <summary>
-        /// A 16-bit stereo PCM WAV file of the given length with a sine of the given amplitude.
+        /// A stereo WAV file of the given length with a 440 Hz sine of the given amplitude: 16-bit
+        /// PCM, or 32-bit float, whose samples may go past full scale.
         /// </summary>
-        public static string WriteWav(string path, double seconds, double amplitude = 0.5, int rate = 44100)
+        public static string WriteWav(string path, double seconds, double amplitude = 0.5, int rate = 44100, bool floatSamples = false)
         {
             int frames = (int)(seconds * rate);
+            short bytes = (short)(floatSamples ? 4 : 2);
             using (var w = new BinaryWriter(File.Create(path)))
             {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + frames * 4); w.Write("WAVE".ToCharArray());
-                w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)2);
-                w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(frames * 4);
+                w.Write("RIFF".ToCharArray()); w.Write(36 + frames * 2 * bytes); w.Write("WAVE".ToCharArray());
+                w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)(floatSamples ? 3 : 1)); w.Write((short)2);
+                w.Write(rate); w.Write(rate * 2 * bytes); w.Write((short)(2 * bytes)); w.Write((short)(8 * bytes));
+                w.Write("data".ToCharArray()); w.Write(frames * 2 * bytes);
                 for (int i = 0; i < frames; i++)
                 {
-                    short v = (short)(amplitude * 32767 * Math.Sin(2 * Math.PI * 440 * i / rate));
-                    w.Write(v); w.Write(v);
+                    double v = amplitude * Math.Sin(2 * Math.PI * 440 * i / rate);
+                    if (floatSamples)
+                    {
+                        w.Write((float)v); w.Write((float)v);
+                    }
+                    else
+                    {
+                        w.Write((short)(v * 32767)); w.Write((short)(v * 32767));
+                    }
                 }
             }
             return path;
+        }
+
+        /// <summary>
+        /// A TCP port on 127.0.0.1 that nothing listens on now.
+        /// </summary>
+        public static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -95,10 +94,7 @@ namespace VelriFen.Tests
             string playlist = Path.Combine(dir, "list.m3u");
             File.WriteAllLines(playlist, new[] { "#EXTM3U", Path.Combine(dir, "list1.wav"), Path.Combine(folder, "0.wav") });
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = MainWindowHarness.FreePort();
             using (var http = new HttpListener())
             {
                 http.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -175,7 +171,7 @@ namespace VelriFen.Tests
         public void TheFaderSetsTheMixerVolumeAndTheMetersFollowWhatPlays()
         {
             string dir = MainWindowHarness.NewFolder();
-            string loud = WriteFloatWav(Path.Combine(dir, "loud.wav"), 3, 2.5f);
+            string loud = MainWindowHarness.WriteWav(Path.Combine(dir, "loud.wav"), 3, 2.5, floatSamples: true);
             WriteLayout(dir, Layout(Group("Play", Tile(1, "Loud", loud, TileItemType.Wide))));
 
             MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, async form =>
@@ -219,7 +215,7 @@ namespace VelriFen.Tests
                 Assert.False(form.IsDisposed);
                 Assert.True(form.Visible);
 
-                PFConfig config = MainWindowHarness.AppConfig();
+                PFConfig config = MainWindowHarness.AppCore<PFConfig>("Config");
                 File.Delete(config.LayoutFile);
                 File.Delete(mixerFile);
                 File.Delete(MainForm.AppConfigFileNameAndPath);
@@ -256,25 +252,6 @@ namespace VelriFen.Tests
         {
             lock (mixer.MixerSources)
                 return mixer.MixerSources.ToArray();
-        }
-
-        // A 32-bit float stereo WAV of a 440 Hz sine; float samples may go past full scale.
-        private static string WriteFloatWav(string path, double seconds, float amplitude, int rate = 44100)
-        {
-            int frames = (int)(seconds * rate);
-            using (var w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + frames * 8); w.Write("WAVE".ToCharArray());
-                w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)3); w.Write((short)2);
-                w.Write(rate); w.Write(rate * 8); w.Write((short)8); w.Write((short)32);
-                w.Write("data".ToCharArray()); w.Write(frames * 8);
-                for (int i = 0; i < frames; i++)
-                {
-                    float v = (float)(amplitude * Math.Sin(2 * Math.PI * 440 * i / rate));
-                    w.Write(v); w.Write(v);
-                }
-            }
-            return path;
         }
 
         private static string State(TileItem[] items, OutputMixer mixer)

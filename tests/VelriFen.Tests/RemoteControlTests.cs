@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
@@ -21,17 +19,7 @@ namespace VelriFen.Tests
     {
         private const string Password = "remote-test";
 
-        // ld.AppCore is internal to the program.
-        private static PFConfig Config => (PFConfig)typeof(MainForm).Assembly.GetType("ld.AppCore").GetField("Config").GetValue(null);
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
+        private static PFConfig Config => MainWindowHarness.AppCore<PFConfig>("Config");
 
         private static string Url(int port)
         {
@@ -60,7 +48,7 @@ namespace VelriFen.Tests
         {
             string previous = Config.REMOTE_TCPServerPassword;
             Config.REMOTE_TCPServerPassword = Password;
-            int port = FreePort();
+            int port = MainWindowHarness.FreePort();
             MainForm window = null;
             try
             {

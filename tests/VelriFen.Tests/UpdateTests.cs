@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -53,15 +52,6 @@ namespace VelriFen.Tests
         private static string UpdateFile(int version, string zipPath)
         {
             return "<configurationfile><version>" + version + "</version><path>" + zipPath + "</path></configurationfile>";
-        }
-
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         // Serves the update file at /update.xml and the zip at /config.zip until disposed.
@@ -115,7 +105,7 @@ namespace VelriFen.Tests
             string dir = MainWindowHarness.NewFolder();
             string config = Path.Combine(dir, "config");
             Directory.CreateDirectory(config);
-            int port = FreePort();
+            int port = MainWindowHarness.FreePort();
             string url = "http://127.0.0.1:" + port + "/update.xml";
             File.WriteAllText(Path.Combine(config, "layout.xml"), Layout(1, url, "Alt", "Alt1", "Alt2"));
 
@@ -163,7 +153,7 @@ namespace VelriFen.Tests
         public void AnAddressWhereNothingAnswersLeavesTilesAndFilesAsTheyWere()
         {
             string dir = MainWindowHarness.NewFolder();
-            string layout = Layout(1, "http://127.0.0.1:" + FreePort() + "/update.xml", "Alt", "Alt1", "Alt2");
+            string layout = Layout(1, "http://127.0.0.1:" + MainWindowHarness.FreePort() + "/update.xml", "Alt", "Alt1", "Alt2");
             File.WriteAllText(Path.Combine(dir, "layout.xml"), layout);
 
             MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, async form =>
