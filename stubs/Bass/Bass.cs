@@ -380,15 +380,6 @@ namespace Un4seen.Bass
 
         public static bool BASS_ChannelSlideAttribute(int handle, BASSAttribute attrib, float value, int time) => Engine.SetAttribute(handle, attrib, value, time);
 
-        public static bool BASS_ChannelIsSliding(int handle, BASSAttribute attrib)
-        {
-            lock (Engine.Lock)
-            {
-                Channel ch = Engine.Get(handle);
-                return ch != null && ch.IsSliding(attrib, Engine.Now);
-            }
-        }
-
         public static BASSFlag BASS_ChannelFlags(int handle, BASSFlag flags, BASSFlag mask)
         {
             lock (Engine.Lock)
@@ -410,8 +401,6 @@ namespace Un4seen.Bass
         public static int BASS_ChannelGetData(int handle, float[] buffer, int length) => Engine.GetData(handle, IntPtr.Zero, buffer, length);
 
         public static int BASS_ChannelSetFX(int handle, BASSFXType type, int priority) => Engine.SetFX(handle, type);
-
-        public static bool BASS_ChannelRemoveFX(int handle, int fx) => Engine.RemoveFX(handle, fx);
 
         public static bool BASS_FXSetParameters(int handle, object par) => Engine.FXParameters(handle, par, true);
 

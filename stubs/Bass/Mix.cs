@@ -107,11 +107,7 @@ namespace Un4seen.Bass.AddOn.Mix
             return Bass.BASS_ChannelSetPosition(handle, pos);
         }
 
-        public static long BASS_Mixer_ChannelGetPosition(int handle) => Bass.BASS_ChannelGetPosition(handle);
-
         public static int BASS_Mixer_ChannelSetSync(int handle, BASSSync type, long param, SYNCPROC proc, IntPtr user) => Engine.SetSync(handle, type, param, proc, user);
-
-        public static bool BASS_Mixer_ChannelRemoveSync(int handle, int sync) => Engine.RemoveSync(handle, sync);
 
         /// <summary>Volume envelope; node positions are mixer bytes counted from the moment it is set.</summary>
         public static bool BASS_Mixer_ChannelSetEnvelope(int handle, BASSMIXEnvelope type, BASS_MIXER_NODE[] nodes)

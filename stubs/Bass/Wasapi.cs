@@ -172,13 +172,6 @@ namespace Un4seen.BassWasapi
             return Engine.Ok();
         }
 
-        public static int BASS_WASAPI_GetDevice()
-        {
-            lock (Outputs) if (!Outputs.ContainsKey(_device)) { Engine.Fail(BASSError.BASS_ERROR_INIT); return -1; }
-            Engine.Ok();
-            return _device;
-        }
-
         public static bool BASS_WASAPI_Start()
         {
             lock (Outputs)
