@@ -441,6 +441,13 @@ namespace VelriFen
 				using OutputDeviceConfigDialog outputDeviceConfigDialog = new OutputDeviceConfigDialog(outputDeviceConfig);
 				string name = outputDeviceConfig.Name;
 				outputDeviceConfigDialog.ShowDialog(this);
+				OutputMixer mixer = ld.AppCore.MainWindow.GetMixerByName(name);
+				if (name != outputDeviceConfig.Name && mixer != null)
+				{
+					ld.AppCore.MainWindow._MixerList.Remove(name);
+					ld.AppCore.MainWindow._MixerList[outputDeviceConfig.Name] = mixer;
+					ld.AppCore.Config.RemoveOutputConfigString(name);
+				}
 			}
 		}
 

@@ -62,7 +62,13 @@ namespace VelriFen.Tests
                     config.MIXING_ManualMixDelayTime = oldMixTime;
                 }
             });
+            // The window stored its outputs on closing: the renamed one, deleted, is not among them.
+            PFConfig stored = new PFConfig(MainForm.AppConfigFileNameAndPath);
+            stored.LoadConfig();
+            Assert.DoesNotContain(Renamed, stored.OutputConfigs.Keys);
         }
+
+        private const string Renamed = "Studio";
 
         private static OutputMixer Mixer(MainForm window, string name)
         {
@@ -85,17 +91,18 @@ namespace VelriFen.Tests
                 MainForm window = AppCore<MainForm>("MainWindow");
                 int before = outputs.Items.Count;
 
-                // Add: a new output on the device, then its properties.
+                // Add: a new output on the device, then its properties, where it is renamed.
                 string name = "Ausgang " + (before + 1);
                 string shownName = null;
-                OnForm<OutputDeviceConfigDialog>(d => { shownName = Field<TextEdit>(d, "textName").Text; Field<SimpleButton>(d, "buttonOK").PerformClick(); });
+                OnForm<OutputDeviceConfigDialog>(d => { shownName = Field<TextEdit>(d, "textName").Text; Field<TextEdit>(d, "textName").Text = Renamed; Field<SimpleButton>(d, "buttonOK").PerformClick(); });
                 Field<SimpleButton>(dialog, "btnOutputAdd").PerformClick();
                 Assert.Equal(name, shownName);
                 Assert.Equal(before + 1, outputs.Items.Count);
                 OutputDeviceConfig added = (OutputDeviceConfig)outputs.SelectedItem;
-                Assert.Equal(name, added.Name);
-                OutputMixer mixer = Mixer(window, name);
+                Assert.Equal(Renamed, added.Name);
+                OutputMixer mixer = Mixer(window, Renamed);
                 Assert.NotNull(mixer);
+                Assert.Null(Mixer(window, name));
 
                 // Info: the device's details.
                 string info = null;
@@ -117,7 +124,7 @@ namespace VelriFen.Tests
                 // Delete: the idle output goes, the last one stays.
                 AnswerMessageBox(DialogResult.Yes);
                 Field<SimpleButton>(dialog, "btnOutputDelete").PerformClick();
-                Assert.Null(Mixer(window, name));
+                Assert.Null(Mixer(window, Renamed));
                 Assert.Equal(before, outputs.Items.Count);
                 // The stored output goes too (with any left by earlier runs), down to the last one.
                 Assert.Contains(outputs.Items.Cast<OutputDeviceConfig>(), o => o.Name == "Alt");
