@@ -60,13 +60,15 @@ internal class ComInvoker
 
 		ConstructorInfo[] ctorInfos = type.GetConstructors();
 		// Each public constructor is tried in turn, the first one that accepts the arguments wins,
-		// and null is returned if none does.
+		// and null is returned if none does. An exception thrown inside a constructor's body is
+		// passed on.
 		foreach (ConstructorInfo ci in ctorInfos)
 		{
 			try
 			{
 				return ci.Invoke(parameters);
 			}
+			catch (TargetInvocationException) { throw; }
 			catch { continue; }
 		}
 

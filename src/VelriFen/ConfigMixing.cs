@@ -244,7 +244,7 @@ namespace VelriFen
 
         private void cancelButton_Click(object sender, System.EventArgs e)
         {
-            SaveConfig(_Config);
+            LoadConfig(_Config);
         }
 
         private void btOpenALS_Click(object sender, System.EventArgs e)
@@ -359,6 +359,7 @@ namespace VelriFen
                 _Waveform.Reset();
                 _Waveform = null;
                 gb_Preview.Text = Lanuage.取LNG(44306);
+                this.Cursor = Cursors.Default;
                 return;
             }
             gb_Preview.Text = Lanuage.取LNG(44334);

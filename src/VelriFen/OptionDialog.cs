@@ -796,6 +796,17 @@ namespace VelriFen
 				components.Dispose();
 			}
 
+			// A test tone still running when the dialog goes is taken off the mixers and freed.
+			if (disposing && testToneGenerator != null)
+			{
+				foreach (OutputMixer outputMixer in ld.AppCore.MainWindow._MixerList.Values)
+				{
+					outputMixer.RemoveMixerSource(testToneGenerator.StreamHandle);
+				}
+				testToneGenerator.Dispose();
+				testToneGenerator = null;
+			}
+
 			base.Dispose(disposing);
 		}
 

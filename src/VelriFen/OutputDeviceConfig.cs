@@ -470,9 +470,7 @@ namespace VelriFen
         {
             if (this.DriverModel == DriverModelType.NONE)
             {
-                // Argument 3 is the frequency and 2 is "None", so the order shows the rate before
-                // the driver text; the route is appended with no separator.
-                return string.Format("{0} : {1} 'Driver: {3}–>{2}'{4}", this.Name, this.Description, "None", this.OutputFrequency, (string.IsNullOrEmpty(this.Route2Output)) ? string.Empty : this.Route2Output);
+                return string.Format("{0} : {1} 'Driver: {2}–>{3}'{4}", this.Name, this.Description, "None", this.OutputFrequency, (string.IsNullOrEmpty(this.Route2Output)) ? string.Empty : string.Format(" »→ {0}", this.Route2Output));
             }
             else
             {

@@ -112,6 +112,7 @@ namespace VelriFen
             Un4seen.Bass.BassNet.UseRiffInfoUTF8 = this.useRiffInfoUTF8;
 
             this.decodeUse32Bit = _config.GetValue(SI.dF.GXz(38338), SI.dF.GXz(38424), decodeUse32Bit);            // [General] - Use32Bit
+            this.saveWaveForm = _config.GetValue(SI.dF.GXz(38338), SI.dF.GXz(38840), saveWaveForm);            // [General] - SaveWaveForm
 
             // AUDIO
             this.downmix = _config.GetValue(SI.dF.GXz(38456), SI.dF.GXz(38492), downmix);            // [AUDIO] - Downmix
@@ -124,6 +125,7 @@ namespace VelriFen
             // The enum is stored as an int. A number read back that matches no member is still
             // cast without a check, so the caller gets an unnamed ReplayGainMode value.
             this.replayGainMode = (ReplayGainMode)_config.GetValue(SI.dF.GXz(38456), SI.dF.GXz(38628), (int)replayGainMode);    // [AUDIO] - ReplayGainMode
+            this.replayGainMaximum = _config.GetValue(SI.dF.GXz(38456), SI.dF.GXz(38894), replayGainMaximum);    // [AUDIO] - ReplayGainMaximum
             // This entry belongs to the General section; only its position in the code is among
             // the AUDIO settings.
             maxFolderFiles = _config.GetValue(SI.dF.GXz(38338), SI.dF.GXz(38660), maxFolderFiles);            // [General] - MaxFolderFiles
@@ -284,8 +286,6 @@ namespace VelriFen
             get { return this.saveWaveForm; }
             set
             {
-                // SaveWaveForm is written here but never read in LoadConfig, so it starts as false
-                // on every load.
                 _config.SetValue(SI.dF.GXz(38338), SI.dF.GXz(38840), value);
                 this.saveWaveForm = value;
             }
@@ -468,8 +468,7 @@ namespace VelriFen
 			set 
 			{ 
 				// Clamped to the range 0 to 1 before saving, so a value of 1.5 is stored as 1.0
-				// and -0.2 as 0.0. LoadConfig never reads this entry, so after a restart the field
-				// is back to 0.5 whatever was saved.
+				// and -0.2 as 0.0.
 				if( value > 1.0f )
 					value = 1.0f;
 				else if( value < 0.0f )

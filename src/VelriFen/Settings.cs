@@ -346,7 +346,7 @@ namespace VelriFen;
 									_proxy= WebRequest.DefaultWebProxy;
 								}
 								
-								string[] file=split[0].Split(':');
+								string[] file=split[0].Split(new[] { ':' }, 2);
 								// A credentials part without ':' falls back to the default
 								// credentials.
 								if (string.IsNullOrEmpty(split[0].Trim()) ||file==null ||file.Length<2)

@@ -5,7 +5,7 @@ namespace VelriFen
 {
     public class VelriFen_ONAIR
     {
-        public static EntryTagReaderWorker TagReader2 { get { return TagReader2; } }
+        public static EntryTagReaderWorker TagReader2 { get { return MainForm.TagReader2; } }
         public static string ExportFormatsFile { get { return string.Empty; } }
         public static DebugLogWorker DebugLogger;
         /// <summary>

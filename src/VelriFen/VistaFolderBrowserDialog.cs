@@ -95,11 +95,11 @@ public class VistaFolderBrowserDialog : IDisposable
 				object dialog = r.InvokeMethod(_fileDialog, "CreateVistaDialog");
 				r.InvokeMethod(_fileDialog, "OnBeforeVistaDialog", new[] { dialog });
 
-				uint options = (uint)r.InvokeMethodOfType(typeof(FileDialog), _fileDialog, "get_CheckPathExists");
-				options |= (uint)r.GetStaticField("FTFILTERDEFS", "ALL");
+				uint options = (uint)r.InvokeMethodOfType(typeof(FileDialog), _fileDialog, "GetOptions");
+				options |= (uint)r.GetStaticField("FileDialogNative.FOS", "FOS_PICKFOLDERS");
 				r.InvokeMethodOfType(type, dialog, "SetOptions", options);
 
-				object pfde = r.New("FileDialogNative.FileDialogEvents", _fileDialog);
+				object pfde = r.New("FileDialog.VistaDialogEvents", _fileDialog);
 				// Advise returns its cookie through an out parameter, which reflection writes back
 				// into this array; the cookie has to be read from it after the call.
 				var parameters = new[] { pfde, num2 };

@@ -47,9 +47,8 @@ namespace eK
             {
                 byte[] array = GetDocumentBytes();
                 array = Wrap(array);
-                FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
-                fileStream.Write(array, 0, array.Length);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
+                    fileStream.Write(array, 0, array.Length);
             }
 
 
@@ -77,9 +76,8 @@ namespace eK
             public void SaveToFile(string fileName)
             {
                 byte[] array = gAE();
-                FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
-                fileStream.Write(array, 0, array.Length);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
+                    fileStream.Write(array, 0, array.Length);
             }
 
             public string ToRelativePath(string basePath, string path)
@@ -178,27 +176,29 @@ namespace eK
                     FrX = ToRelativePath(fileName, FrX.Trim());
                 }
 
-                if(binary==false)
+                try
                 {
-                    UAm(false,false).gTT(fileName);
+                    if(binary==false)
+                    {
+                        UAm(false,false).gTT(fileName);
+                    }
+                    else
+                    {
+                        byte[] array = gAE();
+                        using (FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
+                            fileStream.Write(array, 0, array.Length);
+                    }
                 }
-                else
+                finally
                 {
-                    byte[] array = gAE();
-                    FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
-                    fileStream.Write(array, 0, array.Length);
-                    fileStream.Close();
+                    // The restore runs even if writing throws.
+                    ar9 = savedAr9;
+                    EAk = savedEAk;
+                    FrX = savedFrX;
+                    Orc = savedOrc;
+                    QAZ = savedQAZ;
+                    QAd = savedQAd;
                 }
-
-                
-                // The restore runs only when the write returns; if writing throws, the fields keep
-                // their relative values.
-                ar9 = savedAr9;
-                EAk = savedEAk;
-                FrX = savedFrX;
-                Orc = savedOrc;
-                QAZ = savedQAZ;
-                QAd = savedQAd;
             }
         }
     }

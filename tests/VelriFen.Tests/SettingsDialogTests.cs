@@ -41,7 +41,7 @@ namespace VelriFen.Tests
             {
                 PFConfig config = AppCore<PFConfig>("Config");
                 int oldMixTime = config.MIXING_ManualMixDelayTime;
-                Task driven = null;
+                Task<OutputMixer> driven = null;
                 AnswerFlyout(DialogResult.OK, flyout => Find<TextEdit>(flyout).Text = config.MasterPassword);
                 OnForm<OptionDialog>(dialog => driven = Drive(dialog, config, oldMixTime));
                 try
@@ -49,7 +49,8 @@ namespace VelriFen.Tests
                     Field<SimpleButton>(form, "simpleButtonSettings").PerformClick();
 
                     Assert.NotNull(driven);
-                    await driven;
+                    // A test tone left running when the dialog closed is gone from its mixer.
+                    Assert.Empty((await driven).MixerSources);
                     // OK wrote the new value to the settings file: a new PFConfig on it reads it back.
                     PFConfig reread = new PFConfig(MainForm.AppConfigFileNameAndPath);
                     reread.LoadConfig();
@@ -76,7 +77,7 @@ namespace VelriFen.Tests
             return mixer;
         }
 
-        private static async Task Drive(OptionDialog dialog, PFConfig config, int oldMixTime)
+        private static async Task<OutputMixer> Drive(OptionDialog dialog, PFConfig config, int oldMixTime)
         {
             try
             {
@@ -85,6 +86,22 @@ namespace VelriFen.Tests
                 Assert.Equal(oldMixTime, (int)Field<SpinEdit>(dialog, "edtManualMixTime").Value);
                 Assert.Equal(config.NoPrescan, Field<CheckEdit>(dialog, "cbNoPrescan").Checked);
                 Field<SpinEdit>(dialog, "edtManualMixTime").Value = oldMixTime + 10;
+
+                // Mixing: Discard puts the stored values back into the editors and stores nothing.
+                decimal stored = -1, discarded = -1, kept = -1;
+                OnForm<ConfigMixing>(d =>
+                {
+                    SpinEdit delay = Field<SpinEdit>(d, "tx_ManualMixDelay");
+                    stored = delay.Value;
+                    delay.Value = stored + 100;
+                    Field<SimpleButton>(d, "bt_Discard").PerformClick();
+                    discarded = delay.Value;
+                    kept = AppCore<PFConfigMixing>("MixingConfig").MixingConfigs[(MediaEntryType)0].MIXING_ManualMixDelayTime;
+                    d.Close();
+                });
+                Field<SimpleButton>(dialog, "btnOutputHelp").PerformClick();
+                Assert.Equal(stored, discarded);
+                Assert.Equal(stored, kept);
 
                 Field<XtraTabControl>(dialog, "tabControl").SelectedTabPage = Field<XtraTabPage>(dialog, "tabPageDevices");
                 ListBoxControl outputs = Field<ListBoxControl>(dialog, "cbDevicesList");
@@ -140,6 +157,10 @@ namespace VelriFen.Tests
                 Field<SimpleButton>(dialog, "btnOutputDelete").PerformClick();
                 Assert.Contains("mindest ein", last);
                 Assert.Single(outputs.Items);
+                // The tone started on the last output is still running when OK closes the dialog.
+                Field<SimpleButton>(dialog, "btnOutputTest").PerformClick();
+                OutputMixer toned = Mixer(window, ((OutputDeviceConfig)outputs.Items[0]).Name);
+                Assert.Single(toned.MixerSources);
 
                 // The edition label: Free edition, nothing licensed.
                 Assert.Equal("Dtkt Version: Free", Field<LabelControl>(dialog, "labelControlDtktVer").Text);
@@ -148,6 +169,7 @@ namespace VelriFen.Tests
                 Raise(Field<LabelControl>(dialog, "labelControlDtktVer"), "OnDoubleClick");
                 Assert.Equal("Lizenzinformationen|Trial: False" + Environment.NewLine, licence);
                 await Task.Yield();
+                return toned;
             }
             finally
             {
