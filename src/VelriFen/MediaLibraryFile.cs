@@ -238,7 +238,9 @@ namespace VelriFen
 					if (infchk.Equals(SI.dF.GXz(0x0803A)))
 					{
 						int playcount = 0;
-						while ((infchk = infile.ReadLine()) != null)
+						// At the end of the file an empty File key is read once while a track is
+						// still collected, so the last track is written like the others.
+						while ((infchk = infile.ReadLine() ?? (med != String.Empty ? C_ENTRY_IDENTIFIER + "=" : null)) != null)
 						{
 							infchk.Trim();
 							if (infchk.Length > 0)
@@ -405,8 +407,8 @@ namespace VelriFen
 									}
 									else if (docReader.IsStartElement(SI.dF.GXz(0x08088)))
 										break;
-									else
-										docReader.Read();
+									else if (!docReader.Read())
+										break;
 								}
 								// Track elements are searched for only after both container
 								// elements are found. If either is missing, false is returned.
@@ -440,21 +442,23 @@ namespace VelriFen
 													{
 														try
 														{
-															// A value with a colon is parsed as a clock time.
+															// A value with a colon is parsed as a clock time; with
+															// one colon only, as minutes and seconds.
 															// Otherwise a unit suffix is removed and the number
 															// is scaled: two characters, then three, then three,
-															// else one character taken as seconds. For example,
-															// "245.5s" gives 245.5 seconds.
+															// else a trailing "s", if any, and the number is taken
+															// as seconds. For example, "245.5s" and "245.5" give
+															// 245.5 seconds.
 															if (currmax.IndexOf(':') > 0)
 															{
-																currseconds = TimeSpan.Parse(currmax);
+																currseconds = TimeSpan.Parse(currmax.IndexOf(':') == currmax.LastIndexOf(':') ? "0:" + currmax : currmax);
 															}
 															else
 															{
 																if (currmax.EndsWith(SI.dF.GXz(0x080D0))) currseconds = TimeSpan.FromMilliseconds(Double.Parse(currmax.Substring(0, currmax.Length - 2), System.Globalization.CultureInfo.InvariantCulture));
 																else if (currmax.EndsWith(SI.dF.GXz(0x080D8))) currseconds = TimeSpan.FromMinutes(Double.Parse(currmax.Substring(0, currmax.Length - 3), System.Globalization.CultureInfo.InvariantCulture));
 																else if (currmax.EndsWith(SI.dF.GXz(0x080E2))) currseconds = TimeSpan.FromHours(Double.Parse(currmax.Substring(0, currmax.Length - 3), System.Globalization.CultureInfo.InvariantCulture));
-																else currseconds = TimeSpan.FromSeconds(Double.Parse(currmax.Substring(0, currmax.Length - 1), System.Globalization.CultureInfo.InvariantCulture));
+																else currseconds = TimeSpan.FromSeconds(Double.Parse(currmax.TrimEnd('s'), System.Globalization.CultureInfo.InvariantCulture));
 															}
 														}
 														catch

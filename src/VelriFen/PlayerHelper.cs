@@ -1643,7 +1643,7 @@ namespace VelriFen
                     if (mixing.MIXING_MaxPlayLength > 0 && (outFadeLevel - cueInDetected) > mixing.MIXING_MaxPlayLength)
                     { // hard cut at maximum length...
                         outFadeLevel = cueInDetected + mixing.MIXING_MaxPlayLength;
-                        nextDetected = outFadeLevel - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime;
+                        nextDetected = outFadeLevel - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime / 1000.0;
                         outMs = 0; // prevent adjustments with outMs
                     }
                     else if (outMs > 2 * mixing.MIXING_AutoFadeOutLengthMax)
@@ -1687,7 +1687,7 @@ namespace VelriFen
                     if (mixing.MIXING_MaxPlayLength > 0 && (cueOutDetected - cueInDetected) > mixing.MIXING_MaxPlayLength)
                     { // hard cut at maximum length...
                         cueOutDetected = cueInDetected + mixing.MIXING_MaxPlayLength;
-                        outFadeLevel = cueOutDetected - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime;
+                        outFadeLevel = cueOutDetected - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime / 1000.0;
                         outMs = 0; // prevent adjustments with outMs
                     }
                     else if (outMs > 2 * mixing.MIXING_AutoFadeOutLengthMax)
@@ -2024,7 +2024,7 @@ namespace VelriFen
                     if (mixing.MIXING_MaxPlayLength > 0 && (outFadeLevel - cueInDetected) > mixing.MIXING_MaxPlayLength)
                     { // hard cut at maximum length...
                         outFadeLevel = cueInDetected + mixing.MIXING_MaxPlayLength;
-                        nextDetected = outFadeLevel - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime;
+                        nextDetected = outFadeLevel - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime / 1000.0;
                         outMs = 0; // prevent adjustments with outMs
                     }
                     else if (outMs > 2 * mixing.MIXING_AutoFadeOutLengthMax)
@@ -2064,7 +2064,7 @@ namespace VelriFen
                     if (mixing.MIXING_MaxPlayLength > 0 && (cueOutDetected - cueInDetected) > mixing.MIXING_MaxPlayLength)
                     { // hard cut at maximum length...
                         cueOutDetected = cueInDetected + mixing.MIXING_MaxPlayLength;
-                        outFadeLevel = cueOutDetected - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime;
+                        outFadeLevel = cueOutDetected - mixing.MIXING_AutoFadeOutLengthMax / 1000.0 + mixing.MIXING_AutoMixDelayTime / 1000.0;
                         outMs = 0; // prevent adjustments with outMs
                     }
                     else if (outMs > 2 * mixing.MIXING_AutoFadeOutLengthMax)
@@ -2082,7 +2082,7 @@ namespace VelriFen
                     }
 
                     // no fading possible due to length constraint, leave some space
-                    if (outMs < mixing.MIXING_AutoMixDelayTime / 2)
+                    if (outMs > 0 && outMs < mixing.MIXING_AutoMixDelayTime / 2)
                     {
                         nextDetected = cueOutDetected - mixing.MIXING_AutoMixDelayTime / 2000.0;
                         if (nextDetected <= cueInDetected)
@@ -2441,7 +2441,7 @@ namespace VelriFen
                 .Replace("%MM%", now.ToString("MM"))
                 .Replace("%dd%", now.ToString("dd"))
                 .Replace("%m%", now.ToString("%m"))
-                .Replace("%h%:", now.ToString("HH"))
+                .Replace("%h%", now.ToString("HH"))
                 .Replace("%mm%", now.ToString("mm"))
                 .Replace("%ss%", now.ToString("ss"))
                 .Replace("%tt%", now.ToString("tt"))

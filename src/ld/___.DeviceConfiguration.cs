@@ -72,10 +72,13 @@ namespace ld {
             }
             string pluginPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, SI.dF.GXz(39192));
             int pluginHandle = Un4seen.Bass.Bass.BASS_PluginLoad(pluginPath);
-            // The single plugin loaded by path is added to LoadedPlugins only if the directory
-            // scan returned a dictionary and the load succeeded. With a null dictionary its handle
-            // is tracked nowhere, and FreeAudio will not release it.
+            // The single plugin loaded by path is added to LoadedPlugins when its load succeeded,
+            // so FreeAudio releases it too. A null dictionary from the directory scan stays null
+            // only when that load failed.
             AppCore.LoadedPlugins = Un4seen.Bass.Bass.BASS_PluginLoadDirectory(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, SI.dF.GXz(39218)), new System.Collections.Generic.List<string>{ SI.dF.GXz(39234) });
+            if (AppCore.LoadedPlugins == null && pluginHandle != 0) {
+                AppCore.LoadedPlugins = new System.Collections.Generic.Dictionary<int, string>();
+            }
             if (AppCore.LoadedPlugins != null) {
                 if (pluginHandle != 0) {
                     AppCore.LoadedPlugins.Add(pluginHandle, pluginPath);
@@ -89,7 +92,7 @@ namespace ld {
             System.Collections.Generic.Dictionary<string, string> additionalFilters = new System.Collections.Generic.Dictionary<string, string>();
             additionalFilters.Add(SI.dF.GXz(15970), SI.dF.GXz(39306));
             // The audio filter is built from the same plugin set plus one extra entry. A null
-            // LoadedPlugins is passed through when the directory scan failed.
+            // LoadedPlugins is passed through when no plugin was loaded.
             AppCore.AudioFileFilter = Un4seen.Bass.Utils.BASSAddOnGetSupportedFileFilter(AppCore.LoadedPlugins, SI.dF.GXz(39252), true, additionalFilters);
             AppCore.RegisterAudioExtensions();
             if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Nfx.BassNfx.BASS_NFX_GetVersion()) != 516) {
@@ -1151,6 +1154,7 @@ namespace ld {
                         result = ((char)code).ToString();
                     }
                 } else if (data is System.Text.RegularExpressions.Match) {
+                    result = macro;
                     AppCore.ApplyMatchGroups(ref result, (System.Text.RegularExpressions.Match)data);
                 }
             }

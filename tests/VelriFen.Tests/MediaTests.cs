@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using Un4seen.Bass;
 using VelriFen;
 using Xunit;
@@ -12,7 +14,7 @@ namespace VelriFen.Tests
     public class MediaTests
     {
         [Fact]
-        public void M3uPlaylistAsTileContentGivesItsTracksWithTitlesDurationsAndAbsolutePaths()
+        public void M3uAndPlsPlaylistsAsTileContentGiveTheirTracksWithTitlesDurationsAndAbsolutePaths()
         {
             string dir = NewDir();
             // The EXTINF separator between seconds and title is a hidden-string token here. The
@@ -37,6 +39,25 @@ namespace VelriFen.Tests
                 // No EXTINF row: the title comes from the file name and the length is unknown.
                 Assert.Equal("c", lib.GetTrack(2).Title);
                 Assert.Equal(TimeSpan.FromSeconds(-1), lib.GetTrack(2).Duration);
+            }
+
+            // The PLS header is a hidden-string token here; the last track ends the file.
+            File.WriteAllLines(Path.Combine(dir, "list.pls"), new[]
+            {
+                SI.dF.GXz(0x0803A),
+                "File1=a.wav", "Title1=First Song", "Length1=245",
+                "File2=b.wav", "Title2=Second", "Length2=12",
+            });
+
+            using (MediaLibrary lib = MediaLibrary.Create(Path.Combine(dir, "list.pls")))
+            {
+                Assert.True(lib.Load(string.Empty, null));
+                Assert.Equal(2, lib.TrackCount);
+                Assert.Equal("First Song", lib.GetTrack(0).Title);
+                Assert.Equal(TimeSpan.FromSeconds(245), lib.GetTrack(0).Duration);
+                Assert.Equal(Path.Combine(dir, "b.wav"), lib.GetTrack(1).Filename);
+                Assert.Equal("Second", lib.GetTrack(1).Title);
+                Assert.Equal(TimeSpan.FromSeconds(12), lib.GetTrack(1).Duration);
             }
         }
 
@@ -71,6 +92,43 @@ namespace VelriFen.Tests
             Assert.Equal(Bass.BASS_ChannelSeconds2Bytes(stream, 2.5), totalLength);
             Assert.Equal(long.MaxValue, nextTrackPos);
             Bass.BASS_StreamFree(stream);
+        }
+
+        [Fact]
+        public void CuePointDetectionCutsATrackAtTheMaximumPlayLengthWithItsNextPointBeforeTheCut()
+        {
+            string dir = NewDir();
+            MediaEntry._audioExts[".wav"] = "*.wav";
+            string wav = MainWindowHarness.WriteWav(Path.Combine(dir, "long.wav"), 12);
+            // Jingles are cued from 2 s on, music only from 20 s on.
+            foreach (bool nextPriority in new[] { false, true })
+            {
+                MixingConfig mixing = new MixingConfig(new ProfileConfig(Path.Combine(dir, nextPriority + ".config")), MediaEntryType.Jingle);
+                mixing.MIXING_AutoNextPriority = nextPriority;
+                mixing.MIXING_MaxPlayLength = 8;
+                mixing.MIXING_AutoFadeOutLengthMax = 3000;
+                mixing.MIXING_AutoMixDelayTime = 1000;
+                MediaEntry entry = new MediaEntry(wav, "long", TimeSpan.FromSeconds(12));
+                int source = PlayerHelper.CreateSourceStream(wav, true);
+
+                PlayerHelper.AutomaticCuePointDetection(entry, null, source, mixing);
+
+                Bass.BASS_StreamFree(source);
+                // Cut at 8 s; Next lies the longest fade-out before it, moved on by the mix delay.
+                Assert.Equal(8, entry.CueOut, 3);
+                Assert.Equal(6, entry.Next, 3);
+            }
+        }
+
+        [Fact]
+        public void AMacroOutsideTheListEvaluatedWithARegexMatchKeepsItsText()
+        {
+            // The macro marker and pattern are hidden-string tokens here, so a macro is its token;
+            // one outside the list keeps its text with the match's group placeholders filled in.
+            string input = SI.dF.GXz(39624) + " " + SI.dF.GXz(39632);
+            MethodInfo replace = typeof(MainForm).Assembly.GetType("ld.AppCore").GetMethod("ReplaceMacros");
+
+            Assert.Equal(input, replace.Invoke(null, new object[] { input, Regex.Match("take 12", @"take (\d+)"), false }));
         }
 
         [Fact]
