@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -50,7 +51,7 @@ namespace VelriFen
         private float[] _peakLevel = new float[2];
         private int[] _level = new int[2];
         private float _mixerVolume = 0;
-        private Dictionary<string, TileItemConfig> _mixerCurrentPlay = new Dictionary<string, TileItemConfig>();
+        private ConcurrentDictionary<string, TileItemConfig> _mixerCurrentPlay = new ConcurrentDictionary<string, TileItemConfig>();
         private SYNCPROC _soundEndSyncProcedure = null;
         private string _httpProxy = string.Empty;
         private int _REMOTE_TCPListenPort = 9142;
@@ -373,7 +374,10 @@ namespace VelriFen
                 peakMeterL.BackColor = color;
                 peakMeterR.BackColor = color;
             }
+            Image previous = containerControl1.BackgroundImage;
             containerControl1.BackgroundImage = image;
+            if (previous != null)
+                previous.Dispose();
         }
 
         private Image CreateBackgroundImage(Image image, Color color)
@@ -828,7 +832,7 @@ namespace VelriFen
                 Type[] types = new Type[] { typeof(TileGroupConfig), typeof(TileItemConfig) };
                 XmlSerializer XMLSerializer = new XmlSerializer(typeof(TileConfig), types);
                 string currentConfigPath = Path.Combine(_configDirectory, _configFile);
-                using (FileStream FStream = new FileStream(currentConfigPath, FileMode.Open))
+                using (FileStream FStream = new FileStream(currentConfigPath, FileMode.Open, FileAccess.Read))
                 {
                     configuration = (TileConfig)XMLSerializer.Deserialize(FStream);
                     configuration._FileName = currentConfigPath;
@@ -1239,17 +1243,17 @@ namespace VelriFen
         private void SoundEndCallback(int syncHandle, int channel, int data, IntPtr user)
         {
             BASSSync sync = (BASSSync)user.ToInt32();
-            Task.Run(() =>
+            Task.Run(async () =>
             {
                 try
                 {
-                    HandleAudioPlayback(syncHandle, channel, data, sync);
+                    await HandleAudioPlayback(syncHandle, channel, data, sync);
                 }
                 catch { }
             });
         }
 
-        private async void HandleAudioPlayback(int syncHandle, int channel, int data, BASSSync sync)
+        private async Task HandleAudioPlayback(int syncHandle, int channel, int data, BASSSync sync)
         {
             // a playing stream has stopped
             string mixerChannel = FindMixerNameByItem(channel);
@@ -1278,22 +1282,25 @@ namespace VelriFen
                 if (new MediaEntry(config.AudioContent, config.MainTitle, TimeSpan.FromSeconds(-1)).IsURL)
                 {
                     Thread.Sleep(1500);
-                    Task.Run(() =>
+                    Task.Run(async () =>
                     {
                         try
                         {
-                            HandleAudioPlayback(syncHandle, channel, data, sync);
+                            await HandleAudioPlayback(syncHandle, channel, data, sync);
                         }
                         catch { }
                     });
                 }
                 else
                 {
-                    SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength, config);
-                    foreach (TileGroup tileGroup in containerControl1.Groups)
+                    Invoke(new MethodInvoker(() =>
                     {
-                        uncheckAllTilesInGroup(tileGroup, config);
-                    }
+                        SetMixInStop(ld.AppCore.Config.MIXING_ManualFadeOutLength, config);
+                        foreach (TileGroup tileGroup in containerControl1.Groups)
+                        {
+                            uncheckAllTilesInGroup(tileGroup, config);
+                        }
+                    }));
                 }
             }
 
@@ -1329,6 +1336,7 @@ namespace VelriFen
 
             int newVersion = 0;
             int currentVersion = 0;
+            string packagePath = string.Empty;
 
             if (containerControl1.Tag is TileConfig)
             {
@@ -1340,7 +1348,7 @@ namespace VelriFen
                 string localFile = string.Empty;
                 try
                 {
-                    string packagePath = GetRemoteConfigurationPath(updateCheckUrl, ref newVersion);
+                    packagePath = GetRemoteConfigurationPath(updateCheckUrl, ref newVersion);
                     if (newVersion > currentVersion)
                     {
                         localFile = await GetRemoteConfigurationZipToLocal(packagePath, newVersion);
@@ -1391,8 +1399,12 @@ namespace VelriFen
                                 }
                                 else
                                 {
-                                    try { entry.ExtractToFile(completeFileName, true); }
-                                    catch { }
+                                    try
+                                    {
+                                        Directory.CreateDirectory(Path.GetDirectoryName(completeFileName));
+                                        entry.ExtractToFile(completeFileName, true);
+                                    }
+                                    catch { return false; }
                                 }
                             }
                         }
@@ -1401,16 +1413,20 @@ namespace VelriFen
                     catch { return false; }
                     finally
                     {
-                        try { File.Delete(filename); }
-                        catch { }
+                        // only the downloaded copy; a package on a local or network share stays
+                        if (filename != packagePath)
+                        {
+                            try { File.Delete(filename); }
+                            catch { }
+                        }
                     }
                 });
             }
 
-            if ((done) || ((newVersion <= currentVersion) && (!initial)))
+            if ((done) || (!string.IsNullOrEmpty(filename)) || ((newVersion <= currentVersion) && (!initial)))
             {
                 SplashScreenManager.Default.SetWaitFormCaption("Update wird bearbeitet ..");
-                // setup GUI elements
+                // setup GUI elements (again after a failed update, whose start cleared them)
                 try
                 {
                     TileConfig configuration = ReadConfigurationXML();
@@ -1711,9 +1727,6 @@ namespace VelriFen
                     Connection.PollingEnabled = true;
 
                     SetupRemoteProxy();
-
-                    buttonConnectRemoteHost.ToolTip = string.Empty;
-                    buttonConnectRemoteHost.ImageIndex = 14;
                 }
                 catch (Exception ex)
                 {
@@ -1734,7 +1747,10 @@ namespace VelriFen
             {
                 buttonConnectRemoteHost.ImageIndex = Connection != null ? 14 : 13;
                 if (Connection != null)
+                {
+                    buttonConnectRemoteHost.ToolTip = string.Empty;
                     _probeTimer.Enabled = true;
+                }
             }
             catch { }
 
@@ -1754,7 +1770,7 @@ namespace VelriFen
                 {
                     updateCheckUrl = ((TileConfig)containerControl1.Tag).UpdateCheckURL;
                 }
-                CheckForNewConfiguration(updateCheckUrl, false);
+                BeginInvoke(new MethodInvoker(() => CheckForNewConfiguration(updateCheckUrl, false)));
                 return "OK";
             }
             return "ERROR";
@@ -2151,6 +2167,7 @@ namespace VelriFen
                 WriteConfig2XML(tileConfig);
 
                 string oldConfigPath = tileConfig._FileName;
+                string oldConfigDirectory = _configDirectory;
                 _configDirectory = targetFolder;
                 tileConfig._FileName = Path.Combine(_configDirectory, _configFile);
 
@@ -2171,6 +2188,7 @@ namespace VelriFen
                 else
                 {
                     tileConfig._FileName = oldConfigPath;
+                    _configDirectory = oldConfigDirectory;
                     containerControl1.Tag = ReadConfigurationXML();
 
                     FlyoutAction flyoutAction = new FlyoutAction();
@@ -2315,7 +2333,7 @@ namespace VelriFen
                     }
                 }
             }
-            catch { }
+            catch { filenameAndPath = string.Empty; }
 
             return filenameAndPath;
         }
@@ -2524,9 +2542,10 @@ namespace VelriFen
 
         private string ChangeFilenameTargetIfExists(string targetfile)
         {
+            string firstTarget = targetfile;
             for (int i = 1; (File.Exists(targetfile)) && (i < 999); i++)
             {
-                targetfile = Path.Combine(Path.GetDirectoryName(targetfile), string.Format(CultureInfo.InvariantCulture, "{0} ({1}){2}", PlayerHelper.GetFileNameWithoutExtension(targetfile), i, Path.GetExtension(targetfile)));
+                targetfile = Path.Combine(Path.GetDirectoryName(firstTarget), string.Format(CultureInfo.InvariantCulture, "{0} ({1}){2}", PlayerHelper.GetFileNameWithoutExtension(firstTarget), i, Path.GetExtension(firstTarget)));
             }
 
             return targetfile;

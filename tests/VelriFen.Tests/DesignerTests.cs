@@ -144,6 +144,15 @@ namespace VelriFen.Tests
 
             WithMainWindow(new[] { "-c=" + dir, "-extra" }, AnswerPassword, form =>
             {
+                // The background image cannot be copied: the package fails, the window keeps its configuration.
+                File.Move(image, image + ".away");
+                Directory.SetCurrentDirectory(target);
+                AcceptCommonDialog();
+                AnswerFlyout(DialogResult.OK);
+                Field<SimpleButton>(form, "simpleButtonPackage").PerformClick();
+                File.Move(image + ".away", image);
+                Assert.Equal(Path.Combine(dir, "layout.xml"), (Field<TileControl>(form, "containerControl1").Tag as TileConfig)?._FileName);
+
                 // The folder dialog opens on the current directory: the chosen package folder.
                 Directory.SetCurrentDirectory(target);
                 AcceptCommonDialog();

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -51,6 +52,8 @@ namespace VelriFen.Tests
             config.BackgroundImage = Path.Combine(dir, "back.png");
             WriteLayout(dir, config);
 
+            // Another program has the layout open and lets others only read it.
+            using (new FileStream(Path.Combine(dir, "layout.xml"), FileMode.Open, FileAccess.Read, FileShare.Read))
             MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, form =>
             {
                 TileControl tiles = MainWindowHarness.Field<TileControl>(form, "containerControl1");
@@ -152,18 +155,31 @@ namespace VelriFen.Tests
         }
 
         [Fact]
-        public void ATileWhoseContentIsMissingStaysUnchecked()
+        public void ATileWhoseContentIsMissingStaysUncheckedAndOneWhoseFileIsGoneAtItsEndIsUnchecked()
         {
             string dir = MainWindowHarness.NewFolder();
-            WriteLayout(dir, Layout(Group("Play", Tile(1, "Missing", Path.Combine(dir, "gone.wav"), TileItemType.Wide))));
+            string wav = MainWindowHarness.WriteWav(Path.Combine(dir, "short.wav"), 0.5);
+            WriteLayout(dir, Layout(Group("Play", Tile(1, "Missing", Path.Combine(dir, "gone.wav"), TileItemType.Wide), Tile(2, "Short", wav, TileItemType.Wide))));
 
             MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, async form =>
             {
-                TileItem item = Items(MainWindowHarness.Field<TileControl>(form, "containerControl1"))[0];
-                item.PerformItemClick();
+                TileItem[] items = Items(MainWindowHarness.Field<TileControl>(form, "containerControl1"));
+                items[0].PerformItemClick();
                 await Task.Delay(1000);
-                Assert.False(item.Checked);
+                Assert.False(items[0].Checked);
                 Assert.Empty(Mixers(form)["Main"].MixerSources);
+
+                // The file is gone when it ends, so the replay fails: the tile is unchecked, on the
+                // window's thread, and the wait form closed.
+                Thread window = Thread.CurrentThread;
+                bool elsewhere = false;
+                foreach (TileItem item in items)
+                    item.Control.Invalidated += (s, e) => elsewhere |= Thread.CurrentThread != window;
+                items[1].PerformItemClick();
+                Assert.True(await MainWindowHarness.WaitFor(() => items[1].Checked));
+                File.Delete(wav);
+                Assert.True(await MainWindowHarness.WaitFor(() => !items[1].Checked && !Application.OpenForms.OfType<WaitForm1>().Any()), State(items, Mixers(form)["Main"]));
+                Assert.False(elsewhere, "a tile was redrawn on another thread");
             });
         }
 

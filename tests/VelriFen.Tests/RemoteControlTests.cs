@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors;
 using VelriFen.RemoteControl;
@@ -90,6 +92,18 @@ namespace VelriFen.Tests
 
                 RemoteControlPlayoutServer server = MainWindowHarness.Field<RemoteControlPlayoutServer>(form, "RemoteControlServer");
                 Assert.Equal("OK", await Task.Run(() => server.DispatchCommand("UPDT:")));
+
+                // The update command names an update file of the same version: the client reloads its
+                // layout, and builds the tiles on the window's thread.
+                string dir = MainWindowHarness.Field<string>(form, "_configDirectory");
+                File.WriteAllText(Path.Combine(dir, "layout.xml"), File.ReadAllText(Path.Combine(dir, "layout.xml")).Replace(">Local<", ">Reloaded<"));
+                File.WriteAllText(Path.Combine(dir, "update.xml"), "<configurationfile><version>0</version><path></path></configurationfile>");
+                Thread window = Thread.CurrentThread;
+                bool elsewhere = false;
+                tiles.ControlAdded += (s, e) => elsewhere |= Thread.CurrentThread != window;
+                Assert.Equal("OK", await Task.Run(() => server.DispatchCommand("UPDT:" + new System.Uri(Path.Combine(dir, "update.xml")).AbsoluteUri)));
+                Assert.True(await MainWindowHarness.WaitFor(() => tiles.Groups.Count == 1 && ((TileItemConfig)tiles.Groups[0].Items[0].Tag).MainTitle == "Reloaded" && !Application.OpenForms.OfType<WaitForm1>().Any(), 15000), "the client did not reload its layout");
+                Assert.False(elsewhere, "tiles were built on another thread");
             });
         }
 
@@ -107,6 +121,16 @@ namespace VelriFen.Tests
                 Assert.Equal("Invalid password", connect.ToolTip);
                 Assert.Null(MainForm.Connection);
                 Assert.Null(MainForm.RemoteProxy);
+
+                // The connect button logs on again with the right password; the button is redrawn on
+                // the window's thread only.
+                Thread window = Thread.CurrentThread;
+                bool elsewhere = false;
+                connect.Invalidated += (s, e) => elsewhere |= Thread.CurrentThread != window;
+                connect.PerformClick();
+                Assert.True(await MainWindowHarness.WaitFor(() => connect.ImageIndex == 14 && MainForm.RemoteProxy != null && !MainWindowHarness.Field<bool>(form, "_isTryingToConnect"), 15000), "the client did not log on again");
+                Assert.Equal(string.Empty, connect.ToolTip);
+                Assert.False(elsewhere, "the button was redrawn on another thread");
             });
         }
     }

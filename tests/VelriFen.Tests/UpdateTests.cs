@@ -31,7 +31,7 @@ namespace VelriFen.Tests
             }
         }
 
-        private static byte[] Zip(string layout)
+        private static byte[] Zip(string layout, bool folderEntries = true)
         {
             using (var stream = new MemoryStream())
             {
@@ -39,7 +39,8 @@ namespace VelriFen.Tests
                 {
                     using (var w = new StreamWriter(zip.CreateEntry("layout.xml").Open()))
                         w.Write(layout);
-                    zip.CreateEntry("media/");
+                    if (folderEntries)
+                        zip.CreateEntry("media/");
                     using (var w = new BinaryWriter(zip.CreateEntry("media/Neu.wav").Open()))
                         w.Write(File.ReadAllBytes(MainWindowHarness.WriteWav(Path.GetTempFileName(), 0.2)));
                     using (var w = new StreamWriter(zip.CreateEntry("../outside.txt").Open()))
@@ -124,6 +125,50 @@ namespace VelriFen.Tests
 
             Assert.True(File.Exists(Path.Combine(config, "media", "Neu.wav")));
             Assert.False(File.Exists(Path.Combine(dir, "outside.txt")));
+        }
+
+        [Fact]
+        public void ANewerVersionOnAShareIsUnpackedWithoutFolderEntriesAndThePackageStaysOnTheShare()
+        {
+            string share = MainWindowHarness.NewFolder();
+            string config = MainWindowHarness.NewFolder();
+            // \\server\share\... : here the share folder's own path in that form
+            string sharePath = "\\" + share.Replace('/', '\\');
+            string url = sharePath + "\\update.xml";
+            File.WriteAllBytes(Path.Combine(share, "config.zip"), Zip(Layout(2, url, "Neu", "Neu"), false));
+            File.WriteAllText(Path.Combine(share, "update.xml"), UpdateFile(2, sharePath + "\\config.zip"));
+            File.WriteAllText(Path.Combine(config, "layout.xml"), Layout(1, url, "Alt", "Alt1", "Alt2"));
+
+            MainWindowHarness.WithMainWindow(new[] { "-c=" + config }, async form =>
+            {
+                TileControl tiles = MainWindowHarness.Field<TileControl>(form, "containerControl1");
+                Assert.True(await MainWindowHarness.WaitFor(() => tiles.Groups.Count == 1 && tiles.Groups[0].Text == "Neu", 15000));
+                Assert.True(await MainWindowHarness.WaitFor(() => !Application.OpenForms.OfType<WaitForm1>().Any()));
+            });
+
+            Assert.True(File.Exists(Path.Combine(config, "media", "Neu.wav")), "media/Neu.wav was not unpacked");
+            Assert.True(File.Exists(Path.Combine(share, "config.zip")), "the package was deleted from the share");
+        }
+
+        [Fact]
+        public void ANewerVersionWhoseLayoutCannotBeWrittenIsNoUpdateAndTheTilesStay()
+        {
+            string dir = MainWindowHarness.NewFolder();
+            string zip = Path.Combine(dir, "config.zip");
+            string update = Path.Combine(dir, "update.xml");
+            string url = new Uri(update).AbsoluteUri;
+            File.WriteAllBytes(zip, Zip(Layout(4, url, "Neu", "Neu")));
+            File.WriteAllText(update, UpdateFile(4, new Uri(zip).AbsoluteUri));
+            File.WriteAllText(Path.Combine(dir, "layout.xml"), Layout(3, url, "Alt", "Alt1", "Alt2"));
+
+            // Another program has the layout open and lets others only read it.
+            using (new FileStream(Path.Combine(dir, "layout.xml"), FileMode.Open, FileAccess.Read, FileShare.Read))
+            MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, async form =>
+            {
+                TileControl tiles = MainWindowHarness.Field<TileControl>(form, "containerControl1");
+                Assert.Equal("kein Update vorhanden", await ClickUpdate(form));
+                Assert.Equal(new[] { "Alt1", "Alt2" }, Titles(tiles));
+            });
         }
 
         [Fact]
