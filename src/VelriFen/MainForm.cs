@@ -59,7 +59,7 @@ namespace VelriFen
         public static ZyanConnection Connection { get; private set; }
         public static IVelriFenPlayoutService RemoteProxy { get; private set; }
         private static Hashtable ConnectionProperties { get; set; }
-        private string _REMOTE_TCPDisplayPassword = string.Empty;
+        private string _REMOTE_TCPServerUrl = string.Empty;
         private bool _isTryingToConnect = false;
         private bool _allowDrag = false;
 
@@ -169,14 +169,14 @@ namespace VelriFen
 
             if (CommandLine["remotecontrol"] != null)
             {
-                _REMOTE_TCPDisplayPassword = CommandLine["remotecontrol"];
+                _REMOTE_TCPServerUrl = CommandLine["remotecontrol"];
                 buttonConnectRemoteHost.Visible = true;
-                if (!string.IsNullOrEmpty(_REMOTE_TCPDisplayPassword))
+                if (!string.IsNullOrEmpty(_REMOTE_TCPServerUrl))
                 {
-                    if (!_REMOTE_TCPDisplayPassword.EndsWith("/"))
-                        _REMOTE_TCPDisplayPassword = _REMOTE_TCPDisplayPassword + "/";
+                    if (!_REMOTE_TCPServerUrl.EndsWith("/"))
+                        _REMOTE_TCPServerUrl = _REMOTE_TCPServerUrl + "/";
 
-                    TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.AppCore.Config.REMOTE_TCPServerPassword);
+                    TryConnectRemoteHost(_REMOTE_TCPServerUrl, ld.AppCore.Config.REMOTE_TCPServerPassword);
                 }
             }
 
@@ -818,9 +818,9 @@ namespace VelriFen
 
         private void buttonConnectRemoteHost_Click(object sender, EventArgs e)
         {
-            if ((Connection == null) && !string.IsNullOrEmpty(_REMOTE_TCPDisplayPassword))
+            if ((Connection == null) && !string.IsNullOrEmpty(_REMOTE_TCPServerUrl))
             {
-                TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.AppCore.Config.REMOTE_TCPServerPassword);
+                TryConnectRemoteHost(_REMOTE_TCPServerUrl, ld.AppCore.Config.REMOTE_TCPServerPassword);
             }
         }
 
@@ -1690,9 +1690,9 @@ namespace VelriFen
             if (Connection == null)
             {
                 _probeTimer.Enabled = false;
-                if (!string.IsNullOrEmpty(_REMOTE_TCPDisplayPassword))
+                if (!string.IsNullOrEmpty(_REMOTE_TCPServerUrl))
                 {
-                    TryConnectRemoteHost(_REMOTE_TCPDisplayPassword, ld.AppCore.Config.REMOTE_TCPServerPassword);
+                    TryConnectRemoteHost(_REMOTE_TCPServerUrl, ld.AppCore.Config.REMOTE_TCPServerPassword);
                 }
             }
         }
@@ -1823,7 +1823,7 @@ namespace VelriFen
                         buttonConnectRemoteHost.ImageIndex = Connection != null ? 14 : 13;
                     }
 
-                    if (reconnectFlag && (Connection == null) && (!string.IsNullOrEmpty(_REMOTE_TCPDisplayPassword)))
+                    if (reconnectFlag && (Connection == null) && (!string.IsNullOrEmpty(_REMOTE_TCPServerUrl)))
                     {
                         // Start polling the connection status
                         _probeTimer.Enabled = true;
