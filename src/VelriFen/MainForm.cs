@@ -65,7 +65,7 @@ namespace VelriFen
 
         private IContainer components;
         private TileControl containerControl1;
-        private LabelControl labelMixerSettings;
+        private LabelControl labelTitle;
         private PanelControl panelControlTop;
         private SimpleButton simpleButtonClose;
         private AVFader AVFader1;
@@ -866,7 +866,7 @@ namespace VelriFen
                 return;
             }
 
-            labelMixerSettings.Text = configuration.TopText;
+            labelTitle.Text = configuration.TopText;
             containerControl1.BeginUpdate();
             containerControl1.Text = configuration.SublineText;
 
@@ -926,7 +926,7 @@ namespace VelriFen
 
                 containerControl1.Text = string.Empty;
                 containerControl1.Tag = null;
-                labelMixerSettings.Text = "VelriFen Playout";
+                labelTitle.Text = "VelriFen Playout";
             }
             catch { }
             containerControl1.EndUpdate();
@@ -2814,7 +2814,7 @@ namespace VelriFen
             ToolTipTitleItem toolTipTitleItem13 = new ToolTipTitleItem();
             ToolTipItem toolTipItem13 = new ToolTipItem();
             containerControl1 = new TileControl();
-            labelMixerSettings = new LabelControl();
+            labelTitle = new LabelControl();
             panelControlTop = new PanelControl();
             buttonConnectRemoteHost = new SimpleButton();
             imageCollection1 = new SharedImageCollection(components);
@@ -2876,23 +2876,23 @@ namespace VelriFen
             containerControl1.ItemClick += new TileItemClickEventHandler(containerControl1_ItemClick);
             containerControl1.ContextButtonClick += new ContextItemClickEventHandler(containerControl1_ContextButtonClick);
             // 
-            // labelMixerSettings
+            // labelTitle
             // 
-            labelMixerSettings.AllowHtmlString = true;
-            labelMixerSettings.Appearance.Font = new Font("Segoe UI Light", 35.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            labelMixerSettings.Appearance.ForeColor = Color.White;
-            labelMixerSettings.Location = new Point(12, 12);
-            labelMixerSettings.Name = "labelMixerSettings";
-            labelMixerSettings.Size = new Size(380, 62);
+            labelTitle.AllowHtmlString = true;
+            labelTitle.Appearance.Font = new Font("Segoe UI Light", 35.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            labelTitle.Appearance.ForeColor = Color.White;
+            labelTitle.Location = new Point(12, 12);
+            labelTitle.Name = "labelTitle";
+            labelTitle.Size = new Size(380, 62);
             toolTipTitleItem1.Text = "VelriFen Playout";
             toolTipItem1.LeftIndent = 6;
             toolTipItem1.Text = "Titel der aktuellen Konfiguration";
             superToolTip1.Items.Add(toolTipTitleItem1);
             superToolTip1.Items.Add(toolTipItem1);
-            labelMixerSettings.SuperTip = superToolTip1;
-            labelMixerSettings.TabIndex = 3;
-            labelMixerSettings.Text = "VelriFen Playout";
-            labelMixerSettings.UseMnemonic = false;
+            labelTitle.SuperTip = superToolTip1;
+            labelTitle.TabIndex = 3;
+            labelTitle.Text = "VelriFen Playout";
+            labelTitle.UseMnemonic = false;
             // 
             // panelControlTop
             // 
@@ -2904,7 +2904,7 @@ namespace VelriFen
             panelControlTop.Controls.Add(simpleButtonSettings);
             panelControlTop.Controls.Add(simpleButtonInfo);
             panelControlTop.Controls.Add(simpleButtonClose);
-            panelControlTop.Controls.Add(labelMixerSettings);
+            panelControlTop.Controls.Add(labelTitle);
             panelControlTop.Dock = DockStyle.Top;
             panelControlTop.Location = new Point(0, 0);
             panelControlTop.Name = "panelControlTop";

@@ -57,7 +57,7 @@ namespace VelriFen.Tests
             MainWindowHarness.WithMainWindow(new[] { "-c=" + dir }, form =>
             {
                 TileControl tiles = MainWindowHarness.Field<TileControl>(form, "containerControl1");
-                Assert.Equal("Top line", MainWindowHarness.Field<LabelControl>(form, "labelMixerSettings").Text);
+                Assert.Equal("Top line", MainWindowHarness.Field<LabelControl>(form, "labelTitle").Text);
                 Assert.Equal("Sub line", tiles.Text);
                 Assert.Equal(config.BackgroundColor.ToArgb(), form.BackColor.ToArgb());
                 Bitmap background = (Bitmap)tiles.BackgroundImage;
