@@ -2055,7 +2055,7 @@ namespace VelriFen
             }
         }
 
-        private void simpleButton01_Click(object sender, EventArgs e)
+        private void simpleButtonSave_Click(object sender, EventArgs e)
         {
             TileConfig tileConfig = containerControl1.Tag as TileConfig;
             if (tileConfig == null)
@@ -2135,7 +2135,7 @@ namespace VelriFen
             }
         }
 
-        private void simpleButton03_Click(object sender, EventArgs e)
+        private void simpleButtonPackage_Click(object sender, EventArgs e)
         {
             TileConfig tileConfig = containerControl1.Tag as TileConfig;
             if (tileConfig == null)
@@ -3403,7 +3403,7 @@ namespace VelriFen
             simpleButtonPackage.SuperTip = superToolTip12;
             simpleButtonPackage.TabIndex = 7;
             simpleButtonPackage.Visible = false;
-            simpleButtonPackage.Click += new EventHandler(simpleButton03_Click);
+            simpleButtonPackage.Click += new EventHandler(simpleButtonPackage_Click);
             // 
             // simpleButtonSave
             // 
@@ -3427,7 +3427,7 @@ namespace VelriFen
             simpleButtonSave.SuperTip = superToolTip13;
             simpleButtonSave.TabIndex = 7;
             simpleButtonSave.Visible = false;
-            simpleButtonSave.Click += new EventHandler(simpleButton01_Click);
+            simpleButtonSave.Click += new EventHandler(simpleButtonSave_Click);
             // 
             // MainForm
             // 
