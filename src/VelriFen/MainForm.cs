@@ -1981,16 +1981,16 @@ namespace VelriFen
             simpleButtonPackage.Visible = false;
         }
 
-        private void WriteConfig2XML(TileConfig newConfig)
+        private void CopyTilesToConfig(TileConfig config)
         {
-            if (newConfig == null)
+            if (config == null)
                 return;
 
-            newConfig.Groups.Clear();
+            config.Groups.Clear();
             foreach (TileGroup tileGroup in containerControl1.Groups)
             {
                 TileGroupConfig tileGroupConfig = new TileGroupConfig() { GroupText = tileGroup.Text };
-                newConfig.Groups.Add(tileGroupConfig);
+                config.Groups.Add(tileGroupConfig);
 
                 foreach (DevExpress.XtraEditors.ITileItem item in tileGroup.Items)
                 {
@@ -2010,7 +2010,7 @@ namespace VelriFen
             {
                 TileConfig tileConfig = containerControl1.Tag as TileConfig;
                 TileItemConfig tileItemConfig = currentTile.Tag as TileItemConfig;
-                WriteConfig2XML(tileConfig);
+                CopyTilesToConfig(tileConfig);
 
                 using (TileDesigner tileDesigner = new TileDesigner(tileConfig, tileItemConfig))
                 {
@@ -2040,7 +2040,7 @@ namespace VelriFen
                 containerControl1.Tag = tileConfig;
             }
 
-            WriteConfig2XML(tileConfig);
+            CopyTilesToConfig(tileConfig);
 
             using (TileDesigner tileDesigner = new TileDesigner(tileConfig, null))
             {
@@ -2079,7 +2079,7 @@ namespace VelriFen
             // save
             if (!string.IsNullOrEmpty(tileConfig._FileName))
             {
-                WriteConfig2XML(tileConfig);
+                CopyTilesToConfig(tileConfig);
                 WriteXMLConfigFile(tileConfig);
             }
         }
@@ -2164,7 +2164,7 @@ namespace VelriFen
                 }
                 catch { }
 
-                WriteConfig2XML(tileConfig);
+                CopyTilesToConfig(tileConfig);
 
                 string oldConfigPath = tileConfig._FileName;
                 string oldConfigDirectory = _configDirectory;
