@@ -202,7 +202,7 @@ namespace VelriFen
         {
             TileConfig tileConfig = ReadConfigurationXML();
             SetBackground(tileConfig);
-            SetFullScreenLayout();
+            SetDesignMode();
             SetItems(tileConfig);
             OutputMixer mixer = GetMixerByName("Main");
             if (mixer != null)
@@ -1911,7 +1911,7 @@ namespace VelriFen
             catch { }
         }
 
-        private void SetFullScreenLayout()
+        private void SetDesignMode()
         {
             if (_allowDrag)
             {
