@@ -1077,7 +1077,7 @@ namespace VelriFen
                     }
                     catch { }
 
-                    return ChangeStateOfMixerByName(itemConfig);
+                    return PlayOnRemote(itemConfig);
                 }
 
                 OutputMixer mixer = string.IsNullOrEmpty(itemConfig.OutputTo) ? _currentMixer : GetMixerByName(itemConfig.OutputTo);
@@ -1165,7 +1165,7 @@ namespace VelriFen
             });
         }
 
-        private bool ChangeStateOfMixerByName(TileItemConfig itemConfig)
+        private bool PlayOnRemote(TileItemConfig itemConfig)
         {
             if (itemConfig == null)
                 return false;
@@ -1173,7 +1173,7 @@ namespace VelriFen
             return (RemoteProxy != null) && (RemoteProxy.ExecuteCommand(string.Format("PLAY:{0}", itemConfig.AudioContent)) == "Ok");
         }
 
-        private bool ChangeStateOfRemoteByName(TileItemConfig itemConfig)
+        private bool StopOnRemote(TileItemConfig itemConfig)
         {
             if (itemConfig == null)
                 return false;
@@ -1194,7 +1194,7 @@ namespace VelriFen
                         TileItemConfig itemConfig = tile.Tag as TileItemConfig;
                         if ((itemConfig != null) && (itemConfig.OutputTo == RemoteMixerOutput))
                         {
-                            ChangeStateOfRemoteByName(itemConfig);
+                            StopOnRemote(itemConfig);
                             returnValue = true;
                         }
                     }
@@ -1217,7 +1217,7 @@ namespace VelriFen
             {
                 if (item.OutputTo == RemoteMixerOutput)
                 {
-                    return ChangeStateOfRemoteByName(item);
+                    return StopOnRemote(item);
                 }
                 else
                 {
