@@ -1704,7 +1704,7 @@ namespace VelriFen
 
             _isTryingToConnect = true;
 
-            InitializeRemoteControlInterface(false, false);
+            DisconnectRemoteHost(false, false);
 
             await Task.Run(() =>
             {
@@ -1736,7 +1736,7 @@ namespace VelriFen
                         {
                             buttonConnectRemoteHost.ToolTip = ex.Message;
                             buttonConnectRemoteHost.ImageIndex = 13;
-                            InitializeRemoteControlInterface(true, true);
+                            DisconnectRemoteHost(true, true);
                         }
                         catch { }
                     }));
@@ -1796,7 +1796,7 @@ namespace VelriFen
             }
         }
 
-        private void InitializeRemoteControlInterface(bool initModeFlag, bool reconnectFlag = false)
+        private void DisconnectRemoteHost(bool showState, bool reconnectFlag = false)
         {
             if (Connection != null)
             {
@@ -1818,7 +1818,7 @@ namespace VelriFen
             {
                 Invoke(new MethodInvoker(() =>
                 {
-                    if (initModeFlag)
+                    if (showState)
                     {
                         buttonConnectRemoteHost.ImageIndex = Connection != null ? 14 : 13;
                     }
@@ -1864,12 +1864,12 @@ namespace VelriFen
                 else
                 {
                     e.Action = ZyanErrorAction.Ignore;
-                    InitializeRemoteControlInterface(true, true);
+                    DisconnectRemoteHost(true, true);
                 }
             }
             else
             {
-                InitializeRemoteControlInterface(true, true);
+                DisconnectRemoteHost(true, true);
             }
 
             try
@@ -3478,7 +3478,7 @@ namespace VelriFen
         /// </summary>
         private void CleanProConnection()
         {
-            InitializeRemoteControlInterface(true, true);
+            DisconnectRemoteHost(true, true);
         }
     }
 }
