@@ -1154,7 +1154,7 @@ namespace VelriFen
                     if (playStream != 0)
                     {
                         _mixerCurrentPlay[itemConfig.OutputTo] = itemConfig;
-                        Bass.BASS_ChannelSetSync(playStream, BASSSync.BASS_SYNC_END, 0, _soundEndSyncProcedure, new IntPtr(2));
+                        Bass.BASS_ChannelSetSync(playStream, BASSSync.BASS_SYNC_END, 0, _soundEndSyncProcedure, new IntPtr((int)BASSSync.BASS_SYNC_END));
                         mixer.AddMixerSource(playStream, false, BASSFlag.BASS_STREAM_AUTOFREE, fadeOut ? ld.AppCore.Config.MIXING_ManualMixDelayTime : 0);
                         return true;
                     }
