@@ -1256,8 +1256,8 @@ namespace VelriFen
         private async Task HandleAudioPlayback(int syncHandle, int channel, int data, BASSSync sync)
         {
             // a playing stream has stopped
-            string mixerChannel = FindMixerNameByItem(channel);
-            if (mixerChannel == null)
+            string mixerName = FindMixerNameByItem(channel);
+            if (mixerName == null)
                 return;
 
             if ((sync != BASSSync.BASS_SYNC_END) || (_mixerCurrentPlay == null))
@@ -1265,7 +1265,7 @@ namespace VelriFen
 
             TileItemConfig config;
             // A tile with an empty OutputTo plays on the current mixer and is kept under "".
-            if ((!_mixerCurrentPlay.TryGetValue(mixerChannel, out config) || (config == null)) && ((GetMixerByName(mixerChannel) != _currentMixer) || !_mixerCurrentPlay.TryGetValue(string.Empty, out config) || (config == null)))
+            if ((!_mixerCurrentPlay.TryGetValue(mixerName, out config) || (config == null)) && ((GetMixerByName(mixerName) != _currentMixer) || !_mixerCurrentPlay.TryGetValue(string.Empty, out config) || (config == null)))
                 return;
 
             Invoke(new MethodInvoker(() =>
