@@ -1490,22 +1490,22 @@ namespace VelriFen
                         using (XmlReader reader = XmlReader.Create(sr, settings))
                         {
                             reader.MoveToContent();
-                            string curValue = string.Empty;
+                            string elementName = string.Empty;
                             if ((reader.NodeType == XmlNodeType.Element) && (reader.Name == "configurationfile"))
                             {
                                 while (reader.Read())
                                 {
                                     if (reader.NodeType == XmlNodeType.Element)
                                     {
-                                        curValue = reader.Name;
+                                        elementName = reader.Name;
                                     }
                                     else if ((reader.NodeType == XmlNodeType.Text) && (reader.HasValue))
                                     {
-                                        if (curValue == "version")
+                                        if (elementName == "version")
                                         {
                                             int.TryParse(reader.Value, out version);
                                         }
-                                        else if (curValue == "path")
+                                        else if (elementName == "path")
                                         {
                                             value = reader.Value;
                                         }
