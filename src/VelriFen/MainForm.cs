@@ -253,7 +253,6 @@ namespace VelriFen
             FlyoutAction flyoutAction = new FlyoutAction();
             flyoutAction.Caption = "Close Application";
             flyoutAction.Description = "Do you really want to close the application?";
-            FlyoutAction flyoutAction1 = flyoutAction;
             Predicate<System.Windows.Forms.DialogResult> predicate = new Predicate<System.Windows.Forms.DialogResult>(CanCloseFlyout);
             FlyoutCommand flyoutCommand = new FlyoutCommand();
             flyoutCommand.Text = "Yes";
@@ -261,14 +260,14 @@ namespace VelriFen
             FlyoutCommand flyoutCommand1 = new FlyoutCommand();
             flyoutCommand1.Text = "No";
             flyoutCommand1.Result = System.Windows.Forms.DialogResult.No;
-            flyoutAction1.Commands.Add(flyoutCommand);
-            flyoutAction1.Commands.Add(flyoutCommand1);
-            flyoutAction1.Image = imageCollection1.ImageSource.Images[5];
+            flyoutAction.Commands.Add(flyoutCommand);
+            flyoutAction.Commands.Add(flyoutCommand1);
+            flyoutAction.Image = imageCollection1.ImageSource.Images[5];
             FlyoutProperties flyoutProperty = new FlyoutProperties();
             flyoutProperty.ButtonSize = new Size(100, 40);
             flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
             flyoutProperty.Style = FlyoutStyle.Popup;
-            System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, flyoutAction1, flyoutProperty, predicate);
+            System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, flyoutAction, flyoutProperty, predicate);
             if (str == System.Windows.Forms.DialogResult.Yes)
             {
                 e.Cancel = false;
@@ -655,17 +654,16 @@ namespace VelriFen
             FlyoutAction flyoutAction = new FlyoutAction();
             flyoutAction.Caption = "FrexxProProxy";
             flyoutAction.Description = "Beschreibung";
-            FlyoutAction flyoutAction1 = flyoutAction;
             FlyoutCommand flyoutCommand = new FlyoutCommand();
             flyoutCommand.Text = "OK";
             flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
-            flyoutAction1.Commands.Add(flyoutCommand);
-            flyoutAction1.Image = imageCollection1.ImageSource.Images[4];
+            flyoutAction.Commands.Add(flyoutCommand);
+            flyoutAction.Image = imageCollection1.ImageSource.Images[4];
             FlyoutProperties flyoutProperty = new FlyoutProperties();
             flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
             flyoutProperty.ButtonSize = new Size(100, 40);
             flyoutProperty.Style = FlyoutStyle.Popup;
-            FlyoutDialog.Show(this, flyoutAction1, flyoutProperty);
+            FlyoutDialog.Show(this, flyoutAction, flyoutProperty);
         }
 
         private void simpleButtonSettings_Click(object sender, EventArgs e)
@@ -673,16 +671,15 @@ namespace VelriFen
             FlyoutAction flyoutAction = new FlyoutAction();
             flyoutAction.Caption = "Fernsteuerung";
             flyoutAction.Description = "Bitte Passwort eingeben";
-            FlyoutAction flyoutAction1 = flyoutAction;
             FlyoutCommand flyoutCommand = new FlyoutCommand();
             flyoutCommand.Text = "OK";
             flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
             FlyoutCommand flyoutCommand1 = new FlyoutCommand();
             flyoutCommand1.Text = "No";
             flyoutCommand1.Result = System.Windows.Forms.DialogResult.Cancel;
-            flyoutAction1.Commands.Add(flyoutCommand);
-            flyoutAction1.Commands.Add(flyoutCommand1);
-            flyoutAction1.Image = imageCollection1.ImageSource.Images[8];
+            flyoutAction.Commands.Add(flyoutCommand);
+            flyoutAction.Commands.Add(flyoutCommand1);
+            flyoutAction.Image = imageCollection1.ImageSource.Images[8];
             FlyoutProperties flyoutProperty = new FlyoutProperties();
             flyoutProperty.ButtonSize = new Size(100, 40);
             flyoutProperty.AppearanceCaption.TextOptions.WordWrap = WordWrap.NoWrap;
@@ -696,7 +693,7 @@ namespace VelriFen
                 pText.Font = containerControl1.AppearanceItem.Normal.Font;
                 pText.Size = new Size(300, 36);
 
-                System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction1, flyoutProperty);
+                System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction, flyoutProperty);
                 if (str == System.Windows.Forms.DialogResult.OK)
                 {
                     if (pText.Text == ld.AppCore.Config.MasterPassword)
@@ -712,13 +709,12 @@ namespace VelriFen
                         FlyoutAction flyoutAction2 = new FlyoutAction();
                         flyoutAction2.Caption = "Passwort ungültig";
                         flyoutAction2.Description = "Please try again";
-                        flyoutAction1 = flyoutAction2;
                         flyoutCommand = new FlyoutCommand();
                         flyoutCommand.Text = "OK";
                         flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
-                        flyoutAction1.Commands.Add(flyoutCommand);
-                        flyoutAction1.Image = imageCollection1.ImageSource.Images[9];
-                        FlyoutDialog.Show(this, flyoutAction1, flyoutProperty);
+                        flyoutAction2.Commands.Add(flyoutCommand);
+                        flyoutAction2.Image = imageCollection1.ImageSource.Images[9];
+                        FlyoutDialog.Show(this, flyoutAction2, flyoutProperty);
                     }
                 }
             }
@@ -786,7 +782,6 @@ namespace VelriFen
                 FlyoutAction flyoutAction = new FlyoutAction();
                 flyoutAction.Caption = "Neustart";
                 flyoutAction.Description = "Läuft bereits ein FrexxProxy Servermodul, soll es neugestartet werden?";
-                FlyoutAction flyoutAction1 = flyoutAction;
                 FlyoutCommand flyoutCommand = new FlyoutCommand();
                 flyoutCommand.Text = "Ja";
                 flyoutCommand.Result = System.Windows.Forms.DialogResult.Yes;
@@ -795,16 +790,16 @@ namespace VelriFen
                 flyoutCommand1.Text = "Nein";
                 flyoutCommand1.Result = System.Windows.Forms.DialogResult.No;
 
-                flyoutAction1.Commands.Add(flyoutCommand);
-                flyoutAction1.Commands.Add(flyoutCommand1);
-                flyoutAction1.Image = imageCollection1.ImageSource.Images[10];
+                flyoutAction.Commands.Add(flyoutCommand);
+                flyoutAction.Commands.Add(flyoutCommand1);
+                flyoutAction.Image = imageCollection1.ImageSource.Images[10];
 
                 FlyoutProperties flyoutProperty = new FlyoutProperties();
                 flyoutProperty.ButtonSize = new Size(100, 40);
                 flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
                 flyoutProperty.Style = FlyoutStyle.Popup;
 
-                System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, flyoutAction1, flyoutProperty);
+                System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, flyoutAction, flyoutProperty);
                 if (str == System.Windows.Forms.DialogResult.Yes)
                 {
                     CleanupRemoteControlServer();
@@ -1918,16 +1913,15 @@ namespace VelriFen
                 FlyoutAction flyoutAction = new FlyoutAction();
                 flyoutAction.Caption = "Designmodus";
                 flyoutAction.Description = "Bitte Passwort eingeben";
-                FlyoutAction flyoutAction1 = flyoutAction;
                 FlyoutCommand flyoutCommand = new FlyoutCommand();
                 flyoutCommand.Text = "OK";
                 flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
                 FlyoutCommand flyoutCommand1 = new FlyoutCommand();
                 flyoutCommand1.Text = "No";
                 flyoutCommand1.Result = System.Windows.Forms.DialogResult.Cancel;
-                flyoutAction1.Commands.Add(flyoutCommand);
-                flyoutAction1.Commands.Add(flyoutCommand1);
-                flyoutAction1.Image = imageCollection1.ImageSource.Images[8];
+                flyoutAction.Commands.Add(flyoutCommand);
+                flyoutAction.Commands.Add(flyoutCommand1);
+                flyoutAction.Image = imageCollection1.ImageSource.Images[8];
                 FlyoutProperties flyoutProperty = new FlyoutProperties();
                 flyoutProperty.ButtonSize = new Size(100, 40);
                 flyoutProperty.AppearanceCaption.TextOptions.WordWrap = WordWrap.NoWrap;
@@ -1941,7 +1935,7 @@ namespace VelriFen
                     pText.Font = containerControl1.AppearanceItem.Normal.Font;
                     pText.Size = new Size(300, 36);
 
-                    System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction1, flyoutProperty);
+                    System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction, flyoutProperty);
                     if (str == System.Windows.Forms.DialogResult.OK)
                     {
                         if (pText.Text == ld.AppCore.Config.MasterPassword)
@@ -1954,13 +1948,12 @@ namespace VelriFen
                             FlyoutAction flyoutAction2 = new FlyoutAction();
                             flyoutAction2.Caption = "Passwort ungültig";
                             flyoutAction2.Description = "Bitte erneut versuchen";
-                            flyoutAction1 = flyoutAction2;
                             flyoutCommand = new FlyoutCommand();
                             flyoutCommand.Text = "OK";
                             flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
-                            flyoutAction1.Commands.Add(flyoutCommand);
-                            flyoutAction1.Image = imageCollection1.ImageSource.Images[9];
-                            FlyoutDialog.Show(this, flyoutAction1, flyoutProperty);
+                            flyoutAction2.Commands.Add(flyoutCommand);
+                            flyoutAction2.Image = imageCollection1.ImageSource.Images[9];
+                            FlyoutDialog.Show(this, flyoutAction2, flyoutProperty);
                         }
                     }
                 }
@@ -2098,34 +2091,32 @@ namespace VelriFen
                 FlyoutAction flyoutAction = new FlyoutAction();
                 flyoutAction.Caption = "Einstellungen Speichern";
                 flyoutAction.Description = "Die Einstellungen wurden gespeichert: " + tileConfig._FileName + ".";
-                FlyoutAction flyoutAction1 = flyoutAction;
                 FlyoutCommand flyoutCommand = new FlyoutCommand();
                 flyoutCommand.Text = "OK";
                 flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
-                flyoutAction1.Commands.Add(flyoutCommand);
-                flyoutAction1.Image = imageCollection1.ImageSource.Images[0];
+                flyoutAction.Commands.Add(flyoutCommand);
+                flyoutAction.Image = imageCollection1.ImageSource.Images[0];
                 FlyoutProperties flyoutProperty = new FlyoutProperties();
                 flyoutProperty.ButtonSize = new Size(100, 40);
                 flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
                 flyoutProperty.Style = FlyoutStyle.Popup;
-                FlyoutDialog.Show(this, flyoutAction1, flyoutProperty);
+                FlyoutDialog.Show(this, flyoutAction, flyoutProperty);
             }
             catch (Exception exception)
             {
                 FlyoutAction flyoutAction2 = new FlyoutAction();
                 flyoutAction2.Caption = "Einstellungen Fehler";
                 flyoutAction2.Description = "Die Einstellungen konnten nicht gespeichert werden: " + exception.Message + ".";
-                FlyoutAction flyoutAction3 = flyoutAction2;
                 FlyoutCommand flyoutCommand1 = new FlyoutCommand();
                 flyoutCommand1.Text = "OK";
                 flyoutCommand1.Result = System.Windows.Forms.DialogResult.OK;
-                flyoutAction3.Commands.Add(flyoutCommand1);
-                flyoutAction3.Image = imageCollection1.ImageSource.Images[1];
+                flyoutAction2.Commands.Add(flyoutCommand1);
+                flyoutAction2.Image = imageCollection1.ImageSource.Images[1];
                 FlyoutProperties flyoutProperty1 = new FlyoutProperties();
                 flyoutProperty1.ButtonSize = new Size(100, 40);
                 flyoutProperty1.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
                 flyoutProperty1.Style = FlyoutStyle.Popup;
-                FlyoutDialog.Show(this, flyoutAction3, flyoutProperty1);
+                FlyoutDialog.Show(this, flyoutAction2, flyoutProperty1);
             }
             finally
             {
@@ -2194,17 +2185,16 @@ namespace VelriFen
                     FlyoutAction flyoutAction = new FlyoutAction();
                     flyoutAction.Caption = "Pakete Fehler";
                     flyoutAction.Description = result;
-                    FlyoutAction flyoutAction1 = flyoutAction;
                     FlyoutCommand flyoutCommand = new FlyoutCommand();
                     flyoutCommand.Text = "OK";
                     flyoutCommand.Result = System.Windows.Forms.DialogResult.OK;
-                    flyoutAction1.Commands.Add(flyoutCommand);
-                    flyoutAction1.Image = imageCollection1.ImageSource.Images[1];
+                    flyoutAction.Commands.Add(flyoutCommand);
+                    flyoutAction.Image = imageCollection1.ImageSource.Images[1];
                     FlyoutProperties flyoutProperty = new FlyoutProperties();
                     flyoutProperty.ButtonSize = new Size(100, 40);
                     flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
                     flyoutProperty.Style = FlyoutStyle.Popup;
-                    FlyoutDialog.Show(this, flyoutAction1, flyoutProperty);
+                    FlyoutDialog.Show(this, flyoutAction, flyoutProperty);
                 }
             }
         }
