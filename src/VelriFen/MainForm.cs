@@ -267,8 +267,7 @@ namespace VelriFen
             flyoutProperty.ButtonSize = new Size(100, 40);
             flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
             flyoutProperty.Style = FlyoutStyle.Popup;
-            System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, flyoutAction, flyoutProperty, predicate);
-            if (str == System.Windows.Forms.DialogResult.Yes)
+            if (FlyoutDialog.Show(this, flyoutAction, flyoutProperty, predicate) == System.Windows.Forms.DialogResult.Yes)
             {
                 e.Cancel = false;
             }
@@ -693,8 +692,7 @@ namespace VelriFen
                 pText.Font = containerControl1.AppearanceItem.Normal.Font;
                 pText.Size = new Size(300, 36);
 
-                System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction, flyoutProperty);
-                if (str == System.Windows.Forms.DialogResult.OK)
+                if (FlyoutDialog.Show(this, pText, flyoutAction, flyoutProperty) == System.Windows.Forms.DialogResult.OK)
                 {
                     if (pText.Text == ld.AppCore.Config.MasterPassword)
                     {
@@ -799,8 +797,7 @@ namespace VelriFen
                 flyoutProperty.AppearanceDescription.TextOptions.WordWrap = WordWrap.NoWrap;
                 flyoutProperty.Style = FlyoutStyle.Popup;
 
-                System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, flyoutAction, flyoutProperty);
-                if (str == System.Windows.Forms.DialogResult.Yes)
+                if (FlyoutDialog.Show(this, flyoutAction, flyoutProperty) == System.Windows.Forms.DialogResult.Yes)
                 {
                     CleanupRemoteControlServer();
                 }
@@ -1935,8 +1932,7 @@ namespace VelriFen
                     pText.Font = containerControl1.AppearanceItem.Normal.Font;
                     pText.Size = new Size(300, 36);
 
-                    System.Windows.Forms.DialogResult str = FlyoutDialog.Show(this, pText, flyoutAction, flyoutProperty);
-                    if (str == System.Windows.Forms.DialogResult.OK)
+                    if (FlyoutDialog.Show(this, pText, flyoutAction, flyoutProperty) == System.Windows.Forms.DialogResult.OK)
                     {
                         if (pText.Text == ld.AppCore.Config.MasterPassword)
                         {
