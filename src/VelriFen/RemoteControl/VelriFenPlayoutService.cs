@@ -142,8 +142,7 @@ namespace VelriFen.RemoteControl
 
     private async Task<bool> Play(TileItem item)
     {
-      bool ret = await ld.AppCore.MainWindow.ManagedTileItemPlay(item);
-      return ret;
+      return await ld.AppCore.MainWindow.ManagedTileItemPlay(item);
     }
 
     public void RaiseEvent(string name)
