@@ -47,8 +47,8 @@ namespace ld {
             return ScaleFactorValue;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public static void SetScaleFactor(float a) {
-            ScaleFactorValue = a;
+        public static void SetScaleFactor(float scaleFactor) {
+            ScaleFactorValue = scaleFactor;
         }
         public static bool InitAudio() {
             // BASS packs its version with major and minor in the high word, so 516 (0x0204)
