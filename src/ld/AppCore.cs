@@ -23,12 +23,10 @@ namespace ld {
             AppCore.MixingConfig = new VelriFen.PFConfigMixing(System.IO.Path.ChangeExtension(VelriFen.MainForm.AppConfigFileNameAndPath, SI.dF.GXz(38932)));
         }
 
-        [System.Runtime.CompilerServices.SpecialName]
         public static Un4seen.Bass.BASSError GetLastError() {
             return Un4seen.Bass.Bass.BASS_ErrorGetCode();
         }
 
-        [System.Runtime.CompilerServices.SpecialName]
         public static string GetLastErrorText() {
             return GetLastError().ToString();
         }
@@ -42,11 +40,9 @@ namespace ld {
         internal static bool OptionD = true;
         private static float ScaleFactorValue = 1f;
         internal static volatile bool StopFileSearch = false;
-        [System.Runtime.CompilerServices.SpecialName]
         public static float GetScaleFactor() {
             return ScaleFactorValue;
         }
-        [System.Runtime.CompilerServices.SpecialName]
         public static void SetScaleFactor(float scaleFactor) {
             ScaleFactorValue = scaleFactor;
         }
@@ -1323,7 +1319,6 @@ namespace ld {
                 }
             }
         }
-        [System.Runtime.CompilerServices.SpecialName]
         public static string GetDefaultName() {
             return SI.dF.GXz(43640);
         }
