@@ -314,7 +314,7 @@ namespace VelriFen
                 // its own.
                 using (MediaLibrary mLib = MediaLibrary.Create(fullPath, 0, false, true, false, false))
                 {
-                    ((MediaLibraryFile)mLib).cag = true;
+                    ((MediaLibraryFile)mLib)._isSongHistoryFile = true;
                     lock (this._songHistory)
                     {
                         foreach (MediaEntry mEntry in this._songHistory)

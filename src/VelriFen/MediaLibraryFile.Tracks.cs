@@ -19,7 +19,7 @@ namespace VelriFen
 		/// Set on the song-history file that MediaLibrary.SaveSongHistory writes. Save is its only
 		/// reader, and no file format for saving is in the code.
 		/// </summary>
-		internal bool cag;
+		internal bool _isSongHistoryFile;
 
 		public MediaLibraryFile(string filename, int maxhistory, bool isAdditionalLibrary, bool dontReload, bool autoWatch, bool clearSongHistoryAtReload)
 			: base(filename, maxhistory, isAdditionalLibrary, dontReload, autoWatch, clearSongHistoryAtReload)
