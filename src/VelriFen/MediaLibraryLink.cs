@@ -43,10 +43,10 @@ namespace VelriFen
         {
             get
             {
-                int num = -1;
+                int trackCount = -1;
                 MediaLibrary mediaLibRef = ld.AppCore.LoadMediaLibrary(this._filename);
-                if (mediaLibRef != null) num = mediaLibRef.TrackCount;
-                return num;
+                if (mediaLibRef != null) trackCount = mediaLibRef.TrackCount;
+                return trackCount;
             }
         }
         /// <summary>
@@ -54,21 +54,21 @@ namespace VelriFen
         /// </summary>
         public MediaLibrary ResolvedMediaLibrary(bool isCartwall)
         {
-            MediaLibrary nullLib = null;
+            MediaLibrary mediaLib = null;
             if (!isCartwall)
             {
-                nullLib = ld.AppCore.GetMediaLibrary(this);
+                mediaLib = ld.AppCore.GetMediaLibrary(this);
             }
-            return nullLib;
+            return mediaLib;
         }
         public bool IsMediaLibrary { get { return ((!(string.IsNullOrEmpty(this._filename)))); } }
         public override string ToString()
         {
             if (this.IsMediaLibrary)
             {
-                int num = TrackCount;
-                if (num >= 0)
-                    return string.Format("{0} ({1})", this.Name, num);
+                int trackCount = TrackCount;
+                if (trackCount >= 0)
+                    return string.Format("{0} ({1})", this.Name, trackCount);
                 else
                     return this.Name;
             }
