@@ -187,7 +187,7 @@ namespace VelriFen
         /// Automatic mode keeps two tracks out of the history so a choice stays possible. Example:
         /// 10 tracks give 8, and 2 or fewer give 0.
         /// </summary>
-        public int EffectiveMaxHistory { get { if (this._maxhistory >= 0) { return this._maxhistory; } else { int num = this.TrackCount; if (num > 2) return (num - 2); else return 0; } } }
+        public int EffectiveMaxHistory { get { if (this._maxhistory >= 0) { return this._maxhistory; } else { int trackCount = this.TrackCount; if (trackCount > 2) return (trackCount - 2); else return 0; } } }
         public int HistoryHits { get { return ((this._historyhits)); } }
         public int TrackHits { get { return ((this._trackhits)); } }
         public int TrackPointer { get { return ((this._trackpointer)); } }
