@@ -67,7 +67,7 @@ namespace VelriFen
         /// -1 until a type is given, so a library's default type can be applied (see
         /// MediaLibrary.DefaultMediaEntryType).
         /// </summary>
-        public MediaEntryType EntryType { get; set; } = (MediaEntryType)(-1);
+        public MediaEntryType EntryType { get; set; } = MediaEntryType.MET_UNDEFINED;
         public TAG_INFO TAGs { get; set; }
         /// <summary>
         /// The gains are linear factors, 1 being the file's own level.

@@ -93,8 +93,8 @@ namespace VelriFen
             this._isAdditionalLibrary = true;
             this._isAutoSaveSupported = true;
             this._innerPlaylistName = string.Empty;
-            // -1 is not a defined entry type here. It marks "no default type set".
-            this._defaultMediaEntryType = (MediaEntryType)(-1);
+            // MET_UNDEFINED marks "no default type set".
+            this._defaultMediaEntryType = MediaEntryType.MET_UNDEFINED;
             this._sortBy = FileComparer.CompareBy.LastWriteTime;
             this._trackpointer = -1;
             this._dtLastRefresh = DateTime.MinValue;
