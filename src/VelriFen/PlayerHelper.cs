@@ -2210,16 +2210,16 @@ namespace VelriFen
         public static TimeSpan Duration2TimeSpan(int sec)
         {
             // Negative input gives -1 seconds as the marker for an unknown duration.
-            TimeSpan str = TimeSpan.FromSeconds(-1);
+            TimeSpan duration = TimeSpan.FromSeconds(-1);
             if (sec >= 0)
             {
                 try
                 {
-                    str = TimeSpan.FromSeconds(sec);
+                    duration = TimeSpan.FromSeconds(sec);
                 }
                 catch { }
             }
-            return str;
+            return duration;
         }
 
         /// <summary>Converts a duration into a Timespan</summary>
@@ -2229,13 +2229,13 @@ namespace VelriFen
         {
             // Unlike the int and long overloads, this one gives zero on overflow or NaN and passes
             // negative values through unchanged.
-            TimeSpan str = TimeSpan.Zero;
+            TimeSpan duration = TimeSpan.Zero;
             try
             {
-                str = TimeSpan.FromSeconds(sec);
+                duration = TimeSpan.FromSeconds(sec);
             }
             catch {}
-            return str;
+            return duration;
         }
 
         /// <summary>Converts a duration into a Timespan</summary>
@@ -2243,18 +2243,18 @@ namespace VelriFen
         /// <returns></returns>
         public static TimeSpan Duration2TimeSpan(long ms)
         {
-            TimeSpan str = TimeSpan.FromSeconds(-1);
+            TimeSpan duration = TimeSpan.FromSeconds(-1);
             if (ms >= 0)
             {
                 try
                 {
                     // The input is in milliseconds, even though the value is converted with
                     // FromSeconds.
-                    str = TimeSpan.FromSeconds(ms / 1000.0);
+                    duration = TimeSpan.FromSeconds(ms / 1000.0);
                 }
                 catch { }
             }
-            return str;
+            return duration;
         }
 
         /// <summary>Converts a duration into a "1:02h:40m:11s"-string</summary>
