@@ -502,7 +502,7 @@ namespace VelriFen
                             float newTempo = 1 + tempo / 100;
 
                             long cueInTempo = cueInBytes;
-                            float tempoChanel = newTempo;
+                            float segmentTempo = newTempo;
                             // Both lengths are rebuilt segment by segment below, so the plain
                             // cue-out and next distances computed above are discarded here. Each
                             // segment's source byte length is divided by the tempo factor that
@@ -524,7 +524,7 @@ namespace VelriFen
                                         // Example: 1,000,000 source bytes at a factor of 1.25 play
                                         // as 800,000 bytes of output time. Only events before
                                         // CueOut count toward the total length.
-                                        length += (long)Math.Round((posBytes - cueInTempo) / tempoChanel); // overall bytes
+                                        length += (long)Math.Round((posBytes - cueInTempo) / segmentTempo); // overall bytes
                                         tempoChanges.Add(evententry);
                                     }
                                     // Next has its own accumulator because the next track may
@@ -532,20 +532,20 @@ namespace VelriFen
                                     // only the total length.
                                     if (evententry.Position < cp.Next)
                                     {
-                                        lengthNext += (long)Math.Round((posBytes - cueInTempo) / tempoChanel); // overall bytes
+                                        lengthNext += (long)Math.Round((posBytes - cueInTempo) / segmentTempo); // overall bytes
                                     }
                                     // The segment start and factor always advance, even for events
                                     // past CueOut or Next. This keeps later segments measured from
                                     // the last tempo change.
                                     cueInTempo = posBytes;
-                                    tempoChanel = 1 + (float)evententry.Data / 100;
+                                    segmentTempo = 1 + (float)evententry.Data / 100;
                                 }
                             }
                             // This closing segment runs from the last tempo change, or from cue-in
                             // if there was none, to the cue-out. It uses the factor that is in
                             // force at that point.
-                            length += (long)Math.Round((cueOutBytes - cueInTempo) / tempoChanel); // overall bytes
-                            lengthNext += (long)Math.Round((nextBytes - cueInTempo) / tempoChanel); // overall bytes
+                            length += (long)Math.Round((cueOutBytes - cueInTempo) / segmentTempo); // overall bytes
+                            lengthNext += (long)Math.Round((nextBytes - cueInTempo) / segmentTempo); // overall bytes
 
                             /////////////////// MIX STREAM ///////////////////
 
