@@ -1033,7 +1033,7 @@ namespace VelriFen
                 cp.CueIn = 0;
                 // The fade-in length is configured in milliseconds. For example, 500 ms gives a
                 // FullLevel of 0.5 s after a CueIn of 0.
-                cp.FullLevel = (double)(mixing.MIXING_HookFadeInLength / 1000.0);
+                cp.FullLevel = mixing.MIXING_HookFadeInLength / 1000.0;
                 if (cp.FullLevel >= hooker.Duration.TotalSeconds)
                     cp.FullLevel = -1;
             }
@@ -1044,7 +1044,7 @@ namespace VelriFen
                 // If CueIn comes after FullLevel here, FullLevel is either unset (-1) or was left
                 // behind by the swap. In full mode it is rebuilt one fade-in length after CueIn.
                 // In validate-only mode it is cleared.
-                if (!validateOnly) cp.FullLevel = cp.CueIn + (double)(mixing.MIXING_HookFadeInLength / 1000.0);
+                if (!validateOnly) cp.FullLevel = cp.CueIn + mixing.MIXING_HookFadeInLength / 1000.0;
                 else cp.FullLevel = -1;
             }
 
@@ -1090,7 +1090,7 @@ namespace VelriFen
                     // FadeOut is placed one fade-out length before CueOut, or before the end when
                     // there is no CueOut. For example, a 200 s track with a 3000 ms fade gives 197
                     // s.
-                    cp.FadeOut = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_HookFadeOutLength / 1000.0);
+                    cp.FadeOut = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_HookFadeOutLength / 1000.0;
                 }
             }
 
@@ -1110,7 +1110,7 @@ namespace VelriFen
                 {
                     // Without a fade, Next is placed half a fade-out length before the end. That
                     // is why the divisor is 2000 and not 1000.
-                    cp.Next = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_HookFadeOutLength / 2000.0);
+                    cp.Next = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_HookFadeOutLength / 2000.0;
                 }
             }
 
@@ -1140,7 +1140,7 @@ namespace VelriFen
             if (!validateOnly && cp.CueIn == -1 && cp.FullLevel == -1)
             {
                 cp.CueIn = 0;
-                cp.FullLevel = (double)(mixing.MIXING_ManualFadeInLength / 1000.0);
+                cp.FullLevel = mixing.MIXING_ManualFadeInLength / 1000.0;
                 if (cp.FullLevel >= entry.Duration.TotalSeconds)
                     cp.FullLevel = -1;
             }
@@ -1148,7 +1148,7 @@ namespace VelriFen
             // Cue is greater then FullLevel
             if (cp.CueIn > cp.FullLevel)
             {
-                if (!validateOnly) cp.FullLevel = cp.CueIn + (double)(mixing.MIXING_ManualFadeInLength / 1000.0);
+                if (!validateOnly) cp.FullLevel = cp.CueIn + mixing.MIXING_ManualFadeInLength / 1000.0;
                 else cp.FullLevel = -1;
             }
 
@@ -1189,7 +1189,7 @@ namespace VelriFen
                 if ((cp.CueOut == double.MaxValue && cp.FadeOut == double.MaxValue && entry.Duration > TimeSpan.Zero)
                     || (cp.FadeOut != double.MaxValue && cp.CueOut < cp.FadeOut))
                 {
-                    cp.FadeOut = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_ManualFadeOutLength / 1000.0);
+                    cp.FadeOut = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_ManualFadeOutLength / 1000.0;
                 }
             }
 
@@ -1205,7 +1205,7 @@ namespace VelriFen
                 if ((cp.CueOut == double.MaxValue && cp.Next == double.MaxValue && entry.Duration > TimeSpan.Zero)
                     || (cp.Next != double.MaxValue && cp.CueOut < cp.Next))
                 {
-                    cp.Next = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_ManualFadeOutLength / 2000.0);
+                    cp.Next = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_ManualFadeOutLength / 2000.0;
                 }
             }
 
@@ -1786,7 +1786,7 @@ namespace VelriFen
                 {
                     // For a medium gap, FadeOut is set so that the fade ends the mix delay before
                     // CueOut.
-                    int midOutMs = (int)(outMs - mixing.MIXING_AutoMixDelayTime);
+                    int midOutMs = outMs - mixing.MIXING_AutoMixDelayTime;
                     fadeOut = cueOutDetected - midOutMs / 1000.0;
                     if (fadeOut <= cueInDetected || fadeOut >= cueOutDetected)
                         fadeOut = double.MaxValue;
@@ -2153,7 +2153,7 @@ namespace VelriFen
                 }
                 else
                 {
-                    int midOutMs = (int)(outMs - mixing.MIXING_AutoMixDelayTime);
+                    int midOutMs = outMs - mixing.MIXING_AutoMixDelayTime;
                     fadeOut = cueOutDetected - midOutMs / 1000.0;
                     if (fadeOut <= cueInDetected || fadeOut >= cueOutDetected)
                         fadeOut = double.MaxValue;
