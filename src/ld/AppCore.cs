@@ -50,19 +50,19 @@ namespace ld {
             // BASS packs its version with major and minor in the high word, so 516 (0x0204)
             // accepts any 2.4.x build and rejects every other major or minor. Each add-on below is
             // held to the same rule because they must match the core library.
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.Bass.BASS_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.Bass.BASS_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(38950), SI.dF.GXz(38996));
                 return false;
             }
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.BassWasapi.BassWasapi.BASS_WASAPI_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.BassWasapi.BassWasapi.BASS_WASAPI_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39030), SI.dF.GXz(38996));
                 return false;
             }
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Fx.BassFx.BASS_FX_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.AddOn.Fx.BassFx.BASS_FX_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39088), SI.dF.GXz(38996));
                 return false;
             }
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Mix.BassMix.BASS_Mixer_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.AddOn.Mix.BassMix.BASS_Mixer_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39140), SI.dF.GXz(38996));
                 return false;
             }
@@ -91,7 +91,7 @@ namespace ld {
             // LoadedPlugins is passed through when no plugin was loaded.
             AppCore.AudioFileFilter = Un4seen.Bass.Utils.BASSAddOnGetSupportedFileFilter(AppCore.LoadedPlugins, SI.dF.GXz(39252), true, additionalFilters);
             AppCore.RegisterAudioExtensions();
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Nfx.BassNfx.BASS_NFX_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.AddOn.Nfx.BassNfx.BASS_NFX_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39358), SI.dF.GXz(38996));
                 return false;
             }
