@@ -117,11 +117,11 @@ namespace VelriFen
                                     tag1.Disc = val;
                             }
 
-                            byte val2;
+                            byte rating;
                             // The rating is only written when it parses as 0..255. Anything else
                             // keeps the stored rating.
-                            if (byte.TryParse(tagInfo.rating, out val2))
-                                tag1.Rating = val2;
+                            if (byte.TryParse(tagInfo.rating, out rating))
+                                tag1.Rating = rating;
                         }
                         if ((what & SaveMetaDataType.SAVE_REPLAYGAIN) != 0)
                         {
