@@ -93,8 +93,8 @@ namespace VelriFen
             this._isAdditionalLibrary = true;
             this._isAutoSaveSupported = true;
             this._innerPlaylistName = string.Empty;
-            // -1 is not a defined entry type here. It marks "no default type set".
-            this._defaultMediaEntryType = (MediaEntryType)(-1);
+            // MET_UNDEFINED marks "no default type set".
+            this._defaultMediaEntryType = MediaEntryType.MET_UNDEFINED;
             this._sortBy = FileComparer.CompareBy.LastWriteTime;
             this._trackpointer = -1;
             this._dtLastRefresh = DateTime.MinValue;
@@ -187,7 +187,7 @@ namespace VelriFen
         /// Automatic mode keeps two tracks out of the history so a choice stays possible. Example:
         /// 10 tracks give 8, and 2 or fewer give 0.
         /// </summary>
-        public int EffectiveMaxHistory { get { if (this._maxhistory >= 0) { return this._maxhistory; } else { int num = this.TrackCount; if (num > 2) return (num - 2); else return 0; } } }
+        public int EffectiveMaxHistory { get { if (this._maxhistory >= 0) { return this._maxhistory; } else { int trackCount = this.TrackCount; if (trackCount > 2) return (trackCount - 2); else return 0; } } }
         public int HistoryHits { get { return ((this._historyhits)); } }
         public int TrackHits { get { return ((this._trackhits)); } }
         public int TrackPointer { get { return ((this._trackpointer)); } }
@@ -314,7 +314,7 @@ namespace VelriFen
                 // its own.
                 using (MediaLibrary mLib = MediaLibrary.Create(fullPath, 0, false, true, false, false))
                 {
-                    ((MediaLibraryFile)mLib).cag = true;
+                    ((MediaLibraryFile)mLib)._isSongHistoryFile = true;
                     lock (this._songHistory)
                     {
                         foreach (MediaEntry mEntry in this._songHistory)

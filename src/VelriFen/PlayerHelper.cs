@@ -502,7 +502,7 @@ namespace VelriFen
                             float newTempo = 1 + tempo / 100;
 
                             long cueInTempo = cueInBytes;
-                            float tempoChanel = newTempo;
+                            float segmentTempo = newTempo;
                             // Both lengths are rebuilt segment by segment below, so the plain
                             // cue-out and next distances computed above are discarded here. Each
                             // segment's source byte length is divided by the tempo factor that
@@ -524,7 +524,7 @@ namespace VelriFen
                                         // Example: 1,000,000 source bytes at a factor of 1.25 play
                                         // as 800,000 bytes of output time. Only events before
                                         // CueOut count toward the total length.
-                                        length += (long)Math.Round((posBytes - cueInTempo) / tempoChanel); // overall bytes
+                                        length += (long)Math.Round((posBytes - cueInTempo) / segmentTempo); // overall bytes
                                         tempoChanges.Add(evententry);
                                     }
                                     // Next has its own accumulator because the next track may
@@ -532,20 +532,20 @@ namespace VelriFen
                                     // only the total length.
                                     if (evententry.Position < cp.Next)
                                     {
-                                        lengthNext += (long)Math.Round((posBytes - cueInTempo) / tempoChanel); // overall bytes
+                                        lengthNext += (long)Math.Round((posBytes - cueInTempo) / segmentTempo); // overall bytes
                                     }
                                     // The segment start and factor always advance, even for events
                                     // past CueOut or Next. This keeps later segments measured from
                                     // the last tempo change.
                                     cueInTempo = posBytes;
-                                    tempoChanel = 1 + (float)evententry.Data / 100;
+                                    segmentTempo = 1 + (float)evententry.Data / 100;
                                 }
                             }
                             // This closing segment runs from the last tempo change, or from cue-in
                             // if there was none, to the cue-out. It uses the factor that is in
                             // force at that point.
-                            length += (long)Math.Round((cueOutBytes - cueInTempo) / tempoChanel); // overall bytes
-                            lengthNext += (long)Math.Round((nextBytes - cueInTempo) / tempoChanel); // overall bytes
+                            length += (long)Math.Round((cueOutBytes - cueInTempo) / segmentTempo); // overall bytes
+                            lengthNext += (long)Math.Round((nextBytes - cueInTempo) / segmentTempo); // overall bytes
 
                             /////////////////// MIX STREAM ///////////////////
 
@@ -1033,7 +1033,7 @@ namespace VelriFen
                 cp.CueIn = 0;
                 // The fade-in length is configured in milliseconds. For example, 500 ms gives a
                 // FullLevel of 0.5 s after a CueIn of 0.
-                cp.FullLevel = (double)(mixing.MIXING_HookFadeInLength / 1000.0);
+                cp.FullLevel = mixing.MIXING_HookFadeInLength / 1000.0;
                 if (cp.FullLevel >= hooker.Duration.TotalSeconds)
                     cp.FullLevel = -1;
             }
@@ -1044,7 +1044,7 @@ namespace VelriFen
                 // If CueIn comes after FullLevel here, FullLevel is either unset (-1) or was left
                 // behind by the swap. In full mode it is rebuilt one fade-in length after CueIn.
                 // In validate-only mode it is cleared.
-                if (!validateOnly) cp.FullLevel = cp.CueIn + (double)(mixing.MIXING_HookFadeInLength / 1000.0);
+                if (!validateOnly) cp.FullLevel = cp.CueIn + mixing.MIXING_HookFadeInLength / 1000.0;
                 else cp.FullLevel = -1;
             }
 
@@ -1090,7 +1090,7 @@ namespace VelriFen
                     // FadeOut is placed one fade-out length before CueOut, or before the end when
                     // there is no CueOut. For example, a 200 s track with a 3000 ms fade gives 197
                     // s.
-                    cp.FadeOut = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_HookFadeOutLength / 1000.0);
+                    cp.FadeOut = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_HookFadeOutLength / 1000.0;
                 }
             }
 
@@ -1110,7 +1110,7 @@ namespace VelriFen
                 {
                     // Without a fade, Next is placed half a fade-out length before the end. That
                     // is why the divisor is 2000 and not 1000.
-                    cp.Next = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_HookFadeOutLength / 2000.0);
+                    cp.Next = (cp.CueOut == double.MaxValue ? hooker.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_HookFadeOutLength / 2000.0;
                 }
             }
 
@@ -1140,7 +1140,7 @@ namespace VelriFen
             if (!validateOnly && cp.CueIn == -1 && cp.FullLevel == -1)
             {
                 cp.CueIn = 0;
-                cp.FullLevel = (double)(mixing.MIXING_ManualFadeInLength / 1000.0);
+                cp.FullLevel = mixing.MIXING_ManualFadeInLength / 1000.0;
                 if (cp.FullLevel >= entry.Duration.TotalSeconds)
                     cp.FullLevel = -1;
             }
@@ -1148,7 +1148,7 @@ namespace VelriFen
             // Cue is greater then FullLevel
             if (cp.CueIn > cp.FullLevel)
             {
-                if (!validateOnly) cp.FullLevel = cp.CueIn + (double)(mixing.MIXING_ManualFadeInLength / 1000.0);
+                if (!validateOnly) cp.FullLevel = cp.CueIn + mixing.MIXING_ManualFadeInLength / 1000.0;
                 else cp.FullLevel = -1;
             }
 
@@ -1189,7 +1189,7 @@ namespace VelriFen
                 if ((cp.CueOut == double.MaxValue && cp.FadeOut == double.MaxValue && entry.Duration > TimeSpan.Zero)
                     || (cp.FadeOut != double.MaxValue && cp.CueOut < cp.FadeOut))
                 {
-                    cp.FadeOut = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_ManualFadeOutLength / 1000.0);
+                    cp.FadeOut = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_ManualFadeOutLength / 1000.0;
                 }
             }
 
@@ -1205,7 +1205,7 @@ namespace VelriFen
                 if ((cp.CueOut == double.MaxValue && cp.Next == double.MaxValue && entry.Duration > TimeSpan.Zero)
                     || (cp.Next != double.MaxValue && cp.CueOut < cp.Next))
                 {
-                    cp.Next = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - (double)(mixing.MIXING_ManualFadeOutLength / 2000.0);
+                    cp.Next = (cp.CueOut == double.MaxValue ? entry.Duration.TotalSeconds : cp.CueOut) - mixing.MIXING_ManualFadeOutLength / 2000.0;
                 }
             }
 
@@ -1786,7 +1786,7 @@ namespace VelriFen
                 {
                     // For a medium gap, FadeOut is set so that the fade ends the mix delay before
                     // CueOut.
-                    int midOutMs = (int)(outMs - mixing.MIXING_AutoMixDelayTime);
+                    int midOutMs = outMs - mixing.MIXING_AutoMixDelayTime;
                     fadeOut = cueOutDetected - midOutMs / 1000.0;
                     if (fadeOut <= cueInDetected || fadeOut >= cueOutDetected)
                         fadeOut = double.MaxValue;
@@ -2153,7 +2153,7 @@ namespace VelriFen
                 }
                 else
                 {
-                    int midOutMs = (int)(outMs - mixing.MIXING_AutoMixDelayTime);
+                    int midOutMs = outMs - mixing.MIXING_AutoMixDelayTime;
                     fadeOut = cueOutDetected - midOutMs / 1000.0;
                     if (fadeOut <= cueInDetected || fadeOut >= cueOutDetected)
                         fadeOut = double.MaxValue;
@@ -2210,16 +2210,16 @@ namespace VelriFen
         public static TimeSpan Duration2TimeSpan(int sec)
         {
             // Negative input gives -1 seconds as the marker for an unknown duration.
-            TimeSpan str = TimeSpan.FromSeconds(-1);
+            TimeSpan duration = TimeSpan.FromSeconds(-1);
             if (sec >= 0)
             {
                 try
                 {
-                    str = TimeSpan.FromSeconds(sec);
+                    duration = TimeSpan.FromSeconds(sec);
                 }
                 catch { }
             }
-            return str;
+            return duration;
         }
 
         /// <summary>Converts a duration into a Timespan</summary>
@@ -2229,13 +2229,13 @@ namespace VelriFen
         {
             // Unlike the int and long overloads, this one gives zero on overflow or NaN and passes
             // negative values through unchanged.
-            TimeSpan str = TimeSpan.Zero;
+            TimeSpan duration = TimeSpan.Zero;
             try
             {
-                str = TimeSpan.FromSeconds(sec);
+                duration = TimeSpan.FromSeconds(sec);
             }
             catch {}
-            return str;
+            return duration;
         }
 
         /// <summary>Converts a duration into a Timespan</summary>
@@ -2243,18 +2243,18 @@ namespace VelriFen
         /// <returns></returns>
         public static TimeSpan Duration2TimeSpan(long ms)
         {
-            TimeSpan str = TimeSpan.FromSeconds(-1);
+            TimeSpan duration = TimeSpan.FromSeconds(-1);
             if (ms >= 0)
             {
                 try
                 {
                     // The input is in milliseconds, even though the value is converted with
                     // FromSeconds.
-                    str = TimeSpan.FromSeconds(ms / 1000.0);
+                    duration = TimeSpan.FromSeconds(ms / 1000.0);
                 }
                 catch { }
             }
-            return str;
+            return duration;
         }
 
         /// <summary>Converts a duration into a "1:02h:40m:11s"-string</summary>

@@ -23,12 +23,10 @@ namespace ld {
             AppCore.MixingConfig = new VelriFen.PFConfigMixing(System.IO.Path.ChangeExtension(VelriFen.MainForm.AppConfigFileNameAndPath, SI.dF.GXz(38932)));
         }
 
-        [System.Runtime.CompilerServices.SpecialName]
         public static Un4seen.Bass.BASSError GetLastError() {
             return Un4seen.Bass.Bass.BASS_ErrorGetCode();
         }
 
-        [System.Runtime.CompilerServices.SpecialName]
         public static string GetLastErrorText() {
             return GetLastError().ToString();
         }
@@ -42,31 +40,29 @@ namespace ld {
         internal static bool OptionD = true;
         private static float ScaleFactorValue = 1f;
         internal static volatile bool StopFileSearch = false;
-        [System.Runtime.CompilerServices.SpecialName]
         public static float GetScaleFactor() {
             return ScaleFactorValue;
         }
-        [System.Runtime.CompilerServices.SpecialName]
-        public static void SetScaleFactor(float a) {
-            ScaleFactorValue = a;
+        public static void SetScaleFactor(float scaleFactor) {
+            ScaleFactorValue = scaleFactor;
         }
         public static bool InitAudio() {
             // BASS packs its version with major and minor in the high word, so 516 (0x0204)
             // accepts any 2.4.x build and rejects every other major or minor. Each add-on below is
             // held to the same rule because they must match the core library.
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.Bass.BASS_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.Bass.BASS_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(38950), SI.dF.GXz(38996));
                 return false;
             }
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.BassWasapi.BassWasapi.BASS_WASAPI_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.BassWasapi.BassWasapi.BASS_WASAPI_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39030), SI.dF.GXz(38996));
                 return false;
             }
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Fx.BassFx.BASS_FX_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.AddOn.Fx.BassFx.BASS_FX_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39088), SI.dF.GXz(38996));
                 return false;
             }
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Mix.BassMix.BASS_Mixer_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.AddOn.Mix.BassMix.BASS_Mixer_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39140), SI.dF.GXz(38996));
                 return false;
             }
@@ -95,7 +91,7 @@ namespace ld {
             // LoadedPlugins is passed through when no plugin was loaded.
             AppCore.AudioFileFilter = Un4seen.Bass.Utils.BASSAddOnGetSupportedFileFilter(AppCore.LoadedPlugins, SI.dF.GXz(39252), true, additionalFilters);
             AppCore.RegisterAudioExtensions();
-            if (Un4seen.Bass.Utils.HighWord((int)Un4seen.Bass.AddOn.Nfx.BassNfx.BASS_NFX_GetVersion()) != 516) {
+            if (Un4seen.Bass.Utils.HighWord(Un4seen.Bass.AddOn.Nfx.BassNfx.BASS_NFX_GetVersion()) != 516) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(SI.dF.GXz(39358), SI.dF.GXz(38996));
                 return false;
             }
@@ -1323,7 +1319,6 @@ namespace ld {
                 }
             }
         }
-        [System.Runtime.CompilerServices.SpecialName]
         public static string GetDefaultName() {
             return SI.dF.GXz(43640);
         }
