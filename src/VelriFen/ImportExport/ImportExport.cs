@@ -151,7 +151,7 @@ namespace VelriFen.ImportExport
       if (string.IsNullOrEmpty(formatName) || string.IsNullOrEmpty(fileName))
         return null;
 
-      ITextRecordReader writer = null;
+      ITextRecordReader reader = null;
 
       format = GetFormat(formatName);
 
@@ -203,7 +203,7 @@ namespace VelriFen.ImportExport
               (delimitedReader as IDisposable).Dispose();
             delimitedReader = null;
           }
-          writer = delimitedReader;
+          reader = delimitedReader;
         }
         else
         {
@@ -236,11 +236,11 @@ namespace VelriFen.ImportExport
               (fixedReader as IDisposable).Dispose();
             fixedReader = null;
           }
-          writer = fixedReader;
+          reader = fixedReader;
         }
       }
 
-      return writer;
+      return reader;
     }
 
     private void ReadFormats(string formatFile)
