@@ -525,57 +525,57 @@ namespace VelriFen
         /// <returns>New Output Device</returns>
         public static OutputDeviceConfig FromStringConfig(string input)
         {
-            OutputDeviceConfig input2 = null;
+            OutputDeviceConfig config = null;
             // The line is split on '|' only; '|' inside the name, route, profile and hint fields
             // was written as '°' and is turned back here, so a '°' typed by the user also comes
             // back as '|'.
-            string[] array = input.Split(new char[] { '|' });
+            string[] fields = input.Split(new char[] { '|' });
             // Fewer than 11 fields means the line cannot fill the constructor, and null is
             // returned. Every field from index 11 on is optional, so shorter lines written with
             // fewer fields still load and leave the later settings at their defaults.
-            if (array.Length >= 11)
+            if (fields.Length >= 11)
             {
                 // AutoStartRecording is passed as false and only set from field 11 when that field
                 // exists.
-                input2 = new OutputDeviceConfig(
-                    array[0].Replace("°", "|"),
-                    (DriverModelType)Convert.ToInt32(array[1], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToInt32(array[2], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToBoolean(array[3], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToBoolean(array[4], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToBoolean(array[5], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToBoolean(array[6], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToBoolean(array[7], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToInt32(array[8], System.Globalization.CultureInfo.InvariantCulture),
-                    Convert.ToInt32(array[9], System.Globalization.CultureInfo.InvariantCulture),
-                    array[10].Replace("°", "|"),
+                config = new OutputDeviceConfig(
+                    fields[0].Replace("°", "|"),
+                    (DriverModelType)Convert.ToInt32(fields[1], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToInt32(fields[2], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToBoolean(fields[3], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToBoolean(fields[4], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToBoolean(fields[5], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToBoolean(fields[6], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToBoolean(fields[7], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToInt32(fields[8], System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToInt32(fields[9], System.Globalization.CultureInfo.InvariantCulture),
+                    fields[10].Replace("°", "|"),
                     false);
-                if (array.Length >= 12) input2.AutoStartRecording = Convert.ToBoolean(array[11], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 13) input2.AutoRecordingProfile = array[12].Replace("°", "|");
-                if (array.Length >= 14) input2.WatchAutoPlay = Convert.ToBoolean(array[13], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 15) input2.Exclusive = Convert.ToBoolean(array[14], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 16) input2.BufferSize = Convert.ToInt32(array[15], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 17) input2.UpdatePeriod = Convert.ToInt32(array[16], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 18) input2.MuteExternal = Convert.ToBoolean(array[17], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 19) input2.MuteOutput = Convert.ToBoolean(array[18], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 20) input2.LockOnLock = Convert.ToBoolean(array[19], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 12) config.AutoStartRecording = Convert.ToBoolean(fields[11], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 13) config.AutoRecordingProfile = fields[12].Replace("°", "|");
+                if (fields.Length >= 14) config.WatchAutoPlay = Convert.ToBoolean(fields[13], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 15) config.Exclusive = Convert.ToBoolean(fields[14], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 16) config.BufferSize = Convert.ToInt32(fields[15], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 17) config.UpdatePeriod = Convert.ToInt32(fields[16], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 18) config.MuteExternal = Convert.ToBoolean(fields[17], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 19) config.MuteOutput = Convert.ToBoolean(fields[18], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 20) config.LockOnLock = Convert.ToBoolean(fields[19], System.Globalization.CultureInfo.InvariantCulture);
                 // Field 20 was written from the DriverHint property but is read into
                 // DriverHintConfig, so the stored hint lives apart from the hint computed from the
                 // current device list.
-                if (array.Length >= 21) input2.DriverHintConfig = array[20].Replace("°", "|");
-                if (array.Length >= 22) input2.AsioMirrorChannel = Convert.ToInt32(array[21], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 23) input2.AsioMonitorAutoStart = Convert.ToBoolean(array[22], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 24) input2.AsioMonitorChannel = Convert.ToInt32(array[23], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 25) input2.AsioMonitorGain = Convert.ToSingle(array[24], System.Globalization.CultureInfo.InvariantCulture);
-                if (array.Length >= 26) input2.EventSystem = Convert.ToBoolean(array[25], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 21) config.DriverHintConfig = fields[20].Replace("°", "|");
+                if (fields.Length >= 22) config.AsioMirrorChannel = Convert.ToInt32(fields[21], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 23) config.AsioMonitorAutoStart = Convert.ToBoolean(fields[22], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 24) config.AsioMonitorChannel = Convert.ToInt32(fields[23], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 25) config.AsioMonitorGain = Convert.ToSingle(fields[24], System.Globalization.CultureInfo.InvariantCulture);
+                if (fields.Length >= 26) config.EventSystem = Convert.ToBoolean(fields[25], System.Globalization.CultureInfo.InvariantCulture);
                 // The device lookup runs after all fields are set, so it can use the hint and the
                 // other stored values.
-                if (input2.DriverModel != DriverModelType.NONE)
+                if (config.DriverModel != DriverModelType.NONE)
                 {
-                    ld.AppCore.UpdateDeviceFromDriverHint(input2);
+                    ld.AppCore.UpdateDeviceFromDriverHint(config);
                 }
             }
-            return input2;
+            return config;
         }
 
     }
