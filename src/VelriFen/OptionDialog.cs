@@ -369,9 +369,9 @@ namespace VelriFen
 		private void OutputOverview()
 		{
 			cbDevicesList.Items.Clear();
-			foreach (OutputMixer value in ld.AppCore.MainWindow._MixerList.Values)
+			foreach (OutputMixer mixer in ld.AppCore.MainWindow._MixerList.Values)
 			{
-				cbDevicesList.Items.Add(value._StreamOutput);
+				cbDevicesList.Items.Add(mixer._StreamOutput);
 			}
 		}
 
@@ -380,8 +380,8 @@ namespace VelriFen
 			// The default name counts from the current list size, so after deletions it can repeat
 			// an existing name; AddOutputDevice decides whether a duplicate is accepted, and the
 			// list changes only when it returns true.
-			int num = cbDevicesList.Items.Count + 1;
-			OutputDeviceConfig item = new OutputDeviceConfig("Ausgang " + num.ToString(), DriverModelType.WASAPI, 44100, true, false, true, false, false, 1, 0, string.Empty, false);
+			int outputNumber = cbDevicesList.Items.Count + 1;
+			OutputDeviceConfig item = new OutputDeviceConfig("Ausgang " + outputNumber.ToString(), DriverModelType.WASAPI, 44100, true, false, true, false, false, 1, 0, string.Empty, false);
 
 			if (ld.AppCore.MainWindow.AddMixer(item))
 			{
@@ -405,12 +405,12 @@ namespace VelriFen
 
 				if (outputDeviceConfig != null)
 				{
-					OutputMixer outputMixer2 = ld.AppCore.MainWindow.GetMixerByName(outputDeviceConfig.Name);
+					OutputMixer outputMixer = ld.AppCore.MainWindow.GetMixerByName(outputDeviceConfig.Name);
 
 					// An output mixer that still has sources mixed into it is not removed.
-					if (outputMixer2 != null && outputMixer2.MixerSources.Count > 0)
+					if (outputMixer != null && outputMixer.MixerSources.Count > 0)
 					{
-						XtraMessageBox.Show(this, string.Format("Nicht möglich.{0}Auf diesem Zielausagnsmischer sind derzeit {1} Spuren gemixt.", outputMixer2._StreamOutput.Name, outputMixer2.MixerSources.Count), "Warnung „" + outputMixer2._StreamOutput.Name + "“", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						XtraMessageBox.Show(this, string.Format("Nicht möglich.{0}Auf diesem Zielausagnsmischer sind derzeit {1} Spuren gemixt.", outputMixer._StreamOutput.Name, outputMixer.MixerSources.Count), "Warnung „" + outputMixer._StreamOutput.Name + "“", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
 						return;
 					}
@@ -467,20 +467,20 @@ namespace VelriFen
 						// The device index indexes WasapiDeviceInfos directly; an index out of
 						// range throws and the catch below prints the stored config fields
 						// instead.
-						BASS_WASAPI_DEVICEINFO bASS_WASAPI_DEVICEINFO = ld.AppCore.WasapiDeviceInfos[outputDeviceConfig.Device];
-						stringBuilder.Append($"Context information for {bASS_WASAPI_DEVICEINFO}");
-						stringBuilder.Append($"Context information for {bASS_WASAPI_DEVICEINFO.id}");
+						BASS_WASAPI_DEVICEINFO deviceInfo = ld.AppCore.WasapiDeviceInfos[outputDeviceConfig.Device];
+						stringBuilder.Append($"Context information for {deviceInfo}");
+						stringBuilder.Append($"Context information for {deviceInfo.id}");
 						stringBuilder.Append(Environment.NewLine);
 						// Substring(17) cuts a fixed-length prefix from the enum name and throws
 						// if the name is shorter, which also leads to the catch path.
-						stringBuilder.Append($" Typ: {bASS_WASAPI_DEVICEINFO.type.ToString().Substring(17)}");
-						stringBuilder.Append($" IsDefault:{bASS_WASAPI_DEVICEINFO.IsDefault}");
+						stringBuilder.Append($" Typ: {deviceInfo.type.ToString().Substring(17)}");
+						stringBuilder.Append($" IsDefault:{deviceInfo.IsDefault}");
 						// defperiod and minperiod are in seconds; multiplying by 1000 gives
 						// milliseconds, so 0.01 shows as 10ms.
-						stringBuilder.Append($" Buffer: {bASS_WASAPI_DEVICEINFO.defperiod * 1000f}ms");
-						stringBuilder.Append($" min. Buffer: {bASS_WASAPI_DEVICEINFO.minperiod * 1000f}ms");
-						stringBuilder.Append($" Rate: {bASS_WASAPI_DEVICEINFO.mixfreq}Hz");
-						stringBuilder.Append($" Channel: {bASS_WASAPI_DEVICEINFO.mixchans}{Environment.NewLine}");
+						stringBuilder.Append($" Buffer: {deviceInfo.defperiod * 1000f}ms");
+						stringBuilder.Append($" min. Buffer: {deviceInfo.minperiod * 1000f}ms");
+						stringBuilder.Append($" Rate: {deviceInfo.mixfreq}Hz");
+						stringBuilder.Append($" Channel: {deviceInfo.mixchans}{Environment.NewLine}");
 					}
 				}
 				catch
@@ -538,10 +538,10 @@ namespace VelriFen
 			btnOutputProperties.PerformClick();
 		}
 
-		private void PlayerTilesConfigOverview(TileConfig servers)
+		private void PlayerTilesConfigOverview(TileConfig tileConfig)
 		{
 			// A null tile config leaves the combo list as it was.
-			if (servers == null)
+			if (tileConfig == null)
 			{
 				return;
 			}
@@ -551,7 +551,7 @@ namespace VelriFen
 			{
 				cbOutput2.Properties.Items.Clear();
 
-				foreach (TileGroupConfig group in servers.Groups)
+				foreach (TileGroupConfig group in tileConfig.Groups)
 				{
 					cbOutput2.Properties.Items.AddRange(group.Items);
 				}
@@ -648,10 +648,10 @@ namespace VelriFen
 		{
 			if (propertyGridControl.SelectedObject is TileItemConfig tileItemConfig)
 			{
-				// flag records whether the tile pointed at the remote player before editing.
-				bool flag = tileItemConfig.OutputTo == "Remote";
+				// wasRemote records whether the tile pointed at the remote player before editing.
+				bool wasRemote = tileItemConfig.OutputTo == "Remote";
 
-				using AudioContentEditor audioContentEditor = new AudioContentEditor(tileItemConfig.AudioContent, flag);
+				using AudioContentEditor audioContentEditor = new AudioContentEditor(tileItemConfig.AudioContent, wasRemote);
 
 				if (audioContentEditor.ShowDialog(this) == DialogResult.OK)
 				{
@@ -664,7 +664,7 @@ namespace VelriFen
 					{
 						tileItemConfig.OutputTo = "Remote";
 					}
-					else if (flag)
+					else if (wasRemote)
 					{
 						tileItemConfig.OutputTo = "Output 1";
 					}
@@ -689,25 +689,25 @@ namespace VelriFen
 				xmlSerializer.Serialize(stringWriter, (object)TileItemConfig_);
 				// RemoveEmptyEntries drops blank lines, so indices refer only to non-empty lines
 				// of the serialized text.
-				string[] array = stringWriter.ToString().Split(new string[1] { stringWriter.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-				// XmlSerializer output starts with the XML declaration, so array[0] is that
-				// declaration and array[1] is the root element's opening tag. The root tag is
+				string[] lines = stringWriter.ToString().Split(new string[1] { stringWriter.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+				// XmlSerializer output starts with the XML declaration, so lines[0] is that
+				// declaration and lines[1] is the root element's opening tag. The root tag is
 				// replaced here and the closing tag below, and every line in between is indented
 				// one tab. Rewriting by index assumes the serializer emits at least three lines
 				// with the root on line 1 and its close tag last.
-				array[1] = "	<PlayerConfigItem Version=\"1.0\">";
-				array[array.Length - 1] = "</PlayerConfigItem>";
+				lines[1] = "	<PlayerConfigItem Version=\"1.0\">";
+				lines[lines.Length - 1] = "</PlayerConfigItem>";
 				// The loop starts at 2 and stops before the last line, so only inner elements are
 				// indented and the replaced root tags stay as set above.
-				for (int i = 2; i < array.Length - 1; i++)
+				for (int i = 2; i < lines.Length - 1; i++)
 				{
-					array[i] = "	" + array[i];
+					lines[i] = "	" + lines[i];
 				}
 
 				// Joining from index 1 for Length - 1 elements leaves out the XML declaration.
 				// With a 10-line output, lines 1 to 9 are copied: the new root tag, eight indented
 				// body lines and the closing tag.
-				Clipboard.SetText(string.Join(stringWriter.NewLine, array, 1, array.Length - 1));
+				Clipboard.SetText(string.Join(stringWriter.NewLine, lines, 1, lines.Length - 1));
 				XtraMessageBox.Show(this, "Xml Konfiguration wurde in die Zwischenablage kopiert! Sie können die Konfiguration nun z.b mit Strg+V einfügen, z.b im Editor Notepad++", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			catch
