@@ -686,7 +686,7 @@ namespace VelriFen
 			{
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(TileItemConfig));
 				using StringWriter stringWriter = new StringWriter();
-				xmlSerializer.Serialize(stringWriter, (object)TileItemConfig_);
+				xmlSerializer.Serialize(stringWriter, TileItemConfig_);
 				// RemoveEmptyEntries drops blank lines, so indices refer only to non-empty lines
 				// of the serialized text.
 				string[] lines = stringWriter.ToString().Split(new string[1] { stringWriter.NewLine }, StringSplitOptions.RemoveEmptyEntries);
