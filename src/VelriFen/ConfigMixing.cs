@@ -379,7 +379,7 @@ namespace VelriFen
             {
                 gb_Preview.Text = Lanuage.取LNG(44306);
             }
-            // Restores the wait cursor set before RenderWaveform was started.
+            // Restores the wait cursor set before RefreshWaveform was started.
             this.Cursor = Cursors.Default;
         }
 

@@ -270,11 +270,11 @@ namespace VelriFen
 			if (config != null)
 			{
 				// The preview edits a clone, so changes in the property grid do not touch the tile
-				// config held by PlayerConfig.
+				// config held by the main window.
 				TileItemConfig_ = config.Clone();
 			}
 
-			// Falls back to a fixed sample tile when PlayerConfig offers no preview item, so the
+			// Falls back to a fixed sample tile when the main window offers no preview item, so the
 			// grid and preview always have an object to show.
 			if (TileItemConfig_ == null)
 			{
@@ -378,7 +378,7 @@ namespace VelriFen
 		private void btnOutputAdd_Click(object sender, EventArgs e)
 		{
 			// The default name counts from the current list size, so after deletions it can repeat
-			// an existing name; AddOutputDevice decides whether a duplicate is accepted, and the
+			// an existing name; AddMixer decides whether a duplicate is accepted, and the
 			// list changes only when it returns true.
 			int outputNumber = cbDevicesList.Items.Count + 1;
 			OutputDeviceConfig item = new OutputDeviceConfig("Ausgang " + outputNumber.ToString(), DriverModelType.WASAPI, 44100, true, false, true, false, false, 1, 0, string.Empty, false);
@@ -422,7 +422,7 @@ namespace VelriFen
 				{
 					ld.AppCore.MainWindow.RemoveMixer(outputDeviceConfig.Name);
 					// The list entry is removed by its saved index after the config removal,
-					// keeping list and PlayerConfig in step.
+					// keeping list and main window in step.
 					cbDevicesList.Items.RemoveAt(selectedIndex);
 				}
 			}
