@@ -80,7 +80,7 @@ public class VistaFolderBrowserDialog : IDisposable
 
 		public DialogResult ShowDialog(IntPtr hWndOwner)
 		{
-			var flag = false;
+			var confirmed = false;
 			// Cleared so a previous selection does not prefill the dialog.
 			_fileDialog.FileName = string.Empty;
 			// On Windows Vista and later the modern dialog is built by reflection from non-public
@@ -90,7 +90,7 @@ public class VistaFolderBrowserDialog : IDisposable
 			{
 				var r = new ComInvoker("System.Windows.Forms");
 
-				uint num2 = 0;
+				uint cookie = 0;
 				Type type = r.ResolveType("FileDialogNative.IFileDialog");
 				object dialog = r.InvokeMethod(_fileDialog, "CreateVistaDialog");
 				r.InvokeMethod(_fileDialog, "OnBeforeVistaDialog", new[] { dialog });
@@ -102,15 +102,15 @@ public class VistaFolderBrowserDialog : IDisposable
 				object pfde = r.New("FileDialog.VistaDialogEvents", _fileDialog);
 				// Advise returns its cookie through an out parameter, which reflection writes back
 				// into this array; the cookie has to be read from it after the call.
-				var parameters = new[] { pfde, num2 };
+				var parameters = new[] { pfde, cookie };
 				r.InvokeMethodCore(type, dialog, "Advise", parameters);
-				num2 = (uint)parameters[1];
+				cookie = (uint)parameters[1];
 				try
 				{
 					// Show returns an HRESULT, and only 0 counts as a confirmed selection.
-					var num = (int)r.InvokeMethodOfType(type, dialog, "Show", hWndOwner);
-					flag = num == 0;
-					if (flag)
+					var hresult = (int)r.InvokeMethodOfType(type, dialog, "Show", hWndOwner);
+					confirmed = hresult == 0;
+					if (confirmed)
 					{
 						// The chosen folder is stored as InitialDirectory, so SelectedPath returns
 						// it and the next opening starts there.
@@ -121,7 +121,7 @@ public class VistaFolderBrowserDialog : IDisposable
 				{
 					// Unadvise runs even if Show throws, and KeepAlive keeps the events object
 					// reachable until it has been unadvised.
-					r.InvokeMethodOfType(type, dialog, "Unadvise", num2);
+					r.InvokeMethodOfType(type, dialog, "Unadvise", cookie);
 					GC.KeepAlive(pfde);
 				}
 			}
@@ -137,10 +137,10 @@ public class VistaFolderBrowserDialog : IDisposable
 						return DialogResult.Cancel;
 
 					_fileDialog.InitialDirectory = dialog.SelectedPath;
-					flag = true;
+					confirmed = true;
 				}
 			}
-			if (!flag)
+			if (!confirmed)
 				return DialogResult.Cancel;
 			return DialogResult.OK;
 		}
