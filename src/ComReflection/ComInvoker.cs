@@ -10,7 +10,7 @@ namespace ComReflection;
 internal class ComInvoker
 {
 	#region Variables
-	private string _class;
+	private string _namespace;
 	private Assembly _assembly;
 	#endregion
 	public ComInvoker(string name)
@@ -20,7 +20,7 @@ internal class ComInvoker
 	}
 	public ComInvoker(string assemblyPrefix, string namespaceName)
 	{
-		_class = namespaceName;
+		_namespace = namespaceName;
 		_assembly = null;
 
 		// Loads the first referenced assembly whose full name starts with the prefix; if none
@@ -46,7 +46,7 @@ internal class ComInvoker
 		string[] split = name.Split('.');
 
 		if (split.Length > 0)
-			type = _assembly.GetType(_class + "." + split[0]);
+			type = _assembly.GetType(_namespace + "." + split[0]);
 
 		for (int i = 1; i < split.Length; i++)
 			type = type.GetNestedType(split[i], BindingFlags.NonPublic);
