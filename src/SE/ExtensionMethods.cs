@@ -15,9 +15,9 @@ namespace SE
             {
                 if (v is string)
                 {
-                    int num = 0;
-                    if (int.TryParse((string)v, out num))
-                        return (VelriFen.ProgramStartType)num;
+                    int number = 0;
+                    if (int.TryParse((string)v, out number))
+                        return (VelriFen.ProgramStartType)number;
                     else
                         return (VelriFen.ProgramStartType)System.Enum.Parse(typeof(VelriFen.ProgramStartType), (v as string), true);
                 }
