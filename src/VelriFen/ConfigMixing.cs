@@ -158,18 +158,18 @@ namespace VelriFen
                 tx_AutoFadeOutLengthMin.Value = config.MIXING_AutoFadeOutLengthMin;
                 tx_AutoFadeOutLengthMax.Value = config.MIXING_AutoFadeOutLengthMax;
                 tx_AutoCueOutDB.Value = (decimal)config.MIXING_AutoCueOutDB;
-                tx_AutoMixDelay.Value = (decimal)config.MIXING_AutoMixDelayTime;
+                tx_AutoMixDelay.Value = config.MIXING_AutoMixDelayTime;
                 tx_AutoNextDB.Value = (decimal)config.MIXING_AutoNextDB;
                 tx_AutoNextPriority.Checked = config.MIXING_AutoNextPriority;
 
-                tx_AutoFadeInLengthMin.Value = (decimal)config.MIXING_AutoFadeInLengthMin;
-                tx_AutoFadeInLengthMax.Value = (decimal)config.MIXING_AutoFadeInLengthMax;
+                tx_AutoFadeInLengthMin.Value = config.MIXING_AutoFadeInLengthMin;
+                tx_AutoFadeInLengthMax.Value = config.MIXING_AutoFadeInLengthMax;
                 tx_AutoCueInDB.Value = (decimal)config.MIXING_AutoCueInDB;
 
-                tx_ManualFadeInLength.Value = (decimal)config.MIXING_ManualFadeInLength;
-                tx_ManualFadeOutLength.Value = (decimal)config.MIXING_ManualFadeOutLength;
-                tx_ManualMixDelay.Value = (decimal)config.MIXING_ManualMixDelayTime;
-                tx_NoFadingTrackLength.Value = (decimal)config.MIXING_NoFadingTrackLength;
+                tx_ManualFadeInLength.Value = config.MIXING_ManualFadeInLength;
+                tx_ManualFadeOutLength.Value = config.MIXING_ManualFadeOutLength;
+                tx_ManualMixDelay.Value = config.MIXING_ManualMixDelayTime;
+                tx_NoFadingTrackLength.Value = config.MIXING_NoFadingTrackLength;
                 ckb_ACPDingOptions.SetEditValue(config.MIXING_ACPDOptions);
 
                 _mixing_HookFadeInLength = config.MIXING_HookFadeInLength;
@@ -203,12 +203,12 @@ namespace VelriFen
                 {
                     config.MIXING_AutoFadeOutLengthMin = (int)tx_AutoFadeOutLengthMin.Value;
                     config.MIXING_AutoFadeOutLengthMax = (int)tx_AutoFadeOutLengthMax.Value;
-                    config.MIXING_AutoCueOutDB = (double)(double)tx_AutoCueOutDB.Value;
+                    config.MIXING_AutoCueOutDB = (double)tx_AutoCueOutDB.Value;
                     config.MIXING_AutoMixDelayTime = (int)tx_AutoMixDelay.Value;
                     config.MIXING_AutoFadeInLengthMin = (int)tx_AutoFadeInLengthMin.Value;
                     config.MIXING_AutoFadeInLengthMax = (int)tx_AutoFadeInLengthMax.Value;
-                    config.MIXING_AutoCueInDB = (double)(double)tx_AutoCueInDB.Value;
-                    config.MIXING_AutoNextDB = (double)(double)tx_AutoNextDB.Value;
+                    config.MIXING_AutoCueInDB = (double)tx_AutoCueInDB.Value;
+                    config.MIXING_AutoNextDB = (double)tx_AutoNextDB.Value;
                     config.MIXING_AutoNextPriority = tx_AutoNextPriority.Checked;
                     config.MIXING_ManualFadeInLength = (int)tx_ManualFadeInLength.Value;
                     config.MIXING_ManualFadeOutLength = (int)tx_ManualFadeOutLength.Value;
@@ -395,7 +395,7 @@ namespace VelriFen
             MediaEntry.EntryType = (MediaEntryType)cb_EntryType.EditValue;
 
             // Built from the editors so the detection below uses exactly what is shown on screen.
-            MixingConfig mixingConfig = new MixingConfig((double)(double)tx_AutoCueInDB.Value, (double)(double)tx_AutoCueOutDB.Value, (double)(double)tx_AutoNextDB.Value, tx_AutoNextPriority.Checked, (int)tx_AutoFadeInLengthMin.Value, (int)tx_AutoFadeInLengthMax.Value, (int)tx_AutoFadeOutLengthMin.Value, (int)tx_AutoFadeOutLengthMax.Value, (int)tx_AutoMixDelay.Value, (int)tx_ManualFadeInLength.Value, (int)tx_ManualFadeOutLength.Value, (int)tx_ManualMixDelay.Value, _mixing_HookFadeInLength, _mixing_HookFadeOutLength, _mixing_HookMixTime, string.Empty, string.Empty, string.Empty, (int)tx_NoFadingTrackLength.Value, 0, (ACPDMixingOption)ckb_ACPDingOptions.EditValue, MixInOption.CueIn);
+            MixingConfig mixingConfig = new MixingConfig((double)tx_AutoCueInDB.Value, (double)tx_AutoCueOutDB.Value, (double)tx_AutoNextDB.Value, tx_AutoNextPriority.Checked, (int)tx_AutoFadeInLengthMin.Value, (int)tx_AutoFadeInLengthMax.Value, (int)tx_AutoFadeOutLengthMin.Value, (int)tx_AutoFadeOutLengthMax.Value, (int)tx_AutoMixDelay.Value, (int)tx_ManualFadeInLength.Value, (int)tx_ManualFadeOutLength.Value, (int)tx_ManualMixDelay.Value, _mixing_HookFadeInLength, _mixing_HookFadeOutLength, _mixing_HookMixTime, string.Empty, string.Empty, string.Empty, (int)tx_NoFadingTrackLength.Value, 0, (ACPDMixingOption)ckb_ACPDingOptions.EditValue, MixInOption.CueIn);
             PlayerHelper.AutomaticCuePointDetection(MediaEntry, _Waveform, 0, mixingConfig);
             // Old markers are cleared first so that repeated redraws do not stack them.
             _Waveform.ClearAllMarker();
