@@ -518,7 +518,7 @@ namespace VelriFen
         /// <summary>
         /// Handler for the view offset track bar; redraws with the new widening.
         /// </summary>
-        private void OnMouseWheel(object sender, EventArgs e)
+        private void tb_ViewOffset_ValueChanged(object sender, EventArgs e)
         {
             if (_Waveform != null)
             {
@@ -1862,7 +1862,7 @@ namespace VelriFen
             this.tb_ViewOffset.SuperTip = superToolTip17;
             this.tb_ViewOffset.TabIndex = 105;
             this.tb_ViewOffset.Value = 1;
-            this.tb_ViewOffset.ValueChanged += new System.EventHandler(this.OnMouseWheel);
+            this.tb_ViewOffset.ValueChanged += new System.EventHandler(this.tb_ViewOffset_ValueChanged);
             // 
             // ConfigMixing
             // 
