@@ -189,7 +189,7 @@ namespace VelriFen
                         // the current keys of the main window's _MixerList. The remote entry is always
                         // added last.
                         this.repositoryItemComboBox1.Items.Clear();
-                        this.repositoryItemComboBox1.Items.AddRange((ICollection)ld.AppCore.MainWindow._MixerList.Keys);
+                        this.repositoryItemComboBox1.Items.AddRange(ld.AppCore.MainWindow._MixerList.Keys);
                         this.repositoryItemComboBox1.Items.Add(StringTable.Get(56066));
                     }
                     catch
@@ -239,7 +239,7 @@ namespace VelriFen
                     XmlSerializer serializer = new XmlSerializer(typeof(TileItemConfig));
                     using (StringWriter writer = new StringWriter())
                     {
-                        serializer.Serialize((TextWriter) writer, this._itemConfig);
+                        serializer.Serialize(writer, this._itemConfig);
                         // XmlSerializer writes the XML declaration as the first line, so after
                         // splitting, line 0 is the declaration, line 1 the root start tag and the
                         // last line the root end tag. RemoveEmptyEntries drops blank lines so
@@ -258,7 +258,7 @@ namespace VelriFen
                         // Joining from index 1 leaves out the declaration. For example, 6 lines
                         // give indices 1..5, so 5 lines go to the clipboard.
                         Clipboard.SetText(string.Join(writer.NewLine, strArray, 1, strArray.Length - 1));
-                        XtraMessageBox.Show((IWin32Window) this, StringTable.Get(56212), StringTable.Get(56332), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        XtraMessageBox.Show(this, StringTable.Get(56212), StringTable.Get(56332), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
                 catch
