@@ -63,17 +63,17 @@ namespace VelriFen
                 this.treeList1.ClearNodes();
                 TreeListNode parentNode = this.treeList1.AppendNode(new object[] { tileConfig.ToString() }, null, tileConfig);
                 parentNode.StateImageIndex = 0;
-                foreach (TileGroupConfig config in tileConfig.Groups)
+                foreach (TileGroupConfig group in tileConfig.Groups)
                 {
-                    TreeListNode node2 = this.treeList1.AppendNode(new object[] { config.ToString() }, parentNode, config);
-                    node2.StateImageIndex = 1;
-                    foreach (TileItemConfig config2 in config.Items)
+                    TreeListNode groupNode = this.treeList1.AppendNode(new object[] { group.ToString() }, parentNode, group);
+                    groupNode.StateImageIndex = 1;
+                    foreach (TileItemConfig item in group.Items)
                     {
-                        TreeListNode node3 = this.treeList1.AppendNode(new object[] { config2.ToString() }, node2, config2);
-                        node3.StateImageIndex = 2;
-                        if (config2 == selectedItem)
+                        TreeListNode itemNode = this.treeList1.AppendNode(new object[] { item.ToString() }, groupNode, item);
+                        itemNode.StateImageIndex = 2;
+                        if (item == selectedItem)
                         {
-                            focusedNode = node3;
+                            focusedNode = itemNode;
                         }
                     }
                 }
@@ -244,20 +244,20 @@ namespace VelriFen
                         // splitting, line 0 is the declaration, line 1 the root start tag and the
                         // last line the root end tag. RemoveEmptyEntries drops blank lines so
                         // these positions hold.
-                        string[] strArray = writer.ToString().Split(new string[] { writer.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] lines = writer.ToString().Split(new string[] { writer.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                         // The root start and end tags are replaced with table strings. Only the
                         // lines in between get a prefix.
-                        strArray[1] = StringTable.Get(56126);
-                        strArray[strArray.Length - 1] = StringTable.Get(56158);
+                        lines[1] = StringTable.Get(56126);
+                        lines[lines.Length - 1] = StringTable.Get(56158);
                         // The loop runs from 2 to Length-2, so it touches only the inner element
                         // lines and never the two replaced root lines.
-                        for (int i = 2; i < (strArray.Length - 1); i++)
+                        for (int i = 2; i < (lines.Length - 1); i++)
                         {
-                            strArray[i] = StringTable.Get(56192) + strArray[i];
+                            lines[i] = StringTable.Get(56192) + lines[i];
                         }
                         // Joining from index 1 leaves out the declaration. For example, 6 lines
                         // give indices 1..5, so 5 lines go to the clipboard.
-                        Clipboard.SetText(string.Join(writer.NewLine, strArray, 1, strArray.Length - 1));
+                        Clipboard.SetText(string.Join(writer.NewLine, lines, 1, lines.Length - 1));
                         XtraMessageBox.Show(this, StringTable.Get(56212), StringTable.Get(56332), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
@@ -285,13 +285,13 @@ namespace VelriFen
             }
             if (config != null)
             {
-                TileGroupConfig config2 = new TileGroupConfig {
+                TileGroupConfig group = new TileGroupConfig {
                     GroupText = StringTable.Get(56362)
                 };
                 // The model is changed before the node is appended. Focusing the new node then
                 // raises FocusedNodeChanged, which updates the grid, the buttons and the preview.
-                config.Groups.Add(config2);
-                TreeListNode node = this.treeList1.AppendNode(new object[] { config2.ToString() }, parentNode, config2);
+                config.Groups.Add(group);
+                TreeListNode node = this.treeList1.AppendNode(new object[] { group.ToString() }, parentNode, group);
                 node.StateImageIndex = 1;
                 this.treeList1.FocusedNode = node;
                 node.Selected = true;
@@ -316,18 +316,18 @@ namespace VelriFen
             }
             if ((config != null) && (parentNode != null))
             {
-                TileItemConfig config2 = new TileItemConfig {
+                TileItemConfig item = new TileItemConfig {
                     ItemType = TileItemType.WideAnimated,
                     ID = this.treeList1.AllNodesCount,
                     MainTitle = StringTable.Get(56384),
                     SubTitle = StringTable.Get(56408),
                     SecondPageTitle = StringTable.Get(56460)
                 };
-                config.Items.Add(config2);
-                TreeListNode node2 = this.treeList1.AppendNode(new object[] { config2.ToString() }, parentNode, config2);
-                node2.StateImageIndex = 2;
-                this.treeList1.FocusedNode = node2;
-                node2.Selected = true;
+                config.Items.Add(item);
+                TreeListNode node = this.treeList1.AppendNode(new object[] { item.ToString() }, parentNode, item);
+                node.StateImageIndex = 2;
+                this.treeList1.FocusedNode = node;
+                node.Selected = true;
             }
         }
 
@@ -346,8 +346,8 @@ namespace VelriFen
             }
             else if (tag is TileItemConfig)
             {
-                TileGroupConfig config2 = this.treeList1.FocusedNode.ParentNode.Tag as TileGroupConfig;
-                if ((config2 != null) && config2.Items.Remove((TileItemConfig)tag))
+                TileGroupConfig group = this.treeList1.FocusedNode.ParentNode.Tag as TileGroupConfig;
+                if ((group != null) && group.Items.Remove((TileItemConfig)tag))
                 {
                     this.treeList1.DeleteNode(this.treeList1.FocusedNode);
                 }
