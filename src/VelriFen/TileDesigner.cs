@@ -94,7 +94,7 @@ namespace VelriFen
             }
         }
 
-        private void OnInit(object sender, FocusedNodeChangedEventArgs e)
+        private void OnFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
             object tag = e.Node.Tag;
             if (tag is TileItemConfig)
@@ -527,7 +527,7 @@ namespace VelriFen
             this.treeList1.Size = new Size(0xdf, 0x1d9);
             this.treeList1.StateImageList = this.imageCollection1;
             this.treeList1.TabIndex = 0;
-            this.treeList1.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.OnInit);
+            this.treeList1.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.OnFocusedNodeChanged);
             this.treeListColumn1.Caption = StringTable.Get(33242);
             this.treeListColumn1.FieldName = StringTable.Get(33242);
             this.treeListColumn1.MinWidth = 0x22;
@@ -631,7 +631,7 @@ namespace VelriFen
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterParent;
             this.Text = StringTable.Get(58174);
-            this.FormClosing += new FormClosingEventHandler(this.OnCancel);
+            this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
             this.Load += new EventHandler(this.OnLoad);
             ((ISupportInitialize)this.imageCollection1).EndInit();
             ((ISupportInitialize)this.propertyGridControl1).EndInit();
@@ -642,7 +642,7 @@ namespace VelriFen
             base.PerformLayout();
         }
 
-        private void OnCancel(object sender, FormClosingEventArgs e)
+        private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
         }
 
