@@ -95,8 +95,7 @@ namespace VelriFen;
 			List<string> tempKeys = new List<string>(); 
 			foreach(string key in _mixerSettings.Keys)
 			{
-			    string k=key;
-				if (!mixerNames.Contains(k))
+				if (!mixerNames.Contains(key))
 				{
 					tempKeys.Add(key);
 				}
