@@ -228,8 +228,8 @@ namespace VelriFen;
 					setting._dsp1ProgramParams.Clear();
 					setting._dsp1ProgramNames.Clear();
 
-                    var dsp1ProgramNr = mixerConfig.GetValue(sectionName, "Dsp1ProgramCount", 0);
-                    for (int i = 0; i < dsp1ProgramNr; i++)
+                    var dsp1ProgramCount = mixerConfig.GetValue(sectionName, "Dsp1ProgramCount", 0);
+                    for (int i = 0; i < dsp1ProgramCount; i++)
                     {
                         string sName = mixerConfig.GetValue(sectionName, "Dsp1Prog" + i.ToString(), string.Empty);
                         setting._dsp1ProgramNames.Add(sName);
@@ -272,8 +272,8 @@ namespace VelriFen;
 					setting._dsp2ProgramParams.Clear();
                     setting._dsp2ProgramNames.Clear();
 
-                    var dsp2ProgramNr = mixerConfig.GetValue(sectionName, "Dsp2ProgramCount", 0);
-                    for (int i = 0; i < dsp2ProgramNr; i++)
+                    var dsp2ProgramCount = mixerConfig.GetValue(sectionName, "Dsp2ProgramCount", 0);
+                    for (int i = 0; i < dsp2ProgramCount; i++)
                     {
                         string sName = mixerConfig.GetValue(sectionName, "Dsp2Prog" + i.ToString(), string.Empty);
                         setting._dsp2ProgramNames.Add(sName);
