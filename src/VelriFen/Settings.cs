@@ -345,16 +345,16 @@ namespace VelriFen;
 									_proxy= WebRequest.DefaultWebProxy;
 								}
 								
-								string[] file=split[0].Split(new[] { ':' }, 2);
+								string[] credentials=split[0].Split(new[] { ':' }, 2);
 								// A credentials part without ':' falls back to the default
 								// credentials.
-								if (string.IsNullOrEmpty(split[0].Trim()) ||file==null ||file.Length<2)
+								if (string.IsNullOrEmpty(split[0].Trim()) ||credentials==null ||credentials.Length<2)
 								{
 									_proxy.Credentials=CredentialCache.DefaultCredentials;
 								}
 								else
 								{
-									_proxy.Credentials=new NetworkCredential(file[0].Trim(), file[1].Trim());
+									_proxy.Credentials=new NetworkCredential(credentials[0].Trim(), credentials[1].Trim());
 								}
 							}
 						}
