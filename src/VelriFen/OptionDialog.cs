@@ -326,7 +326,7 @@ namespace VelriFen
 			Cursor = Cursors.Default;
 		}
 
-		private void Navigationpane_ActiveGroupChanged(object sender, NavBarGroupEventArgs e)
+		private void navPanel_ActiveGroupChanged(object sender, NavBarGroupEventArgs e)
 		{
 			// The only group is tagged "devices", so whenever it becomes active the General link
 			// is selected again.
@@ -336,7 +336,7 @@ namespace VelriFen
 			}
 		}
 
-		private void navigationPane1_SelectedLinkChanged(object sender, DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventArgs e)
+		private void navPanel_SelectedLinkChanged(object sender, DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventArgs e)
 		{
 			try
 			{
@@ -565,7 +565,7 @@ namespace VelriFen
 			cbOutput2.Properties.Items.EndUpdate();
 		}
 
-		private void lstColl_SelectedIndexChanged(object sender, EventArgs e)
+		private void cbOutput2_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (cbOutput2.SelectedItem is TileItemConfig)
 			{
@@ -1735,8 +1735,8 @@ namespace VelriFen
 			navPanel.StoreDefaultPaintStyleName = true;
 			navPanel.TabIndex = 0;
 			navPanel.Text = "Konfiguration";
-			navPanel.SelectedLinkChanged += new DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventHandler(navigationPane1_SelectedLinkChanged);
-			navPanel.ActiveGroupChanged += new DevExpress.XtraNavBar.NavBarGroupEventHandler(Navigationpane_ActiveGroupChanged);
+			navPanel.SelectedLinkChanged += new DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventHandler(navPanel_SelectedLinkChanged);
+			navPanel.ActiveGroupChanged += new DevExpress.XtraNavBar.NavBarGroupEventHandler(navPanel_ActiveGroupChanged);
 			navGroupGeneral.Caption = "Navigation";
 			navGroupGeneral.Expanded = true;
 			navGroupGeneral.Hint = "Einstellungen";
@@ -2184,7 +2184,7 @@ namespace VelriFen
 			cbOutput2.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
 			cbOutput2.Size = new System.Drawing.Size(187, 28);
 			cbOutput2.TabIndex = 8;
-			cbOutput2.SelectedIndexChanged += new System.EventHandler(lstColl_SelectedIndexChanged);
+			cbOutput2.SelectedIndexChanged += new System.EventHandler(cbOutput2_SelectedIndexChanged);
 			tileControlPreview.AllowDrag = false;
 			tileControlPreview.AllowDragTilesBetweenGroups = false;
 			tileControlPreview.AllowDrop = true;
