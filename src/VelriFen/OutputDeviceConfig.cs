@@ -233,14 +233,14 @@ namespace VelriFen
         {
             get
             {
-                string o = "--> Dummy Device <--";
+                string description = "--> Dummy Device <--";
                 try
                 {
                     if (this.DriverModel == DriverModelType.WASAPI)
                     {
                         // An exception here, such as an index outside the device list, is
                         // swallowed and the text from before stays as the description.
-                        o = ld.AppCore.WasapiDeviceInfos[this.Device].name;
+                        description = ld.AppCore.WasapiDeviceInfos[this.Device].name;
                         // Channel 0 adds nothing, 1 and 2 mark left and right, and 3 and 4 show as
                         // mono chan 2 and 3; other values add nothing.
                         switch (this.Channel)
@@ -248,15 +248,15 @@ namespace VelriFen
                             case 0:
                                 break;
                             case 1:
-                                o = o + " (L)";
+                                description = description + " (L)";
                                 break;
                             case 2:
-                                o = o + " (R)";
+                                description = description + " (R)";
                                 break;
                             case 3:
                             case 4:
                                 // Channel 3 gives " (mono chan2)".
-                                o = o + " (mono chan" + (this.Channel - 1) + ")";
+                                description = description + " (mono chan" + (this.Channel - 1) + ")";
                                 break;
                             default:
                                 break;
@@ -264,11 +264,11 @@ namespace VelriFen
                     }
                     else if (this.DriverModel == DriverModelType.NONE)
                     {
-                        o = "--> No Output! <--";
+                        description = "--> No Output! <--";
                     }
                 }
                 catch { }
-                return o;
+                return description;
             }
         }
 
@@ -279,7 +279,7 @@ namespace VelriFen
         {
             get
             {
-                string o = string.Empty;
+                string hint = string.Empty;
                 try
                 {
                     if (this.DriverModel == DriverModelType.WASAPI)
@@ -288,20 +288,20 @@ namespace VelriFen
                         // give "XY"; either part is left out when null or empty.
                         if (!string.IsNullOrEmpty(ld.AppCore.WasapiDeviceInfos[this.Device].id))
                         {
-                            o = o + ld.AppCore.WasapiDeviceInfos[this.Device].id;
+                            hint = hint + ld.AppCore.WasapiDeviceInfos[this.Device].id;
                         }
                         if (!string.IsNullOrEmpty(ld.AppCore.WasapiDeviceInfos[this.Device].name))
                         {
-                            o = o + ld.AppCore.WasapiDeviceInfos[this.Device].name;
+                            hint = hint + ld.AppCore.WasapiDeviceInfos[this.Device].name;
                         }
                     }
                     else if (this.DriverModel == DriverModelType.NONE)
                     {
-                        o = "--> No Output! <--";
+                        hint = "--> No Output! <--";
                     }
                 }
                 catch { }
-                return o;
+                return hint;
             }
         }
 
