@@ -391,78 +391,78 @@ namespace VelriFen
         {
             if (_Waveform == null) return;
 
-            MediaEntry MediaEntry = new MediaEntry(_AudioFileName, Lanuage.取LNG(44436), TimeSpan.Zero);
-            MediaEntry.EntryType = (MediaEntryType)cb_EntryType.EditValue;
+            MediaEntry entry = new MediaEntry(_AudioFileName, Lanuage.取LNG(44436), TimeSpan.Zero);
+            entry.EntryType = (MediaEntryType)cb_EntryType.EditValue;
 
             // Built from the editors so the detection below uses exactly what is shown on screen.
             MixingConfig mixingConfig = new MixingConfig((double)tx_AutoCueInDB.Value, (double)tx_AutoCueOutDB.Value, (double)tx_AutoNextDB.Value, tx_AutoNextPriority.Checked, (int)tx_AutoFadeInLengthMin.Value, (int)tx_AutoFadeInLengthMax.Value, (int)tx_AutoFadeOutLengthMin.Value, (int)tx_AutoFadeOutLengthMax.Value, (int)tx_AutoMixDelay.Value, (int)tx_ManualFadeInLength.Value, (int)tx_ManualFadeOutLength.Value, (int)tx_ManualMixDelay.Value, _mixing_HookFadeInLength, _mixing_HookFadeOutLength, _mixing_HookMixTime, string.Empty, string.Empty, string.Empty, (int)tx_NoFadingTrackLength.Value, 0, (ACPDMixingOption)ckb_ACPDingOptions.EditValue, MixInOption.CueIn);
-            PlayerHelper.AutomaticCuePointDetection(MediaEntry, _Waveform, 0, mixingConfig);
+            PlayerHelper.AutomaticCuePointDetection(entry, _Waveform, 0, mixingConfig);
             // Old markers are cleared first so that repeated redraws do not stack them.
             _Waveform.ClearAllMarker();
             _Waveform.ClearAllVolumePoints();
 
             // CueIn and FullLevel use -1 for "not found"; FadeOut, Next and CueOut use
             // double.MaxValue.
-            if (MediaEntry.CueIn != -1d)
+            if (entry.CueIn != -1d)
             {
-                _Waveform.AddMarker(Lanuage.取LNG(44458), MediaEntry.CueIn);
+                _Waveform.AddMarker(Lanuage.取LNG(44458), entry.CueIn);
                 // Only when fading is allowed and the detected full level lies before the cue in
                 // is the full level moved after it.
-                if (!MediaEntry.ShouldSuppressACPD && !MediaEntry.ShouldSuppressFading && MediaEntry.FullLevel != -1d && MediaEntry.CueIn > MediaEntry.FullLevel)
+                if (!entry.ShouldSuppressACPD && !entry.ShouldSuppressFading && entry.FullLevel != -1d && entry.CueIn > entry.FullLevel)
                 {
-                    if (MediaEntry.Duration.TotalSeconds >= mixingConfig.MIXING_NoFadingTrackLength)
+                    if (entry.Duration.TotalSeconds >= mixingConfig.MIXING_NoFadingTrackLength)
                     {
                         // Example: cue in 0.4 s and a minimum of 50 ms give a full level at 0.45
                         // s; a minimum of 0 removes the marker.
                         if (mixingConfig.MIXING_AutoFadeInLengthMin > 0)
-                            MediaEntry.FullLevel = MediaEntry.CueIn + mixingConfig.MIXING_AutoFadeInLengthMin / 1000d;
+                            entry.FullLevel = entry.CueIn + mixingConfig.MIXING_AutoFadeInLengthMin / 1000d;
                         else
-                            MediaEntry.FullLevel = -1;
+                            entry.FullLevel = -1;
                     }
                     else
                     {
-                        MediaEntry.FullLevel = -1;
+                        entry.FullLevel = -1;
                     }
                 }
             }
 
-            if (MediaEntry.FullLevel != -1d)
-                _Waveform.AddMarker(Lanuage.取LNG(44466), MediaEntry.FullLevel);
-            if (MediaEntry.FadeOut != double.MaxValue)
-                _Waveform.AddMarker(Lanuage.取LNG(44478), MediaEntry.FadeOut);
-            if (MediaEntry.Next != double.MaxValue)
-                _Waveform.AddMarker(Lanuage.取LNG(44490), MediaEntry.Next);
-            if (MediaEntry.CueOut != double.MaxValue)
+            if (entry.FullLevel != -1d)
+                _Waveform.AddMarker(Lanuage.取LNG(44466), entry.FullLevel);
+            if (entry.FadeOut != double.MaxValue)
+                _Waveform.AddMarker(Lanuage.取LNG(44478), entry.FadeOut);
+            if (entry.Next != double.MaxValue)
+                _Waveform.AddMarker(Lanuage.取LNG(44490), entry.Next);
+            if (entry.CueOut != double.MaxValue)
             {
-                _Waveform.AddMarker(Lanuage.取LNG(44502), MediaEntry.CueOut);
-                if (!MediaEntry.ShouldSuppressACPD && !MediaEntry.ShouldSuppressFading && MediaEntry.Duration.TotalSeconds >= mixingConfig.MIXING_NoFadingTrackLength)
+                _Waveform.AddMarker(Lanuage.取LNG(44502), entry.CueOut);
+                if (!entry.ShouldSuppressACPD && !entry.ShouldSuppressFading && entry.Duration.TotalSeconds >= mixingConfig.MIXING_NoFadingTrackLength)
                 {
                     // A fade out detected after the cue out is pulled before it. Example: cue out
                     // 200 s with 5000 ms gives a fade out at 195 s.
-                    if (MediaEntry.FadeOut != double.MaxValue && MediaEntry.CueOut < MediaEntry.FadeOut)
+                    if (entry.FadeOut != double.MaxValue && entry.CueOut < entry.FadeOut)
                     {
-                        MediaEntry.FadeOut = MediaEntry.CueOut - mixingConfig.MIXING_ManualFadeOutLength / 1000d;
-                        _Waveform.AddMarker(Lanuage.取LNG(44478), MediaEntry.FadeOut);
+                        entry.FadeOut = entry.CueOut - mixingConfig.MIXING_ManualFadeOutLength / 1000d;
+                        _Waveform.AddMarker(Lanuage.取LNG(44478), entry.FadeOut);
                     }
-                    if (MediaEntry.Next != double.MaxValue && MediaEntry.CueOut < MediaEntry.Next)
+                    if (entry.Next != double.MaxValue && entry.CueOut < entry.Next)
                     {
                         // Example: fade out 195 s plus a manual mix delay of 1500 ms puts the next
                         // point at 196.5 s.
-                        double fadeOutComplete = MediaEntry.FadeOut + mixingConfig.MIXING_ManualMixDelayTime / 1000d;
-                        double nextToCueOut = MediaEntry.CueOut - MediaEntry.Next;
-                        if ((MediaEntry.Next >= MediaEntry.CueOut) || (nextToCueOut < mixingConfig.MIXING_AutoMixDelayTime / 2d))
+                        double fadeOutComplete = entry.FadeOut + mixingConfig.MIXING_ManualMixDelayTime / 1000d;
+                        double nextToCueOut = entry.CueOut - entry.Next;
+                        if ((entry.Next >= entry.CueOut) || (nextToCueOut < mixingConfig.MIXING_AutoMixDelayTime / 2d))
                         {
                             // Example: cue out 200 s and an automatic mix delay of 1500 ms put the
                             // next point at 199.25 s.
-                            fadeOutComplete = MediaEntry.CueOut - mixingConfig.MIXING_AutoMixDelayTime / 2000d;
+                            fadeOutComplete = entry.CueOut - mixingConfig.MIXING_AutoMixDelayTime / 2000d;
                         }
-                        MediaEntry.Next = fadeOutComplete;
-                        _Waveform.AddMarker(Lanuage.取LNG(44490), MediaEntry.Next);
+                        entry.Next = fadeOutComplete;
+                        _Waveform.AddMarker(Lanuage.取LNG(44490), entry.Next);
                     }
                 }
             }
 
-            ImagingSetup(MediaEntry);
+            ImagingSetup(entry);
         }
 
         /// <summary>
