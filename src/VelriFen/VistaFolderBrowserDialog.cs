@@ -88,27 +88,27 @@ public class VistaFolderBrowserDialog : IDisposable
 			// FolderBrowserDialog.
 			if (Environment.OSVersion.Version.Major >= 6 && new ComInvoker("System.Windows.Forms").ResolveType("FileDialogNative") != null)
 			{
-				var r = new ComInvoker("System.Windows.Forms");
+				var invoker = new ComInvoker("System.Windows.Forms");
 
 				uint cookie = 0;
-				Type type = r.ResolveType("FileDialogNative.IFileDialog");
-				object dialog = r.InvokeMethod(_fileDialog, "CreateVistaDialog");
-				r.InvokeMethod(_fileDialog, "OnBeforeVistaDialog", new[] { dialog });
+				Type type = invoker.ResolveType("FileDialogNative.IFileDialog");
+				object dialog = invoker.InvokeMethod(_fileDialog, "CreateVistaDialog");
+				invoker.InvokeMethod(_fileDialog, "OnBeforeVistaDialog", new[] { dialog });
 
-				uint options = (uint)r.InvokeMethodOfType(typeof(FileDialog), _fileDialog, "GetOptions");
-				options |= (uint)r.GetStaticField("FileDialogNative.FOS", "FOS_PICKFOLDERS");
-				r.InvokeMethodOfType(type, dialog, "SetOptions", options);
+				uint options = (uint)invoker.InvokeMethodOfType(typeof(FileDialog), _fileDialog, "GetOptions");
+				options |= (uint)invoker.GetStaticField("FileDialogNative.FOS", "FOS_PICKFOLDERS");
+				invoker.InvokeMethodOfType(type, dialog, "SetOptions", options);
 
-				object pfde = r.New("FileDialog.VistaDialogEvents", _fileDialog);
+				object pfde = invoker.New("FileDialog.VistaDialogEvents", _fileDialog);
 				// Advise returns its cookie through an out parameter, which reflection writes back
 				// into this array; the cookie has to be read from it after the call.
 				var parameters = new[] { pfde, cookie };
-				r.InvokeMethodCore(type, dialog, "Advise", parameters);
+				invoker.InvokeMethodCore(type, dialog, "Advise", parameters);
 				cookie = (uint)parameters[1];
 				try
 				{
 					// Show returns an HRESULT, and only 0 counts as a confirmed selection.
-					var hresult = (int)r.InvokeMethodOfType(type, dialog, "Show", hWndOwner);
+					var hresult = (int)invoker.InvokeMethodOfType(type, dialog, "Show", hWndOwner);
 					confirmed = hresult == 0;
 					if (confirmed)
 					{
@@ -121,7 +121,7 @@ public class VistaFolderBrowserDialog : IDisposable
 				{
 					// Unadvise runs even if Show throws, and KeepAlive keeps the events object
 					// reachable until it has been unadvised.
-					r.InvokeMethodOfType(type, dialog, "Unadvise", cookie);
+					invoker.InvokeMethodOfType(type, dialog, "Unadvise", cookie);
 					GC.KeepAlive(pfde);
 				}
 			}
