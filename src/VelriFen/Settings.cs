@@ -95,8 +95,7 @@ namespace VelriFen;
 			List<string> tempKeys = new List<string>(); 
 			foreach(string key in _mixerSettings.Keys)
 			{
-			    string k=key;
-				if (!mixerNames.Contains(k))
+				if (!mixerNames.Contains(key))
 				{
 					tempKeys.Add(key);
 				}
@@ -229,8 +228,8 @@ namespace VelriFen;
 					setting._dsp1ProgramParams.Clear();
 					setting._dsp1ProgramNames.Clear();
 
-                    var dsp1ProgramNr = mixerConfig.GetValue(sectionName, "Dsp1ProgramCount", 0);
-                    for (int i = 0; i < dsp1ProgramNr; i++)
+                    var dsp1ProgramCount = mixerConfig.GetValue(sectionName, "Dsp1ProgramCount", 0);
+                    for (int i = 0; i < dsp1ProgramCount; i++)
                     {
                         string sName = mixerConfig.GetValue(sectionName, "Dsp1Prog" + i.ToString(), string.Empty);
                         setting._dsp1ProgramNames.Add(sName);
@@ -273,8 +272,8 @@ namespace VelriFen;
 					setting._dsp2ProgramParams.Clear();
                     setting._dsp2ProgramNames.Clear();
 
-                    var dsp2ProgramNr = mixerConfig.GetValue(sectionName, "Dsp2ProgramCount", 0);
-                    for (int i = 0; i < dsp2ProgramNr; i++)
+                    var dsp2ProgramCount = mixerConfig.GetValue(sectionName, "Dsp2ProgramCount", 0);
+                    for (int i = 0; i < dsp2ProgramCount; i++)
                     {
                         string sName = mixerConfig.GetValue(sectionName, "Dsp2Prog" + i.ToString(), string.Empty);
                         setting._dsp2ProgramNames.Add(sName);
@@ -346,16 +345,16 @@ namespace VelriFen;
 									_proxy= WebRequest.DefaultWebProxy;
 								}
 								
-								string[] file=split[0].Split(new[] { ':' }, 2);
+								string[] credentials=split[0].Split(new[] { ':' }, 2);
 								// A credentials part without ':' falls back to the default
 								// credentials.
-								if (string.IsNullOrEmpty(split[0].Trim()) ||file==null ||file.Length<2)
+								if (string.IsNullOrEmpty(split[0].Trim()) ||credentials==null ||credentials.Length<2)
 								{
 									_proxy.Credentials=CredentialCache.DefaultCredentials;
 								}
 								else
 								{
-									_proxy.Credentials=new NetworkCredential(file[0].Trim(), file[1].Trim());
+									_proxy.Credentials=new NetworkCredential(credentials[0].Trim(), credentials[1].Trim());
 								}
 							}
 						}
