@@ -16,8 +16,7 @@ namespace VelriFen
 		private List<MediaEntry> _tracks = new List<MediaEntry>();
 
 		/// <summary>
-		/// Set on the song-history file that MediaLibrary.SaveSongHistory writes. Save is its only
-		/// reader, and no file format for saving is in the code.
+		/// Set on the song-history file that MediaLibrary.SaveSongHistory writes.
 		/// </summary>
 		internal bool _isSongHistoryFile;
 
