@@ -2176,7 +2176,7 @@ namespace VelriFen
                 {
                     tileConfig._FileName = oldConfigPath;
                     _configDirectory = oldConfigDirectory;
-                    containerControl1.Tag = ReadConfigurationXML();
+                    SetItems(ReadConfigurationXML());
 
                     FlyoutAction flyoutAction = new FlyoutAction();
                     flyoutAction.Caption = "Pakete Fehler";

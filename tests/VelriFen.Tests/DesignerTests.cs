@@ -121,6 +121,7 @@ namespace VelriFen.Tests
             string media = NewFolder();
             string dir = NewFolder();
             string target = NewFolder();
+            string failed = NewFolder();
             string image = Path.Combine(media, "back.png");
             using (var bitmap = new System.Drawing.Bitmap(8, 8))
                 bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
@@ -144,13 +145,13 @@ namespace VelriFen.Tests
 
             WithMainWindow(new[] { "-c=" + dir, "-extra" }, AnswerPassword, form =>
             {
-                // The background image cannot be copied: the package fails, the window keeps its configuration.
-                File.Move(image, image + ".away");
-                Directory.SetCurrentDirectory(target);
+                // The playlist cannot be copied: the package fails after the first tile, the window keeps its configuration.
+                File.Move(playlist, playlist + ".away");
+                Directory.SetCurrentDirectory(failed);
                 AcceptCommonDialog();
                 AnswerFlyout(DialogResult.OK);
                 Field<SimpleButton>(form, "simpleButtonPackage").PerformClick();
-                File.Move(image + ".away", image);
+                File.Move(playlist + ".away", playlist);
                 Assert.Equal(Path.Combine(dir, "layout.xml"), (Field<TileControl>(form, "containerControl1").Tag as TileConfig)?._FileName);
 
                 // The folder dialog opens on the current directory: the chosen package folder.
